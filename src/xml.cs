@@ -1,0 +1,12 @@
+using System.Resources;
+
+namespace ZALRERIX.GPS
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class xml
+    {
+        public xml() { }
+    }
+}
