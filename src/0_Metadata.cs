@@ -1,11 +1,6 @@
 using System ;
 using System.IO ;
 using System.Collections;
-using EGIS.ShapeFileLib;
-using EGIS.Projections ;
-using EGIS.Projections.Datums;
-using ZALRERIX.BluetoothDLL ;
-using ZALRERIX.ShapeFileStream ;
 
 namespace ZALRERIX.GPS
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using InTheHand.Net.Bluetooth;
-using InTheHand.Net.Sockets;
 
 namespace ZALRERIX.GPS
 {

@@ -4,9 +4,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Diagnostics;
-using GlobalMouseHandler;
-using ZALRERIX.Util;
-using MathParserTK.Samples.MathParserSample;
 namespace ZALRERIX.GPS
 {
     public partial class frmmain 

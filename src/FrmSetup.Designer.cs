@@ -1,13 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ColorPicker;
-using InTheHand.Net.Bluetooth;
-using ZALRERIX.GPS.AppCode;
 using System.Data.Odbc;
 using System.IO.Ports;
 using System.Collections.Generic;
-using HardwareComm.VectorCAN;
 using System.Resources;
 using Timer = System.Windows.Forms.Timer;
 

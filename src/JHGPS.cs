@@ -3,17 +3,10 @@ using System.Text;
 using ZALRERIX.GPS;
 using System.Collections;
 using ZALRERIX;
-using ZALRERIX.BoundaryLib;
-using Microsoft.Xna.Framework.Graphics;
 using System.Drawing;
-using EGIS.ShapeFileLib;
 using System.IO;
-using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Content;
 using System.Windows.Forms;
 using System.Diagnostics;
-using System.Management;
-using HiPerfTimer;
 
 namespace ZALRERIX.GPS
 {

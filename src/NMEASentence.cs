@@ -266,15 +266,33 @@ namespace ZALRERIX.GPS
         }
 	}
 
-	public abstract class NMEASentence
+	public class NMEASentence
 	{
 		/// <summary>
 		/// Holds the NMEA sentence header.
 		/// </summary>
 		string _Header = "$";
+		public int startpos = -1;	// index of the header in the text, -2 for a bad checksum
+		public string TypeID = "";	// address without the talker: "RMC", "GGA"; proprietary ids ("PGRMF") whole
 
 		public NMEASentence()
 		{
+		}
+
+		public NMEASentence(string p_Sentence)
+		{
+			startpos = p_Sentence.IndexOf(_Header);
+			if (startpos < 0) return;
+			string s = p_Sentence.Substring(startpos);
+			int n = s.IndexOf(',');
+			TypeID = n > 1 ? s.Substring(1, n - 1) : "";
+			if (TypeID.Length == 5 && TypeID[0] != 'P') TypeID = TypeID.Substring(2);
+			int star = s.IndexOf('*');
+			if (star > -1 && s.Length >= star + 3)
+			{
+				int sum;
+				if (!int.TryParse(s.Substring(star + 1, 2), System.Globalization.NumberStyles.HexNumber, null, out sum) || sum != Convert.ToInt32(GetChecksum(s), 16)) startpos = -2;
+			}
 		}
 
 		public static string GetChecksum( string p_Sentence )

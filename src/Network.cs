@@ -3,10 +3,8 @@ using System.Text;
 using System.Collections;
 using System.IO.Ports;
 using System.Runtime;
-using EGIS.ShapeFileLib;
 using System.Windows.Forms;
 using System.IO;
-using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using EGIS.ShapeFileLib;
 using Ionic.Zip;
 using Peak.Can.Basic;
 
@@ -729,6 +728,42 @@ namespace ZALRERIX.GPS
                 }
             }
 			catch (Exception exep) { error.log(exep.ToString() + "\n" + exep.StackTrace); }
+        }
+
+        /// <summary>
+        /// Reads a &lt;YIELDFLOW&gt; block up to its closing tag (&lt;/DEL-YIELDFLOW&gt; when add is
+        /// false). Nothing in the program writes its content, so the lines are only consumed and
+        /// are not parsed as positions.
+        /// </summary>
+        public static void readYIELDFLOW(StreamReader fstream, bool add, int background, int whicharray)
+        {
+            readYIELDblock(fstream, add ? "</YIELDFLOW>" : "</DEL-YIELDFLOW>");
+        }
+
+        /// <summary>
+        /// Reads a &lt;YMAP&gt; block up to its closing tag (&lt;/DEL-YMAP&gt; when add is false), like
+        /// readYIELDFLOW.
+        /// </summary>
+        public static void readYIELDMAP(StreamReader fstream, bool add, int background, int whicharray)
+        {
+            readYIELDblock(fstream, add ? "</YMAP>" : "</DEL-YMAP>");
+        }
+
+        static void readYIELDblock(StreamReader fstream, string endtag)
+        {
+            try
+            {
+                if (Setup.debug > 0 || Setup.tempdebug > 0)
+                {
+                    error.writedebug("readYIELDblock(" + endtag + ")");
+                }
+                string strread = fstream.ReadLine();
+                while (strread != null && strread.IndexOf(endtag) == -1)
+                {
+                    strread = fstream.ReadLine();
+                }
+            }
+            catch (Exception exep) { error.log(exep.ToString() + "\n" + exep.StackTrace); }
         }
 
         #endregion

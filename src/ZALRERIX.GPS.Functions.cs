@@ -1,26 +1,14 @@
 using System;
 using System.IO;
-using System.Management;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using Microsoft.Xna.Framework.Graphics;
-using EGIS.ShapeFileLib;
 using System.Xml.Serialization;
-using Microsoft.Xna.Framework;
-using ceometric;
 using Ionic.Zip;
 
-using LateBindingApi.Core;
-using com.sun.star.lang;
-using com.sun.star.uno;
-using com.sun.star.beans;
-using com.sun.star.sheet;
 
-using LBE = LateBindingApi.Excel;
 using System.Diagnostics;
 
-using com.sun.star.table;
 
 namespace ZALRERIX.GPS
 {

@@ -8,19 +8,11 @@ using System.Collections;
 using System.IO.Ports;
 using System.Drawing.Imaging;
 using System.IO.Compression;
-using ceometric;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
-using Equipment;
-using cs;
-using LateBindingApi.Core;
-using StringUtilities;
 using DevInfo;
-using DotNetPerls;
 
 
-using Microsoft.Xna.Framework;
-using System.Management;
 
 using Ionic.Zip;
 

@@ -3,10 +3,10 @@ using System.Drawing;
 
 namespace ZALRERIX.GPS
 {
-    public class AutoSizeButton : Button
+    public class JHButton : Button
     {
         /// <summary>
-        /// Hides Button.Image, so only calls made through an AutoSizeButton reference scale the
+        /// Hides Button.Image, so only calls made through a JHButton reference scale the
         /// picture.
         /// </summary>
         public Image Image

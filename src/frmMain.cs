@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
-using System.Management;
 
 namespace ZALRERIX.GPS
 {

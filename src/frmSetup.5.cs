@@ -4,11 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using EGIS.ShapeFileLib;
 using System.IO.Ports;
-using InTheHand.Net.Sockets;
-using Microsoft.Xna.Framework;
-using ZALRERIX.Sokkia;
 using DevInfo;
 
 namespace ZALRERIX.GPS

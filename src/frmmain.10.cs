@@ -7,10 +7,8 @@ using System.Collections;
 using System.Globalization;
 using System.Threading;
 using System.Diagnostics;
-using System.Management;
 using Microsoft.Win32;
 using System.Net.Sockets;
-using EGIS.ShapeFileLib;
 
 
 namespace ZALRERIX.GPS
@@ -43,7 +41,7 @@ namespace ZALRERIX.GPS
                 if (Setup.debug > 0 || Setup.tempdebug > 0) error.writedebug("port_OnRead(" + Data + ")");
                 if (logInErrorLog)
                 {
-                    error.hlog(Data);
+                    error.hlog(Data, false);
                     logInErrorLog = false;
                 }
                 timeouterror = 0;

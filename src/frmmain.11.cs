@@ -5,18 +5,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using CoordinateSystem;
-using com.drew.imaging.jpg;
-using ArcRender;
 using System.Security.Permissions;
 using System.Security;
-using System.Management;
 using System.Net.NetworkInformation;
-using InTheHand.Net;
-using InTheHand.Net.Bluetooth;
-using InTheHand.Windows.Forms;
-using AgGPSControl;
-using ceometric.ceoVectorGeometry;
 
 namespace ZALRERIX.GPS
 {

@@ -4,27 +4,14 @@ using System;
 using System.IO.Ports;
 using System.Globalization;
 using System.Windows.Forms;
-using Microsoft.Xna.Framework;
 using Microsoft.Win32;
 using System.Diagnostics;
-using System.Management;
 
 using ZALRERIX.GPS;
-using EGIS.ShapeFileLib;
-using ceometric;
-using ceometric.ComputationalGeometry;
-using ceometric.VectorGeometry;
-using ColorPicker;
 using System.Security.Cryptography;
-using EGIS.Data;
 
-using generic;
 
-using ElbSoft;
 
-using InTheHand.Net.Bluetooth;
-using InTheHand.Net;
-using InTheHand.Net.Sockets;
 
 
 namespace ZALRERIX.GPS

@@ -3,8 +3,6 @@ using System.Drawing.Drawing2D;
 using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
-using ceometric;
-using InTheHand.Net.Sockets;
 using ZALRERIX;
 
 namespace ZALRERIX.GPS

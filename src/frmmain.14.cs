@@ -7,11 +7,6 @@ using System.Net.Sockets;
 using Ionic.Zip;
 using Microsoft.Win32;
 using System.Diagnostics;
-using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Design;
-using Microsoft.Xna.Framework.GamerServices;
 using System.Globalization;
 
 namespace ZALRERIX.GPS

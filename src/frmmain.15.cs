@@ -5,19 +5,12 @@ using System.IO;
 using System.Diagnostics;
 using System.Drawing;
 using Microsoft.Win32;
-using System.Management;
 using System.Net.Sockets;
 using System.IO.Ports;
 using System.Windows.Forms;
 
 
-using Microsoft.Xna.Framework.Graphics;
-using InTheHand.Net;
 using Ionic.Zip;
-using EGIS.ShapeFileLib;
-using LateBindingApi.Excel;
-using Microsoft.Xna.Framework;
-using ceometric.ComputationalGeometry;
 using System.Timers;
 
 namespace ZALRERIX.GPS

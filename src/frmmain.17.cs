@@ -4,7 +4,6 @@ using System.IO.Ports;
 using System.Drawing;
 using System.Collections;
 using System.Globalization;
-using System.Management; // for getting com port
 using System.Windows.Forms;
 using System.Diagnostics;
 using EGIS.ShapeFileLib;
@@ -504,14 +503,14 @@ namespace ZALRERIX.GPS
             double olon = 0;
             // The old position must be read before MousePosX/Y are overwritten; it is both the
             // segment start and the basis for the heading.
-            xnactl.getlatlon(MousePosX, MousePosY, out olat, out olon);
+            xnactl.getlatlon(MousePosX, MousePosY, ref olat, ref olon);
             gpspoint gpsb = new gpspoint(olat, olon);
             
             MousePosX = eX;
             MousePosY = eY;
             double nlat = 0;
             double nlon = 0;
-            xnactl.getlatlon(MousePosX, MousePosY, out nlat, out nlon);
+            xnactl.getlatlon(MousePosX, MousePosY, ref nlat, ref nlon);
             double directionInDecimal = ZALRERIX.GPS.JHGPS.angle(false, olat, olon, nlat, nlon);
             //create handwand section
             drawgps.latitude = nlat;
@@ -582,8 +581,8 @@ namespace ZALRERIX.GPS
 
 
                         int result1 = -2;
-                        ZALRERIX.GPS.JHGPS.setoutsidelatlon2(0, ref result1, (float)drawgps.equipsize, drawgps.equipmentID, hwequip, olat, olon, directionInDecimal, fwa, bwa,
-                                    out lat1, out lon1, out lat2, out lon2, out lat3, out lon3, out directionInDecimal);
+                        ZALRERIX.GPS.JHGPS.setoutsidelatlon2(0, ref result1, (float)drawgps.equipsize, drawgps.equipmentID, hwequip, olat, olon, directionInDecimal, (byte)fwa, (byte)bwa,
+                                    ref lat1, ref lon1, ref lat2, ref lon2, ref lat3, ref lon3, ref directionInDecimal);
 
                         // If the two edge points share a latitude, lat1 is replaced by the centre
                         // latitude.
@@ -616,7 +615,7 @@ namespace ZALRERIX.GPS
             {
                 int result1 = -2;
                 ZALRERIX.GPS.JHGPS.setoutsidelatlon2(0, ref result1, (float)drawgps.equipsize, drawgps.equipmentID, hwequip, nlat, nlon, directionInDecimal, 255, 255,
-                        out lat1, out lon1, out lat2, out lon2, out lat3, out lon3, out directionInDecimal);
+                        ref lat1, ref lon1, ref lat2, ref lon2, ref lat3, ref lon3, ref directionInDecimal);
 
             }
          
@@ -953,7 +952,7 @@ namespace ZALRERIX.GPS
         {
             double lat = 0;
             double lon = 0;
-            xnactl.getlatlon(CMMousePosX, CMMousePosY, out lat, out lon);
+            xnactl.getlatlon(CMMousePosX, CMMousePosY, ref lat, ref lon);
             if (Draw2D.AB_pointALat != 0)
             {
                 int i1 = ZALRERIX.GPS.JHGPS.getclosestShapePoint(lat, lon, 30);
@@ -974,7 +973,7 @@ namespace ZALRERIX.GPS
             double lat = 0;
             double lon = 0;
 
-            xnactl.getlatlon(CMMousePosX, CMMousePosY, out lat, out lon);
+            xnactl.getlatlon(CMMousePosX, CMMousePosY, ref lat, ref lon);
 
             bool bval = false;
             // Coordinates outside ±90/±180 are reported and leave the A point unchanged. Otherwise

@@ -16,7 +16,6 @@ namespace ZALRERIX.GPS
 {
     public partial class frmmain : Form
     {
-        private const int PBT_APMPOWERSTATUSCHANGE = 0xA;
         private Panel panel1;
         private JHButton btnfirst;
         private ToolStrip toolStrip1;
@@ -66,9 +65,6 @@ namespace ZALRERIX.GPS
         private ToolStripMenuItem CMKeyVal7;
         private int CMMousePosX;
         private int CMMousePosY;
-        JHGPS JHGPS;
-        string unitarea;
-        double handwandcounter;
 
 
         void CMDisplayKeyValuePairs(string valpairs)

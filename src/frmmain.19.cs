@@ -8,15 +8,9 @@ using System.Globalization;
 using System.Threading;
 using System.Net.NetworkInformation;
 using System.Security.AccessControl;
-using CameraOverlayPage;
-using Microsoft.Xna.Framework;
-using AgOpenGPS;
-using AgOpenGPS.Core;
 using InTheHand.Net.Sockets;
 using InTheHand.Net.Bluetooth;
-using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Win32;
-using ceometric.Math3D;
 #endregion // Using directives
 
 
@@ -24,9 +18,6 @@ using ceometric.Math3D;
 
 using System.Drawing.Imaging;
 using Ionic.Zip;
-using nsScaleHandler;
-using LateBindingApi.Core;
-using LateBindingApi.Excel;
 
 namespace ZALRERIX.GPS
 {
@@ -46,20 +37,20 @@ namespace ZALRERIX.GPS
             {
                 // bTAuto keeps the state from before parsing, so a change can be detected and
                 // passed to keyAutoSteer once.
-                int bTAuto = this.autosteer.BTFGPS, num = Yield.ProcessSerialMessage(Data);
+                int bTAuto = autosteer.BTFGPS, num = Yield.ProcessSerialMessage(Data);
                 if (Yield.autosteerstatus == 20)
                 {
-                    this.autosteer.BTFGPS = 4;
+                    autosteer.BTFGPS = 4;
                 }
                 // Autosteer status 20 turns steering on (state 4). Status 0 turns it off again
                 // only if it was on before parsing.
                 if (Yield.autosteerstatus == 0 && bTAuto == 4)
                 {
-                    this.autosteer.BTFGPS = 3;
+                    autosteer.BTFGPS = 3;
                 }
-                if (bTAuto != this.autosteer.BTFGPS)
+                if (bTAuto != autosteer.BTFGPS)
                 {
-                    this.keyAutoSteer(this.autosteer.BTFGPS);
+                    this.keyAutoSteer(autosteer.BTFGPS);
                 }
                 if (num == 1)
                 {
@@ -190,22 +181,22 @@ namespace ZALRERIX.GPS
                         }
                         if (Setup.LogEK45msg == 0)
                         {
-                            this.error.writetolog("EK45.log", this.equipment.getequipmentline("", this.equipment.selequip), true);
-                            this.error.writetolog("EK45.log", System.DateTime.Now.ToLongTimeString() + "  " + Data + "\r\n" + msg, false);
+                            error.writetolog("EK45.log", equipment.getequipmentline("", equipment.selequip), true);
+                            error.writetolog("EK45.log", System.DateTime.Now.ToLongTimeString() + "  " + Data + "\r\n" + msg, false);
                         }
                         else
                         {
-                            this.error.writetolog("EK45.log", System.DateTime.Now.ToLongTimeString() + "  " + Data + "\r\n" + msg, false);
+                            error.writetolog("EK45.log", System.DateTime.Now.ToLongTimeString() + "  " + Data + "\r\n" + msg, false);
                         }
                         Setup.LogEK45msg++;
                         // Logging turns itself off after 5000 messages so the log file cannot grow
                         // without limit. The first message logged also writes the equipment line
                         // as a header.
                         if (Setup.LogEK45msg > 5000) Setup.LogEK45 = false;
-                        if (Setup.debug > 0 || Setup.tempdebug > 0) this.error.writedebug("port2_OnRead EK45 " + Data + "\r\n" + msg);
+                        if (Setup.debug > 0 || Setup.tempdebug > 0) error.writedebug("port2_OnRead EK45 " + Data + "\r\n" + msg);
                     }
                     // This firmware gets a shorter watchdog, so a lost link is noticed sooner.
-                    if (this.EK45.EK45version.IndexOf("V1.4") > -1)
+                    if (EK45.EK45version.IndexOf("V1.4") > -1)
                     {
                         this.timerRaven.Interval = 2000;
                     }
@@ -214,13 +205,13 @@ namespace ZALRERIX.GPS
                 }
                 catch (System.Exception Exp)
                 {
-                    this.error.log("Error attempting to write EK45.log ! \r\n" + Exp.ToString() + "\r\n" + Exp.StackTrace);
+                    error.log("Error attempting to write EK45.log ! \r\n" + Exp.ToString() + "\r\n" + Exp.StackTrace);
                 }
                 // "PC" messages are keyboard input from the controller. Only other messages go on
                 // to NMEA or equipment parsing.
                 if (Data.IndexOf("PC") > -1)
                 {
-                    this.error.writedebug("EK-45 ProcessKeyboard(" + Data);
+                    error.writedebug("EK-45 ProcessKeyboard(" + Data);
                     this.ProcessKeyboard(Data);
                 }
                 else
@@ -231,13 +222,13 @@ namespace ZALRERIX.GPS
                     }
                     else
                     {
-                        this.EK45.CheckData(Data);
+                        EK45.CheckData(Data);
                     }
                 }
                 if (this.pnlStatus.Visible) this.pnlStatus.Visible = false;
                 this.xnactl.DisplayMsg2 = false;
             }
-            if (!this.BTS.EquipmentIsConnected() && !this.BTS.AutoSteerIsConnected()) this.timerRaven.Enabled = true;
+            if (!BTS.EquipmentIsConnected() && !BTS.AutoSteerIsConnected()) this.timerRaven.Enabled = true;
         }
         /// <summary>
         /// Routes one autosteer message by the kind of device set up. Bridge devices feed Yield
@@ -245,7 +236,7 @@ namespace ZALRERIX.GPS
         /// </summary>
         private void AutoSteerRead(string data)
         {
-            this.autosteer.BytesReceived = data.Length;
+            autosteer.BytesReceived = data.Length;
             if (Setup.AutosteerDevice.IndexOf("ATU") > -1)
             {
                 this.ProceedATUStatus(data);
@@ -267,11 +258,11 @@ namespace ZALRERIX.GPS
                 }
                 if (data.IndexOf("No JD") > -1)
                 {
-                    this.autosteer.SteeringMode = 2;
+                    autosteer.SteeringMode = 2;
                 }
                 // Any change to BTFGPS made while parsing below is sent to keyAutoSteer once,
                 // after parsing.
-                int old = this.autosteer.BTFGPS;
+                int old = autosteer.BTFGPS;
                 if (data.IndexOf("HVST") > -1)
                 {
                     double oldm = Yield.moisture;
@@ -303,9 +294,9 @@ namespace ZALRERIX.GPS
                         else this.xnactl.DisplayMsg1 = false;
                     }
                 }
-                if (old != this.autosteer.BTFGPS)
+                if (old != autosteer.BTFGPS)
                 {
-                    this.keyAutoSteer(this.autosteer.BTFGPS);
+                    this.keyAutoSteer(autosteer.BTFGPS);
                 }
             }
             else
@@ -315,11 +306,11 @@ namespace ZALRERIX.GPS
                 if (Setup.LogAutosteer > 0)
                 {
                     Setup.LogAutosteer--;
-                    this.error.glog(data, this.autosteer.alogfile);
+                    error.glog(data, autosteer.alogfile);
                 }
                 if (data.IndexOf("FreePilot") > -1 || data.IndexOf("VERSION") > -1)
                 {
-                    this.autosteer.version = data;
+                    autosteer.version = data;
                 }
                 else if (data.IndexOf("FBS") > -1)
                 {
@@ -329,7 +320,7 @@ namespace ZALRERIX.GPS
                 {
                     if (Setup.LogAutosteer > 0)
                     {
-                        this.error.glog(data, this.autosteer.alogfile);
+                        error.glog(data, autosteer.alogfile);
                     }
                 }
                 else if (data.IndexOf("$CALIBDATA") > -1)
@@ -367,12 +358,12 @@ namespace ZALRERIX.GPS
                     }
                     catch
                     {
-                        this.error.log("ERROR PARSING: " + data);
+                        error.log("ERROR PARSING: " + data);
                     }
                 }
                 else if (data.IndexOf("$ENABLE,1") > -1) /// Autosteer is enabled
                 {
-                    if (this.autosteer.BTFGPS == 3)
+                    if (autosteer.BTFGPS == 3)
                     {
                         this.keyAutoSteer(4);
                     }
@@ -384,7 +375,7 @@ namespace ZALRERIX.GPS
                 }
                 else if (data.IndexOf("$ENABLE,0") > -1) /// Autosteer is disabled
                 {
-                    if (this.autosteer.BTFGPS == 4)
+                    if (autosteer.BTFGPS == 4)
                     {
                         this.keyAutoSteer(3);
                     }
@@ -401,7 +392,7 @@ namespace ZALRERIX.GPS
                     else
                     {
                         try {
-                            this.autosteer._dDistErr = System.Convert.ToDouble(s);
+                            autosteer._dDistErr = System.Convert.ToDouble(s);
                         }
                         catch{
                         }
@@ -466,7 +457,7 @@ namespace ZALRERIX.GPS
         public void SetRavenTag()
         {
             this.timerRaven.Tag = "BT";
-            if (this.equipment.selequip.deviceWrite == 1)
+            if (equipment.selequip.deviceWrite == 1)
             {
                 this.timerRaven.Tag = "BT/AUTOCALII";
                 this.timerRaven.Enabled = true;
@@ -474,13 +465,13 @@ namespace ZALRERIX.GPS
             // Default watchdog period. The branches below override it for the MicroTrak, Raven and
             // EI-8 devices.
             this.timerRaven.Interval = 11000;
-            if (this.equipment.selequip.device == 19)
+            if (equipment.selequip.device == 19)
             {
                 this.timerRaven.Interval = 5000;
                 this.timerRaven.Tag = "MicroTrak-BT";
                 this.timerRaven.Enabled = true;
             }
-            if (this.equipment.selequip.device == 20)
+            if (equipment.selequip.device == 20)
             {
                 this.timerRaven.Interval = 15000;
                 this.timerRaven.Tag = "Raven-BT";
@@ -489,7 +480,7 @@ namespace ZALRERIX.GPS
             // PBT_APMRESUMEAUTOMATIC is used here as the device code, the same one scanbluetooth
             // gives to "EI-8BT". In this branch only the interval and the tag are changed, and the
             // timer is not enabled.
-            if(this.equipment.selequip.device == PBT_APMRESUMEAUTOMATIC)
+            if(equipment.selequip.device == PBT_APMRESUMEAUTOMATIC)
             {
                 this.timerRaven.Interval = 15000;
                 this.timerRaven.Tag = "EI8-BT";
@@ -508,18 +499,18 @@ namespace ZALRERIX.GPS
 
                     // Invariant culture is used so the decimal point in the device text parses the
                     // same under any Windows regional setting.
-                    this.autosteer._dDistErr = System.Convert.ToDouble(msgs[1], System.Globalization.CultureInfo.InvariantCulture);
-                    this.autosteer._dDistLookAheadErr = System.Convert.ToDouble(msgs[2], System.Globalization.CultureInfo.InvariantCulture);
-                    this.autosteer._dSteer = System.Convert.ToDouble(msgs[3], System.Globalization.CultureInfo.InvariantCulture);
-                    this.autosteer.OutputValue = (int)this.autosteer._dSteer;
-                    this.autosteer._diffangle = System.Convert.ToDouble(msgs[4], System.Globalization.CultureInfo.InvariantCulture);
-                    this.autosteer._dLookAheadDist = System.Convert.ToDouble(msgs[5], System.Globalization.CultureInfo.InvariantCulture);
+                    autosteer._dDistErr = System.Convert.ToDouble(msgs[1], System.Globalization.CultureInfo.InvariantCulture);
+                    autosteer._dDistLookAheadErr = System.Convert.ToDouble(msgs[2], System.Globalization.CultureInfo.InvariantCulture);
+                    autosteer._dSteer = System.Convert.ToDouble(msgs[3], System.Globalization.CultureInfo.InvariantCulture);
+                    autosteer.OutputValue = (int)autosteer._dSteer;
+                    autosteer._diffangle = System.Convert.ToDouble(msgs[4], System.Globalization.CultureInfo.InvariantCulture);
+                    autosteer._dLookAheadDist = System.Convert.ToDouble(msgs[5], System.Globalization.CultureInfo.InvariantCulture);
 
                     if (Setup.LogAutosteer > 0)
                     {
-                        this.error.glog("FreePilot _dDistErr=" + this.autosteer._dDistErr.ToString("0.00") + ", _dDistLookAheadErr=" + this.autosteer._dDistLookAheadErr.ToString("0.00") + ", _diffangle=" + this.autosteer._diffangle.ToString("0.00")
-                            + ", lookaheaddist=" + this.autosteer._dLookAheadDist.ToString("0.0") + ", steer=" + this.autosteer._dSteer.ToString("0"),
-                            this.autosteer.alogfile);
+                        error.glog("FreePilot _dDistErr=" + autosteer._dDistErr.ToString("0.00") + ", _dDistLookAheadErr=" + autosteer._dDistLookAheadErr.ToString("0.00") + ", _diffangle=" + autosteer._diffangle.ToString("0.00")
+                            + ", lookaheaddist=" + autosteer._dLookAheadDist.ToString("0.0") + ", steer=" + autosteer._dSteer.ToString("0"),
+                            autosteer.alogfile);
                     }
                 }
             }
@@ -602,20 +593,20 @@ namespace ZALRERIX.GPS
             this.radBT1.Visible = false;
             this.radBT2.Visible = false;
             this.radBT3.Visible = false;
-            this.error.log("setequipment Bluetooth Supported!");
-            this.error.log("Primary Bluetooth Radio Name : " + BluetoothRadio.PrimaryRadio.Name);
-            this.error.log("Primary Bluetooth Radio Address : " + BluetoothRadio.PrimaryRadio.LocalAddress);
-            this.error.log("Primary Bluetooth Radio Manufacturer : " + BluetoothRadio.PrimaryRadio.Manufacturer);
-            this.error.log("Primary Bluetooth Radio Mode : " + BluetoothRadio.PrimaryRadio.Mode);
-            this.error.log("Primary Bluetooth Radio Software Manufacturer : " + BluetoothRadio.PrimaryRadio.SoftwareManufacturer);
+            error.log("setequipment Bluetooth Supported!");
+            error.log("Primary Bluetooth Radio Name : " + BluetoothRadio.PrimaryRadio.Name);
+            error.log("Primary Bluetooth Radio Address : " + BluetoothRadio.PrimaryRadio.LocalAddress);
+            error.log("Primary Bluetooth Radio Manufacturer : " + BluetoothRadio.PrimaryRadio.Manufacturer);
+            error.log("Primary Bluetooth Radio Mode : " + BluetoothRadio.PrimaryRadio.Mode);
+            error.log("Primary Bluetooth Radio Software Manufacturer : " + BluetoothRadio.PrimaryRadio.SoftwareManufacturer);
             this.txtConnect.Text = "Starting bluetooth connection";
             this.txtConnect.AppendText("\r\nBT Name : " + BluetoothRadio.PrimaryRadio.Name);
             this.txtConnect.AppendText("\r\nManufacturer : " + BluetoothRadio.PrimaryRadio.Manufacturer);
             // The scan runs on a worker thread because device discovery blocks. It is skipped
             // while equipment is already connected.
-            if (!(this.equipment.BTisConnected))
+            if (!(equipment.BTisConnected))
             {
-                this.equipment.BTStatus = 2;
+                equipment.BTStatus = 2;
                 Thread scansocket = new Thread(new ThreadStart(this.scanbluetooth));
                 scansocket.Start();
             }
@@ -624,12 +615,12 @@ namespace ZALRERIX.GPS
         {
             // Pairing is asked for only when the device is not yet authenticated. Returns false
             // only when the pair request fails.
-            if (!this.equipment.BTEquipdeviceInfo.Authenticated)
+            if (!equipment.BTEquipdeviceInfo.Authenticated)
             {
                 this.UpdateUIFromThread(Setup.Getrmstring("Pairing", "Pairing") + "...");
-                if (!BluetoothSecurity.PairRequest(this.equipment.BTEquipdeviceInfo.DeviceAddress, pin))
+                if (!BluetoothSecurity.PairRequest(equipment.BTEquipdeviceInfo.DeviceAddress, pin))
                 {
-                    this.error.log("Pairing failed!");
+                    error.log("Pairing failed!");
                     return false;
                 }
             }
@@ -646,9 +637,9 @@ namespace ZALRERIX.GPS
                 int i = -1;
                 BluetoothClient bc = new BluetoothClient();
                 this.UpdateUIFromThread(Setup.Getrmstring("Scanning", "Scanning") + "...");
-                this.equipment.BTdevices = bc.DiscoverDevicesInRange();
+                equipment.BTdevices = bc.DiscoverDevicesInRange();
                 this.aBTEquipFound.Clear();
-                foreach (BluetoothDeviceInfo d in this.equipment.BTdevices)
+                foreach (BluetoothDeviceInfo d in equipment.BTdevices)
                 {
                     if (d.DeviceName != null)
                     {
@@ -663,7 +654,7 @@ namespace ZALRERIX.GPS
                         if (iType > 0)
                         {
                             i = iType;
-                            this.equipment.BTEquipdeviceInfo = d;
+                            equipment.BTEquipdeviceInfo = d;
                             this.UpdateUIFromThread(Setup.Getrmstring("Found", "Found") + " " + d.DeviceName);
                             this.aBTEquipFound.Add(d);
                         }
@@ -676,7 +667,7 @@ namespace ZALRERIX.GPS
             }
             catch (System.Exception exp)
             {
-                this.error.log("scanbluetooth " + exp.Message);
+                error.log("scanbluetooth " + exp.Message);
             }
         }
         public void UpdateUIFromThread(String msg)
@@ -692,7 +683,7 @@ namespace ZALRERIX.GPS
         }
         private void vUpdateUI(String msg)
         {
-            if (!(this.equipment.BTisConnected)) this.btnCancel.Visible = true;
+            if (!(equipment.BTisConnected)) this.btnCancel.Visible = true;
             this.txtConnect.AppendText("\r\n" + msg);
             this.txtConnect.Refresh();
             if (msg == "CONNECTED")
@@ -736,7 +727,7 @@ namespace ZALRERIX.GPS
             }
             catch (System.Exception exp)
             {
-                this.error.log("vUpdatePNL(" + msg + ") " + exp.Message + exp.StackTrace);
+                error.log("vUpdatePNL(" + msg + ") " + exp.Message + exp.StackTrace);
             }
         }
         private void mnuFileSplit_Click(object sender, System.EventArgs e)

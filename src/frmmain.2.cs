@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
-using EGIS.ShapeFileLib;
 using System.Diagnostics;
 
 namespace ZALRERIX.GPS

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using System.Management;
 
 namespace ZALRERIX.GPS
 {

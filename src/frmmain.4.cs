@@ -1,12 +1,7 @@
 namespace ZALRERIX.GPS
 {
-    using DotNetPerls;
     using Ionic.Zip;
-    using LateBindingApi;
-    using LateBindingApi.Core;
-    using LateBindingApi.Excel;
     using Microsoft.Win32;
-    using Microsoft.Xna.Framework;
     using System;
     using System.Diagnostics;
     using System.Drawing.Drawing2D;

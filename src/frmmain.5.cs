@@ -4,11 +4,6 @@ using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Globalization;
-using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Input;
-using EGIS.ShapeFileLib;
-using EGIS.Projections;
-using EGIS;
 using Ionic.Zip;
 
 namespace ZALRERIX.GPS

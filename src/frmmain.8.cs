@@ -3,9 +3,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
-using InTheHand.Net.Sockets;
-using InTheHand.Net;
-using InTheHand.Net.Bluetooth;
 
 namespace ZALRERIX.GPS
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Timers;
-using InTheHand.Net;
-using InTheHand.Net.Bluetooth;
 using System.IO.Ports;
 using System.Drawing;
 using System.Text;

@@ -2,8 +2,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
 using Ionic.Zip;
-using EGIS.ShapeFileLib;
-using Microsoft.Xna.Framework;
 
 namespace ZALRERIX.GPS
 {

@@ -10,13 +10,9 @@ using System.Diagnostics;               // For Debug
 using System.Text;                      // For StringBuilder
 using System.Globalization;
 using System.Net.Sockets;
-using InTheHand.Net;                    // Show BT devices
-using InTheHand.Net.Bluetooth;          // Show BT devices
 using Microsoft.Win32;
 using System.Reflection;                // Get version information
-using System.Management;                // WMI to show Windows memory status
 using System.IO.Ports;
-using ceometric.VectorGeometry;
 #pragma warning disable 618  // Depricated commands from the Excel COM class
 
 namespace ZALRERIX.GPS

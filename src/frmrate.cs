@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Management;
 using Microsoft.Win32;
 
 namespace ZALRERIX.GPS

@@ -2,8 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Collections;
 using System.Windows.Forms;
-using InTheHand.Net;
-using InTheHand.Net.Ports;
 using Microsoft.Win32;
 
 namespace ZALRERIX.GPS

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using GPSTracker;
 using Ionic.Zip;
 using System.Diagnostics;
 using DotNetPerls;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Drawing;
-using System.Management;
 using System.Windows.Forms;
 
 

@@ -1,4 +1,3 @@
-using ZALRERIX.Common;
 using System;
 using System.Diagnostics;
 using System.IO;

@@ -1,8 +1,5 @@
-using ZALRERIX.xmls;
-using LateBindingApi.Excel;
 using System;
 using System.IO;
-using System.Management;
 using System.Windows.Forms;
 
 namespace ZALRERIX.GPS

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using EGIS.ShapeFileLib;
 using System.Net.NetworkInformation;
 using Microsoft.Win32.SafeHandles;
 

@@ -1,13 +1,11 @@
 namespace ZALRERIX.GPS
 {
     using Ionic.Zlib;
-    using LateBindingApi.Excel;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Drawing;
     using System.IO.Ports;
-    using System.Management;
     using System.Windows.Forms;
 
     public partial class frmsetup : Form

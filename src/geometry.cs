@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ceometric.VectorGeometry;
-using EGIS.ShapeFileLib;
 using ceometric.ComputationalGeometry;
 using System.Collections;
-using LateBindingApi.Office;
-using LateBindingApi.Excel;
 
 
 namespace ZALRERIX.GPS

@@ -1,0 +1,237 @@
+// Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZALRERIX.GPS.Tests
+{
+    [Collection("UI")]
+    public class GpsRecordingTests : IDisposable
+    {
+        private const double Lat0 = 52.0;
+        private const double Lon0 = 5.0;
+        private const double Step = 0.00004;     // degrees of longitude per fix, about 2.7 m east
+        private static readonly CultureInfo inv = CultureInfo.InvariantCulture;
+        private readonly DateTime t0 = new DateTime(2024, 5, 6, 10, 0, 0);
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "gpstest-" + Guid.NewGuid().ToString("N"));
+        private readonly FieldInfo[] setupfields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
+        private readonly object[] saved;
+        private readonly string savedkey = AppLicense.key;
+        private readonly Timer closer = new Timer();
+        private readonly frmmain form;
+
+        public GpsRecordingTests()
+        {
+            saved = Array.ConvertAll(setupfields, f => f.GetValue(null));
+            Directory.CreateDirectory(dir);
+            Setup.logspath = dir;
+            Setup.temppath = dir + "\\temp";
+            Setup.shapepath = dir + "\\Shape";
+            Setup.recordspath = dir + "\\Records";
+            Setup.backgroundpath = dir + "\\background";
+            Setup.fieldsfile = dir + "\\fields.txt";
+            Setup.equipmentfile = dir + "\\equipment.txt";
+            Setup.TrialTime = 100000;
+            Setup.simulation = false;
+            JHGPS.gpsconnected = false;
+            JHGPS.gpsDisconnected = false;
+            JHGPS.pvt_latitude = 0;
+            JHGPS.pvt_longitude = 0;
+            Draw2D.DrawGPSpoint.Clear();
+            Draw2D.DrawGPSarraypos = -1;
+            Draw2D.lastlat = 0;
+            Draw2D.lastlon = 0;
+            // A 30 ft implement without sections, master on.
+            Draw2D.DrawEquipment.Clear();
+            Draw2D.DrawEquipment.Add(new equipmentstruc("Sprayer", 30f, 30f, "Spraying", 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f));
+            equipment.PanelBoom18 = 255;
+            Setup.writefields(new ArrayList { new fieldstruc("GpsTest", 0) });
+
+            // Dialogs (the trial message and the like) are closed as they come up.
+            closer.Interval = 200;
+            closer.Tick += delegate
+            {
+                List<Form> others = new List<Form>();
+                foreach (Form f in Application.OpenForms)
+                    if (f != form) others.Add(f);
+                foreach (Form f in others) f.Close();
+            };
+            form = new frmmain();
+            closer.Start();
+            form.Show();
+            Application.DoEvents();
+            ToolStripItem onoff = (ToolStripItem)typeof(frmmain).GetField("toolStripStatusONOFF", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            onoff.Text = Setup.Getrmstring("ON", "ON");
+        }
+
+        public void Dispose()
+        {
+            form.Hide();
+            form.Dispose();
+            closer.Stop();
+            closer.Dispose();
+            for (int i = 0; i < setupfields.Length; i++)
+                setupfields[i].SetValue(null, saved[i]);
+            AppLicense.key = savedkey;
+            JHGPS.gpsconnected = false;
+            JHGPS.gpsDisconnected = false;
+            Draw2D.DrawGPSpoint.Clear();
+            Draw2D.DrawGPSarraypos = -1;
+            Draw2D.DrawEquipment.Clear();
+            try
+            {
+                Directory.Delete(dir, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        // "$" + body + "*" and the checksum (two hex digits; wrong when valid is false), CR LF.
+        private static string Sentence(string body, bool valid)
+        {
+            string s = "$" + body + "*";
+            int sum = Convert.ToInt32(NMEASentence.GetChecksum(s), 16);
+            if (!valid) sum ^= 0x55;
+            return s + sum.ToString("X2") + "\r\n";
+        }
+
+        // ddmm.mmmm / dddmm.mmmm
+        private static string Deg(double v, string degformat)
+        {
+            int d = (int)v;
+            return d.ToString(degformat, inv) + ((v - d) * 60).ToString("00.0000000", inv);
+        }
+
+        private static string Rmc(DateTime t, double lat, double lon, bool valid)
+        {
+            DateTime utc = t.ToUniversalTime();
+            return Sentence("GPRMC," + utc.ToString("HHmmss.00", inv) + ",A," + Deg(lat, "00") + ",N," + Deg(lon, "000") + ",E,5.3,90.0," + utc.ToString("ddMMyy", inv) + ",,", valid);
+        }
+
+        private static string Gga(DateTime t, double lat, double lon)
+        {
+            return Sentence("GPGGA," + t.ToUniversalTime().ToString("HHmmss.00", inv) + "," + Deg(lat, "00") + ",N," + Deg(lon, "000") + ",E,1,08,0.9,10.0,M,46.0,M,,", true);
+        }
+
+        // Fix i: i steps east of the start, i seconds after t0, as RMC and GGA through ProcessGPSData.
+        private void Fix(int i)
+        {
+            double lon = Lon0 + i * Step;
+            Feed(Rmc(t0.AddSeconds(i), Lat0, lon, true) + Gga(t0.AddSeconds(i), Lat0, lon));
+        }
+
+        private void Feed(string text)
+        {
+            Call("ProcessGPSData", text, 0);
+        }
+
+        private void Call(string method, params object[] args)
+        {
+            typeof(frmmain).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        [Fact]
+        public void RecordedRunGivesTrackAreaAndAReadableLogz()
+        {
+            Fix(0);
+            Assert.True(JHGPS.gpsconnected);
+            int before = Draw2D.DrawGPSpoint.Count;
+            equipment.dAcres = 0;
+            form.start("", "", false, false);
+            Assert.True(form.bLogToFile);
+
+            for (int i = 1; i <= 20; i++) Fix(i);
+
+            Assert.Equal(before + 20, Draw2D.DrawGPSpoint.Count);
+            // 20 steps at the full 30 ft (9.144 m) width, in acres.
+            double acres = JHGPS.distance(Lat0, Lon0, Lat0, Lon0 + 20 * Step) * 9.144 * 2.4710538 / 10000;
+            Assert.InRange(equipment.dAcres, acres * 0.995, acres * 1.005);
+
+            ArrayList recorded = Draw2D.DrawGPSpoint.GetRange(before, 20);
+            Call("stop", true);
+            string logz = dir + "\\GpsTest.logz";
+            Assert.True(File.Exists(logz));
+            Draw2D.DrawGPSpoint.Clear();
+            Draw2D.DrawGPSarraypos = -1;
+            form.readposdatafromfile(logz, false, 0, true);
+            Assert.True(Draw2D.DrawGPSpoint.Count >= 20);
+            for (int i = 0; i < 20; i++)
+            {
+                gpspoint a = (gpspoint)recorded[i];
+                gpspoint b = (gpspoint)Draw2D.DrawGPSpoint[i];
+                Assert.Equal(a.latitude, b.latitude, 9);
+                Assert.Equal(a.longitude, b.longitude, 9);
+                Assert.Equal(1, b.equiponoff);
+            }
+        }
+
+        [Fact]
+        public void SentenceWithABadChecksumStoresNothing()
+        {
+            Fix(0);
+            Fix(1);
+            int count = Draw2D.DrawGPSpoint.Count;
+
+            Feed(Rmc(t0.AddSeconds(2), Lat0, Lon0 + 2 * Step, false));
+
+            Assert.Equal(count, Draw2D.DrawGPSpoint.Count);
+            Assert.Equal(Lon0 + Step, JHGPS.pvt_longitude, 7);
+        }
+
+        [Fact]
+        public void TrialEndsTheSessionAfterTrialTime()
+        {
+            Setup.TrialTime = 0.05;   // 3 seconds (or 15 points)
+            AppLicense.key = "0";
+            Fix(0);
+            form.start("", "", false, false);
+
+            for (int i = 1; i <= 10; i++) Fix(i);
+
+            Assert.False(form.bLogToFile);
+            Assert.True(File.Exists(dir + "\\GpsTest.logz"));
+            Assert.False(JHGPS.gpsconnected);
+            Assert.Empty(Draw2D.DrawGPSpoint);
+        }
+
+        [Fact]
+        public void SimulatorFixesGoThroughTheReceiverPath()
+        {
+            form.btnsimu_Click(form, EventArgs.Empty);
+            Assert.True(Setup.simulation);
+
+            for (int i = 0; i < 5; i++) form.timersim_Tick(form, EventArgs.Empty);
+
+            Assert.True(JHGPS.gpsconnected);
+            Assert.True(Draw2D.DrawGPSpoint.Count >= 2);
+            gpspoint first = (gpspoint)Draw2D.DrawGPSpoint[0];
+            gpspoint last = (gpspoint)Draw2D.DrawGPSpoint[Draw2D.DrawGPSpoint.Count - 1];
+            Assert.True(last.longitude > first.longitude);   // heading 90: east
+            form.btnsimu_Click(form, EventArgs.Empty);
+            Assert.False(Setup.simulation);
+        }
+
+        [Fact]
+        public void Version2LogIsRead()
+        {
+            string file = dir + "\\old.log";
+            File.WriteAllText(file, "GPS-log Version 2.0\r\n"
+                + "lat;long;altitude;datetime;speed;equipmentonoff;line;note;color;\r\n"
+                + "52.00000;5.00000;10.0;05/06/2024 10:00:00;5.0;ON;L;;0;\r\n"
+                + "52.00000;5.00010;10.0;05/06/2024 10:00:02;5.0;ON;L;;0;\r\n");
+
+            form.readposdatafromfile(file, false, 0, true);
+
+            gpspoint p = (gpspoint)Draw2D.DrawGPSpoint[1];
+            Assert.Equal(5.0001, p.longitude, 9);
+            Assert.Equal(1, p.equiponoff);
+            Assert.Equal("L", p.line);
+        }
+    }
+}

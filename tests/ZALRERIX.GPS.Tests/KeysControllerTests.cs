@@ -1,0 +1,143 @@
+// Tests of the keys and controllers (frmmain.Keys.cs, issue 10): AB keys, auto-boom, Raven and MicroTrak lines, zoom.
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZALRERIX.GPS.Tests
+{
+    [Collection("UI")]
+    public class KeysControllerTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "keystest-" + Guid.NewGuid().ToString("N"));
+        private readonly FieldInfo[] fields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
+        private readonly object[] saved;
+        private readonly equipmentstruc savedequip = equipment.selequip;
+        private readonly frmmain form;
+
+        public KeysControllerTests()
+        {
+            saved = Array.ConvertAll(fields, f => f.GetValue(null));
+            Directory.CreateDirectory(dir);
+            Setup.logspath = dir;
+            form = new frmmain();
+            form.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            form.Hide();
+            form.Dispose();
+            error.closeerrorlog();
+            equipment.selequip = savedequip;
+            equipment.autoboomengaged = false;
+            Draw2D.ABpoints.Clear();
+            JHGPS.currentlat = 0;
+            JHGPS.currentlon = 0;
+            for (int i = 0; i < fields.Length; i++)
+                fields[i].SetValue(null, saved[i]);
+            Directory.Delete(dir, true);
+        }
+
+        private T Control<T>(string name)
+        {
+            return (T)typeof(frmmain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        // Feeds controller bytes as the controller port's handler does, then asks for the section state.
+        private byte FeedAndGetSections(byte[] data, ref byte iEquip)
+        {
+            typeof(frmmain).GetMethod("ProcessControllerData3", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { data, data.Length });
+            byte boom18 = 0, boom28 = 0;
+            bool masteroff = false;
+            form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
+            return boom18;
+        }
+
+        [Fact]
+        public void KeysAThenBMakeTheABLineThatGuidanceUses()
+        {
+            Draw2D.ABpoints.Clear();
+            JHGPS.currentlat = 52.0;
+            JHGPS.currentlon = 5.0;
+            form.GPS_KeyDown(null, new KeyEventArgs(Keys.A));
+            Assert.Equal(52.0, Draw2D.AB_pointALat);
+            Assert.Equal(0, Draw2D.AB_pointBLat);
+
+            JHGPS.currentlat = 52.001;
+            form.GPS_KeyDown(null, new KeyEventArgs(Keys.B));
+            form.updateABLine();
+
+            Assert.Single(Draw2D.ABpoints);
+            Assert.Equal(1, JHGPS.navigationmode);
+            XNARender map = Control<XNARender>("xnactl");
+            XNARender.ABXY line = (XNARender.ABXY)map.ABXYpoints[map.CurrentActiveABLine];
+            Assert.Equal(52.0, line.ALAT);
+            Assert.Equal(52.001, line.BLAT);
+        }
+
+        [Fact]
+        public void SpaceKeyTogglesAutoBoom()
+        {
+            equipment.autoboomengaged = false;
+            form.keySpace();
+            Assert.True(equipment.autoboomengaged);
+            form.GPS_KeyDown(null, new KeyEventArgs(Keys.Space));
+            Assert.False(equipment.autoboomengaged);
+        }
+
+        [Fact]
+        public void RavenLinesShowRateAndSections()
+        {
+            equipment.selequip.device = 2;
+            equipment.selequip.nobooms = 8;
+            Raven.lastactual_rate = 0;
+            byte[] rate = Encoding.ASCII.GetBytes("$R047,AR,12.5\r\n");
+            // Status 1 = 0x85: sections 1 and 3; status 2 = 0x88: rate 1, section 8 off.
+            byte[] c1 = new byte[] { (byte)'$', (byte)'R', (byte)'0', (byte)'4', (byte)'7', (byte)',', (byte)'C', (byte)'1', (byte)',', 0x85, (byte)',', 0x88, 13, 10 };
+            byte iEquip = 0;
+            FeedAndGetSections(rate, ref iEquip);
+            byte sections = FeedAndGetSections(c1, ref iEquip);
+
+            Assert.Equal(0x05, sections);
+            Assert.Equal(1, iEquip);
+            Assert.Equal("AR=" + 12.5.ToString("0.0"), Control<ToolStripStatusLabel>("toolStripStatusRATE").Text);
+        }
+
+        [Fact]
+        public void MicroTrakLineShowsRateAndSectionsAndMainOff()
+        {
+            equipment.selequip.device = 5;
+            equipment.selequip.nobooms = 3;
+            MicroTrak.lastactual_rate = 0;
+            byte iEquip = 0;
+            byte sections = FeedAndGetSections(Encoding.ASCII.GetBytes("D,250,187,0,0,0,0,7,4,\r\n"), ref iEquip);
+            Assert.Equal(0x07, sections);
+            Assert.Equal(1, iEquip);
+            Assert.Equal("AR=" + 18.7.ToString("0.0"), Control<ToolStripStatusLabel>("toolStripStatusRATE").Text);
+
+            // Action bit 1: the controller's main switch is off, so the implement is off.
+            sections = FeedAndGetSections(Encoding.ASCII.GetBytes("D,250,187,0,0,0,0,7,6,\r\n"), ref iEquip);
+            Assert.Equal(0, sections);
+            Assert.Equal(0, iEquip);
+        }
+
+        [Fact]
+        public void ZoomInThenOutReturnsTheResolution()
+        {
+            form.zoomout();
+            form.zoomin();
+            int meter = Draw2D.gridmeter;
+            int split = Draw2D.gridsplit;
+            form.zoomin();
+            Assert.True(Draw2D.gridmeter < meter);
+            form.zoomout();
+            Assert.Equal(meter, Draw2D.gridmeter);
+            Assert.Equal(split, Draw2D.gridsplit);
+        }
+    }
+}

@@ -1,0 +1,144 @@
+// Tests of the settings (Setup, frmmain.Settings.cs): the settings file, the field list and the text lookup.
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using Xunit;
+
+namespace ZALRERIX.GPS.Tests
+{
+    public class SettingsTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "settingstest-" + Guid.NewGuid().ToString("N"));
+        private readonly FieldInfo[] fields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
+        private readonly object[] saved;
+        private readonly frmmain form;
+
+        public SettingsTests()
+        {
+            saved = Array.ConvertAll(fields, f => f.GetValue(null));
+            Directory.CreateDirectory(dir);
+            Setup.logspath = dir;
+            // The methods under test use no controls, so the form is made without its constructor.
+            form = (frmmain)FormatterServices.GetUninitializedObject(typeof(frmmain));
+            GC.SuppressFinalize(form);
+        }
+
+        public void Dispose()
+        {
+            File.Delete(SettingsFile);
+            File.Delete(Setup.logspath + "\\error.log");
+            for (int i = 0; i < fields.Length; i++)
+                fields[i].SetValue(null, saved[i]);
+            Directory.Delete(dir, true);
+        }
+
+        private string SettingsFile
+        {
+            get { return Setup.logspath + "\\" + Setup.appname + ".xml"; }
+        }
+
+        private DataSet Load()
+        {
+            MethodInfo load = typeof(frmmain).GetMethod("LoadApplicationSettings", BindingFlags.NonPublic | BindingFlags.Instance);
+            return (DataSet)load.Invoke(form, null);
+        }
+
+        [Fact]
+        public void SavedSettingsComeBackOnLoad()
+        {
+            Setup.comport = 7;
+            Setup.area = "acre";
+            Setup.recordspath = dir + "\\Records";
+            Setup.TiltHeight = 2.5;
+            form.SaveApplicationSettings(false);
+            Setup.comport = 0;
+            Setup.area = "ha";
+            Setup.recordspath = "";
+            Setup.TiltHeight = 0;
+
+            form.ApplyApplicationSettings(Load());
+
+            Assert.Equal(7, Setup.comport);
+            Assert.Equal("acre", Setup.area);
+            Assert.Equal(dir + "\\Records", Setup.recordspath);
+            Assert.Equal(2.5, Setup.TiltHeight);
+            Assert.Equal(dir, Setup.logspath);
+        }
+
+        [Fact]
+        public void BrokenSettingsFileGivesTheDefaultsAndIsRewritten()
+        {
+            File.WriteAllText(SettingsFile, "not a settings file");
+            int comport = Setup.comport;
+
+            DataSet ds = Load();
+            form.ApplyApplicationSettings(ds);
+
+            Assert.Equal(comport, (int)ds.Tables[0].Rows[0]["comport"]);
+            Assert.Equal(comport, Setup.comport);
+            DataSet reread = new DataSet();
+            reread.ReadXml(SettingsFile);
+            Assert.Equal(comport, (int)reread.Tables[0].Rows[0]["comport"]);
+        }
+
+        [Fact]
+        public void MissingColumnsAndEmptyLogspathKeepTheCurrentValues()
+        {
+            Setup.area = "acre";
+            DataTable table = new DataTable("FormSettings");
+            table.Columns.Add("comport", typeof(int));
+            table.Columns.Add("logspath", typeof(string));
+            table.Rows.Add(3, "");
+            DataSet ds = new DataSet("AppSettings");
+            ds.Tables.Add(table);
+
+            form.ApplyApplicationSettings(ds);
+
+            Assert.Equal(3, Setup.comport);
+            Assert.Equal("acre", Setup.area);
+            Assert.Equal(dir, Setup.logspath);
+            Assert.Equal(dir + "\\fields.txt", Setup.fieldsfile);
+        }
+
+        [Fact]
+        public void FieldsAreWrittenAndReadBack()
+        {
+            Setup.fieldsfile = Path.Combine(dir, "fields.txt");
+            fieldstruc first = new fieldstruc("North; part", 12.75);
+            first.legal = "SE29 47 17 W2";
+            first.lat1 = 52.123456789;
+            first.lon1 = -106.5;
+            fieldstruc second = new fieldstruc("South", 3);
+            second.ownership = 2;
+
+            Setup.writefields(new ArrayList { first, second });
+            ArrayList read = Setup.readfields();
+
+            Assert.Equal(new object[] { first, second }, read.ToArray());
+        }
+
+        [Fact]
+        public void MissingFieldsFileGivesAnEmptyList()
+        {
+            Setup.fieldsfile = Path.Combine(dir, "fields.txt");
+
+            Assert.Empty(Setup.readfields());
+        }
+
+        [Fact]
+        public void TextLookupWithoutResourceFileAnswersTheDefault()
+        {
+            Assert.Equal("Default text", Setup.Getrmstring("NoSuchKey", "Default text"));
+        }
+
+        [Fact]
+        public void NumberTextIsCleanedUp()
+        {
+            Assert.Equal("1.25", Setup.checkforonedot("1,2.5"));
+            Assert.Equal("12", Setup.onlynumeric("12)"));
+        }
+    }
+}

@@ -1,0 +1,145 @@
+// Tests of the setup dialog (issue 11), opened with the main window as Options > Setup opens it; closing with OK keeps the changes.
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZALRERIX.GPS.Tests
+{
+    [Collection("UI")]
+    public class SetupDialogTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "setupdialogtest-" + Guid.NewGuid().ToString("N"));
+        private readonly FieldInfo[] fields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
+        private readonly object[] saved;
+        private readonly equipmentstruc selequip = equipment.selequip;
+        private readonly equipmentstruc tempequip = equipment.tempequip;
+        private readonly frmmain main;
+        private readonly frmsetup dlg;
+
+        public SetupDialogTests()
+        {
+            saved = Array.ConvertAll(fields, f => f.GetValue(null));
+            Directory.CreateDirectory(dir);
+            Setup.logspath = dir;
+            Setup.fieldsfile = dir + "\\fields.txt";
+            Setup.equipmentfile = dir + "\\equipment.txt";
+            Setup.area = "acre";
+            Draw2D.DrawEquipment.Clear();
+            equipment.allfields.Clear();
+            main = new frmmain();
+            main.Show();
+            Application.DoEvents();
+            dlg = new frmsetup(main);
+            dlg.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            dlg.Dispose();
+            main.Close();
+            error.closeerrorlog();
+            Draw2D.DrawEquipment.Clear();
+            equipment.allfields.Clear();
+            equipment.selequip = selequip;
+            equipment.tempequip = tempequip;
+            for (int i = 0; i < fields.Length; i++)
+                fields[i].SetValue(null, saved[i]);
+            Directory.Delete(dir, true);
+        }
+
+        private T Find<T>(string name) where T : Control
+        {
+            return (T)dlg.Controls.Find(name, true)[0];
+        }
+
+        private void ShowPage(string name)
+        {
+            Find<TabControl>("tabControl1").SelectedTab = Find<TabPage>(name);
+            Application.DoEvents();
+        }
+
+        // OK closes the dialog, and closing applies and saves all pages.
+        private void CloseWithOK()
+        {
+            Find<Button>("btnclose").PerformClick();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void GpsPortBaudRateAndUnitAreKeptInSetupAndSettingsFile()
+        {
+            ComboBox port = Find<ComboBox>("cmbComport");
+            port.Items.Add("COM5");
+            port.SelectedItem = "COM5";
+            Find<ComboBox>("cmbBaudrate").SelectedItem = "38400";
+            Find<RadioButton>("radmh").Checked = true;
+            CloseWithOK();
+
+            Assert.Equal(5, Setup.comport);
+            Assert.Equal(38400, Setup.baudrate);
+            Assert.Equal(0, Setup.autobaudrate);
+            Assert.Equal("mi/h", Setup.speed);
+            DataSet ds = new DataSet();
+            ds.ReadXml(dir + "\\" + Setup.appname + ".xml");
+            DataRow row = ds.Tables[0].Rows[0];
+            Assert.Equal("5", row["comport"].ToString());
+            Assert.Equal("38400", row["baudrate"].ToString());
+            Assert.Equal("mi/h", row["speed"].ToString());
+        }
+
+        [Fact]
+        public void NewImplementWithTwoSectionsIsWrittenToEquipmentFile()
+        {
+            ShowPage("tabEquipment");
+            Find<Button>("btnENew").PerformClick();
+            Find<TextBox>("txtEquipname").Text = "Sprayer 2";
+            Find<NumericUpDown>("numBooms").Value = 2;
+            // 240 + 240 in = 40 ft, the size of a new implement, so no size warning is shown.
+            Find<TextBox>("txtSizeB1").Text = "240";
+            Find<TextBox>("txtSizeB2").Text = "240";
+            Find<Button>("btnSave").PerformClick();
+            CloseWithOK();
+
+            ArrayList list = equipment.readequipmentfromfile(Setup.equipmentfile);
+            Assert.Single(list);
+            equipmentstruc eq = (equipmentstruc)list[0];
+            Assert.Equal("Sprayer 2", eq.name);
+            Assert.Equal(2, eq.nobooms);
+        }
+
+        [Fact]
+        public void NewFieldIsWrittenToFieldsFile()
+        {
+            ShowPage("tabFields");
+            Find<Button>("btnfadd").PerformClick();
+            Find<TextBox>("txtFieldname").Text = "North";
+            Find<TextBox>("txtFieldAcres").Text = "12.5";
+            Find<Button>("btnFSave").PerformClick();
+            CloseWithOK();
+
+            ArrayList fields = Setup.readfields();
+            Assert.Single(fields);
+            Assert.Equal("North", ((fieldstruc)fields[0]).name);
+            Assert.Equal(12.5, ((fieldstruc)fields[0]).area, 3);
+        }
+
+        [Fact]
+        public void ImplementSizeWithDecimalCommaIsSavedAsNumber()
+        {
+            // checkvalues turns a decimal comma into a point before the size is read.
+            ShowPage("tabEquipment");
+            Find<Button>("btnENew").PerformClick();
+            Find<TextBox>("txtEquipsize").Text = "36,5";
+            Find<Button>("btnSave").PerformClick();
+            CloseWithOK();
+
+            equipmentstruc eq = (equipmentstruc)equipment.readequipmentfromfile(Setup.equipmentfile)[0];
+            Assert.Equal(36.5f, eq.equipsize, 3);
+        }
+    }
+}
