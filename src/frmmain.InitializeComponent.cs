@@ -1178,11 +1178,6 @@ namespace ZALRERIX.GPS
             this.panel1.Controls.Add(this.label9);
             this.panel1.Controls.Add(this.txtTime);
             this.panel1.Controls.Add(this.txtPos);
-            this.panel1.Controls.Add(this.lblSpeed1);
-            this.panel1.Controls.Add(this.lblAcre1);
-            this.panel1.Controls.Add(this.lblAvgPerformance);
-            this.panel1.Controls.Add(this.lblYield);
-            this.panel1.Controls.Add(this.lblRate);
             this.panel1.Controls.Add(this.xnactl);
             this.panel1.Location = new System.Drawing.Point(0, 52);
             this.panel1.Name = "panel1";
@@ -1200,6 +1195,11 @@ namespace ZALRERIX.GPS
             this.pnlNavbar.Controls.Add(this.lblDistance);
             this.pnlNavbar.Controls.Add(this.lblHeading);
             this.pnlNavbar.Controls.Add(this.lblLineNo);
+            this.pnlNavbar.Controls.Add(this.lblSpeed1);
+            this.pnlNavbar.Controls.Add(this.lblAcre1);
+            this.pnlNavbar.Controls.Add(this.lblAvgPerformance);
+            this.pnlNavbar.Controls.Add(this.lblYield);
+            this.pnlNavbar.Controls.Add(this.lblRate);
             this.pnlNavbar.Location = new System.Drawing.Point(2, 18);
             this.pnlNavbar.Name = "pnlNavbar";
             this.pnlNavbar.Size = new System.Drawing.Size(1020, 32);
@@ -1225,6 +1225,42 @@ namespace ZALRERIX.GPS
             this.lblLineNo.Name = "lblLineNo";
             this.lblLineNo.Size = new System.Drawing.Size(80, 30);
             this.lblLineNo.Text = "";
+            // 
+            // lblSpeed1
+            // 
+            this.lblSpeed1.Location = new System.Drawing.Point(90, 1);
+            this.lblSpeed1.Name = "lblSpeed1";
+            this.lblSpeed1.Size = new System.Drawing.Size(120, 30);
+            this.lblSpeed1.Text = "";
+            // 
+            // lblAcre1
+            // 
+            this.lblAcre1.Location = new System.Drawing.Point(215, 1);
+            this.lblAcre1.Name = "lblAcre1";
+            this.lblAcre1.Size = new System.Drawing.Size(120, 30);
+            this.lblAcre1.Text = "";
+            // 
+            // lblAvgPerformance
+            // 
+            this.lblAvgPerformance.Location = new System.Drawing.Point(340, 1);
+            this.lblAvgPerformance.Name = "lblAvgPerformance";
+            this.lblAvgPerformance.Size = new System.Drawing.Size(120, 30);
+            this.lblAvgPerformance.Text = "";
+            // 
+            // lblYield
+            // 
+            this.lblYield.Location = new System.Drawing.Point(560, 1);
+            this.lblYield.Name = "lblYield";
+            this.lblYield.Size = new System.Drawing.Size(120, 30);
+            this.lblYield.Text = "";
+            // 
+            // lblRate
+            // 
+            this.lblRate.Location = new System.Drawing.Point(685, 1);
+            this.lblRate.Name = "lblRate";
+            this.lblRate.Size = new System.Drawing.Size(120, 30);
+            this.lblRate.Text = "";
+            this.lblRate.Visible = false;
             // 
             // pnlHeadingbar
             // 
@@ -1475,42 +1511,6 @@ namespace ZALRERIX.GPS
             this.txtPos.Name = "txtPos";
             this.txtPos.Size = new System.Drawing.Size(60, 20);
             this.txtPos.Visible = false;
-            // 
-            // lblSpeed1
-            // 
-            this.lblSpeed1.Location = new System.Drawing.Point(4, 90);
-            this.lblSpeed1.Name = "lblSpeed1";
-            this.lblSpeed1.Size = new System.Drawing.Size(120, 24);
-            this.lblSpeed1.Text = "";
-            // 
-            // lblAcre1
-            // 
-            this.lblAcre1.Location = new System.Drawing.Point(4, 116);
-            this.lblAcre1.Name = "lblAcre1";
-            this.lblAcre1.Size = new System.Drawing.Size(120, 24);
-            this.lblAcre1.Text = "";
-            // 
-            // lblAvgPerformance
-            // 
-            this.lblAvgPerformance.Location = new System.Drawing.Point(4, 142);
-            this.lblAvgPerformance.Name = "lblAvgPerformance";
-            this.lblAvgPerformance.Size = new System.Drawing.Size(120, 24);
-            this.lblAvgPerformance.Text = "";
-            // 
-            // lblYield
-            // 
-            this.lblYield.Location = new System.Drawing.Point(4, 168);
-            this.lblYield.Name = "lblYield";
-            this.lblYield.Size = new System.Drawing.Size(120, 24);
-            this.lblYield.Text = "";
-            // 
-            // lblRate
-            // 
-            this.lblRate.Location = new System.Drawing.Point(4, 194);
-            this.lblRate.Name = "lblRate";
-            this.lblRate.Size = new System.Drawing.Size(120, 24);
-            this.lblRate.Text = "";
-            this.lblRate.Visible = false;
             // 
             // xnactl
             // 

@@ -76,35 +76,19 @@ namespace ZALRERIX.GPS
             if (handled) e.Handled = true;
         }
 
+        // The keys of the setup dialog's EK-45 key lists (Keyboard tab), in their order.
+        static readonly Keys[] keypadkeys = new Keys[] { Keys.None, Keys.A, Keys.B, Keys.C, Keys.F2, Keys.F3, Keys.F5 | Keys.Shift,
+            Keys.F7, Keys.F11, Keys.K, Keys.N, Keys.Q, Keys.R, Keys.T, Keys.W, Keys.X, Keys.Space, Keys.D, Keys.Add,
+            Keys.Subtract, Keys.Left, Keys.Right, Keys.M, Keys.S };
+
         /// <summary>
-        /// An EK-45 keypad key, already mapped by Setup.Key1..10 to the index of its action in the
-        /// Keyboard tab list (0 none, 1 equipment on/off, 2 A, 3 B, 4 C or AB, 5 auto-boom, 6 zoom in,
-        /// 7 zoom out, 8 note 1, 9 note 2, 10 next AB line, 11 nudge left, 12 nudge right, 13 move AB
-        /// line, 14 toggle resolution, 15 autosteer, 16 night mode, 17 start, 18 stop); key 0 (100) has none.
+        /// An EK-45 keypad key, already mapped by Setup.Key1..10 to the position of its key in the
+        /// Keyboard tab list; it does what that key does. Key 0 (100) has none.
         /// </summary>
         public void GPS_Keyboard(int keyselected)
         {
-            switch (keyselected)
-            {
-                case 1: keyF2(); break;
-                case 2: ABpointaction(JHGPS.currentlat, JHGPS.currentlon, "pointA", ""); break;
-                case 3: ABpointaction(JHGPS.currentlat, JHGPS.currentlon, "pointB", ""); break;
-                case 4: btntouchC_Click(this, EventArgs.Empty); break;
-                case 5: keySpace(); break;
-                case 6: zoomin(); break;
-                case 7: zoomout(); break;
-                case 8: bNote("note1", ""); break;
-                case 9: bNote("note2", ""); break;
-                case 10: btntouchNextAB_Click(this, EventArgs.Empty); break;
-                case 11: keyNudgeL(); break;
-                case 12: keyNudgeR(); break;
-                case 13: keyF3(); break;
-                case 14: keyF11(); break;
-                case 15: btntouchAutosteer_Click(this, EventArgs.Empty); break;
-                case 16: keyN(); break;
-                case 17: tbStart1_Click(this, EventArgs.Empty); break;
-                case 18: tbStop1_Click(this, EventArgs.Empty); break;
-            }
+            if (keyselected > 0 && keyselected < keypadkeys.Length)
+                GPS_KeyDown(null, new KeyEventArgs(keypadkeys[keyselected]));
         }
 
         /// <summary>F2: equipment ON/OFF from the status bar (device "none"): all sections on or off.</summary>

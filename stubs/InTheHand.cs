@@ -2,7 +2,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using InTheHand.Net;
 using InTheHand.Net.Sockets;
 
 namespace InTheHand.Net
@@ -86,14 +85,10 @@ namespace InTheHand.Net.Bluetooth
 
 namespace InTheHand.Net.Sockets
 {
+    /// <summary>A device found by discovery (none are found here).</summary>
     public class BluetoothDeviceInfo
     {
-        public BluetoothDeviceInfo(BluetoothAddress address)
-        {
-            DeviceAddress = address;
-        }
-
-        public string DeviceName { get; set; }
+        public string DeviceName { get; private set; }
         public BluetoothAddress DeviceAddress { get; private set; }
         public bool Authenticated { get; private set; }
     }

@@ -153,7 +153,7 @@ namespace ZALRERIX.GPS.Tests
             double acres = JHGPS.distance(Lat0, Lon0, Lat0, Lon0 + 20 * Step) * 9.144 * 2.4710538 / 10000;
             Assert.InRange(equipment.dAcres, acres * 0.995, acres * 1.005);
 
-            ArrayList recorded = Draw2D.DrawGPSpoint.GetRange(before, 20);
+            ArrayList recorded = new ArrayList(Draw2D.DrawGPSpoint.GetRange(before, 20));
             Call("stop", true);
             string logz = dir + "\\GpsTest.logz";
             Assert.True(File.Exists(logz));

@@ -30,6 +30,23 @@ namespace ZALRERIX.GPS.Tests
             Directory.Delete(dir, true);
         }
 
+        private static ToolStripMenuItem Item(ToolStripItemCollection items, string name)
+        {
+            // ToolStripItemCollection.Find does not search sub-menus under Mono.
+            foreach (ToolStripItem item in items)
+            {
+                ToolStripMenuItem menuitem = item as ToolStripMenuItem;
+                if (menuitem == null)
+                    continue;
+                if (menuitem.Name == name)
+                    return menuitem;
+                ToolStripMenuItem found = Item(menuitem.DropDownItems, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         [Fact]
         public void WindowLoadsWithMenuFieldAndEquipmentListsAndMap()
         {
@@ -40,7 +57,7 @@ namespace ZALRERIX.GPS.Tests
             Application.DoEvents();
 
             Assert.Equal("mnuFile", form.MainMenuStrip.Items[0].Name);
-            Assert.NotEmpty(form.MainMenuStrip.Items.Find("mnuExit", true));
+            Assert.NotNull(Item(form.MainMenuStrip.Items, "mnuExit"));
             ToolStrip bar = (ToolStrip)form.Controls.Find("toolStrip1", true)[0];
             ToolStripComboBox fieldlist = (ToolStripComboBox)bar.Items["cmbField1"];
             Assert.Equal("North", fieldlist.Items[0]);

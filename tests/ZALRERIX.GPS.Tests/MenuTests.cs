@@ -38,7 +38,24 @@ namespace ZALRERIX.GPS.Tests
 
         private ToolStripMenuItem Item(string name)
         {
-            return (ToolStripMenuItem)form.MainMenuStrip.Items.Find(name, true)[0];
+            return Item(form.MainMenuStrip.Items, name);
+        }
+
+        private static ToolStripMenuItem Item(ToolStripItemCollection items, string name)
+        {
+            // ToolStripItemCollection.Find does not search sub-menus under Mono.
+            foreach (ToolStripItem item in items)
+            {
+                ToolStripMenuItem menuitem = item as ToolStripMenuItem;
+                if (menuitem == null)
+                    continue;
+                if (menuitem.Name == name)
+                    return menuitem;
+                ToolStripMenuItem found = Item(menuitem.DropDownItems, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         [Fact]

@@ -128,7 +128,7 @@ namespace ZALRERIX.GPS.Tests
         // Starts stubs/weatherserver.py on a free port; its first output line is the port.
         private static Process StartWeatherServer(params string[] values)
         {
-            string dir = Path.GetDirectoryName(typeof(SmallClassesTests).Assembly.Location);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs", "weatherserver.py")))
                 dir = Path.GetDirectoryName(dir);
             ProcessStartInfo psi = new ProcessStartInfo("python3",
