@@ -288,10 +288,12 @@ namespace ZALRERIX.GPS
 			TypeID = n > 1 ? s.Substring(1, n - 1) : "";
 			if (TypeID.Length == 5 && TypeID[0] != 'P') TypeID = TypeID.Substring(2);
 			int star = s.IndexOf('*');
-			if (star > -1 && s.Length >= star + 3)
+			if (star > -1 && s.Length >= star + 2)
 			{
+				// GetChecksum writes one digit below 16, so one or two hex digits are read.
+				int len = s.Length > star + 2 && Uri.IsHexDigit(s[star + 2]) ? 2 : 1;
 				int sum;
-				if (!int.TryParse(s.Substring(star + 1, 2), System.Globalization.NumberStyles.HexNumber, null, out sum) || sum != Convert.ToInt32(GetChecksum(s), 16)) startpos = -2;
+				if (!int.TryParse(s.Substring(star + 1, len), System.Globalization.NumberStyles.HexNumber, null, out sum) || sum != Convert.ToInt32(GetChecksum(s), 16)) startpos = -2;
 			}
 		}
 

@@ -171,6 +171,7 @@ namespace ZALRERIX.GPS
 								{
 									Thread.Sleep(50);
 									this.serialPortCONTROLLER.Open();
+									startMonoReader(this.serialPortCONTROLLER, this.serialPortCONTROLLER_DataReceived);
 								}
 								Thread.Sleep(50);
 								result = 0;
@@ -515,6 +516,7 @@ namespace ZALRERIX.GPS
 						this.serialPortKEYBOARD.RtsEnable = true;
 						this.serialPortKEYBOARD.DtrEnable = true;
 						this.serialPortKEYBOARD.Open();
+						startMonoReader(this.serialPortKEYBOARD, this.serialPortKEYBOARD_DataReceived);
 						Thread.Sleep(500);
 					}
 					result = 0;
@@ -616,6 +618,7 @@ namespace ZALRERIX.GPS
 								error.writedebug("setupportAutosteer serialPortAutosteer.Open()");
 							}
 							this.serialPortAutosteer.Open();
+							startMonoReader(this.serialPortAutosteer, this.serialPortAutosteer_DataReceived);
 							this.toolStripStatusLabel3.Text = "Port Out1 enabled! " + comport.ToString();
 							Thread.Sleep(100);
 							result = 0;
@@ -763,6 +766,7 @@ namespace ZALRERIX.GPS
 					this.serialPortWEATHER.RtsEnable = true;
 					this.serialPortWEATHER.DtrEnable = true;
 					this.serialPortWEATHER.Open();
+					startMonoReader(this.serialPortWEATHER, this.serialPortWEATHER_DataReceived);
 					Thread.Sleep(100);
 					result = 0;
 					// For WatchDog the station is told to switch to 38400, and the port is
@@ -783,6 +787,7 @@ namespace ZALRERIX.GPS
 						this.serialPortWEATHER.BaudRate = 38400;
 						Thread.Sleep(100);
 						this.serialPortWEATHER.Open();
+						startMonoReader(this.serialPortWEATHER, this.serialPortWEATHER_DataReceived);
 						Thread.Sleep(100);
 						text = "$PAMTC,EN,ALL,0,10*";
 						text += NMEASentence.GetChecksum(text);

@@ -91,6 +91,7 @@ namespace ZALRERIX.GPS
                                 serialPortSEND1.DtrEnable = true;
                                 error.log("setupport3 attempting to open COM" + comport.ToString() + "," + baudrate + " , " + device);
                                 serialPortSEND1.Open();
+                                startMonoReader(serialPortSEND1, serialPortSEND1_DataReceived);
                                 // Half-second pause after opening before checking IsOpen and
                                 // writing the first command; this blocks the UI thread.
                                 Thread.Sleep(500);

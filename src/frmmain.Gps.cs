@@ -496,9 +496,15 @@ namespace ZALRERIX.GPS
             }
         }
 
+        /// <summary>The implement picked in the equipment combo becomes the selected one.</summary>
+        private void cmbEquipment1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            setequipment();
+        }
+
         /// <summary>
         /// Makes the implement selected in the equipment combo the working one (equipment.selequip and its index)
-        /// and shows it on the section panel and the map. Runs when the receiver connects.
+        /// and shows it on the section panel and the map. Runs when the receiver connects and when another implement is picked.
         /// </summary>
         public void setequipment()
         {

@@ -61,6 +61,7 @@ namespace ZALRERIX.GPS
                         }
 
                         serialPortGPSEquip.Open();
+                        startMonoReader(serialPortGPSEquip, serialPortGPSEquip_DataReceived);
                         Thread.Sleep(100);
                     }
                     serialPortGPSEquip.Encoding = Encoding.GetEncoding(28591);
