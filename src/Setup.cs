@@ -24,7 +24,7 @@ namespace ZALRERIX.GPS
             netpath = "", NetworkID = "", recordspath = "", shapepath = "", speed = "km/h", strCulture = "en-US",
             temppath = "", vehicle = "", Weatherstationmodel = "", Weatherunit = "metric";
         public static int acrecount2, arrowsizeinpixel = 30, autobaudrate, autoCDline, autoconnect, autostart,
-            Backupprompt, baudrate = 4800, baudrateEquip = 4800, BTGPSAddressEquip, ButtonsOnLeft, calcacres,
+            Backupprompt, baudrate = 4800, baudrateEquip = 4800, BTGPSAddressEquip, ButtonsOnLeft, calcacres = 1,
             collectfielddata, completion, comport, comportEquip, coverageDisplay, CreateNoteON, deletemarkedpoint,
             DisplayTemperature, DisplayWind, EnableKeyboard, equipdrop, font, GPStcpipPort, Key1, Key10, Key2, Key3,
             Key4, Key5, Key6, Key7, Key8, Key9, maxGGA, navbaralignment, promptmetadata, protocol, resetcounters,

@@ -321,7 +321,7 @@ namespace ZALRERIX.GPS
         }
 
         /// <summary>
-        /// Name of a section device code, as in the setup dialog's device list.
+        /// Name of a section device code, as the setup dialog's device list shows it (SelectDevice).
         /// </summary>
         public static string getequipmentdevicename(int dnumber)
         {
@@ -333,6 +333,8 @@ namespace ZALRERIX.GPS
             if (dnumber == 5) { deviceName = "MicroTrak"; }
             if (dnumber == 7) { deviceName = "EK45"; }
             if (dnumber == 8) { deviceName = "EI-4"; }
+            // Under HeliGPS, code 8 is named "EK45-V2" instead of "EI-4"; a later test would
+            // override it, so this line must stay after the generic code 8 line.
             if (dnumber == 8 && Setup.appname == "HeliGPS") { deviceName = "EK45-V2"; }
             if (dnumber == 9) { deviceName = "EI-8"; }
             if (dnumber == 10) { deviceName = "EI-12"; }

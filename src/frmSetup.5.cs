@@ -725,30 +725,7 @@ namespace ZALRERIX.GPS
         //Devices
         private string SelectDevice(int dnumber, bool bSelect)
         {
-            string deviceName = Setup.Getrmstring("nointeg", "no integration");
-            if (dnumber == 1){ deviceName = Setup.Getrmstring("BoomBox", "Interface Box");}
-            if (dnumber == 2){ deviceName = "Raven Controller";}
-            if (dnumber == 3){ deviceName = Setup.Getrmstring("USBInterface", "USB-Interface Box");}
-            if (dnumber == 4){ deviceName = "Lexion 400/500 Peak CAN-bus";}
-            if (dnumber == 5){ deviceName = "MicroTrak";}
-            if (dnumber == 7) { deviceName = "EK45"; }
-            if (dnumber == 8) { deviceName = "EI-4"; }
-            // Under HeliGPS, code 8 is named "EK45-V2" instead of "EI-4"; a later test would
-            // override it, so this line must stay after the generic code 8 line.
-            if (dnumber == 8 && Setup.appname == "HeliGPS") { deviceName = "EK45-V2"; }
-            if (dnumber == 9) { deviceName = "EI-8"; }
-            if (dnumber == 10){ deviceName = "EI-12";}
-            if (dnumber == 11) { deviceName = "EIR-8"; }
-            if (dnumber == 12) { deviceName = "LH5000"; }
-            if (dnumber == 13) { deviceName = "CAN Bridge"; }
-            if (dnumber == 14) { deviceName = "EC-Surveyor"; }
-            if (dnumber == 15) { deviceName = "EK45BT"; }
-            if (dnumber == 17) { deviceName = "EI-4BT"; }
-            if (dnumber == 18) { deviceName = "EI-8BT"; }
-            if (dnumber == 19) { deviceName = "MicroTrak-BT"; }
-            if (dnumber == 20) { deviceName = "Raven-BT"; }
-            if (dnumber == 21) { deviceName = "FreePilot BT V2"; }
-            if (dnumber == 22) { deviceName = "EK45SERIAL"; }
+            string deviceName = equipment.getequipmentdevicename(dnumber);
 
             if (bSelect)
             {

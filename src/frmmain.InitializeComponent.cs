@@ -2679,6 +2679,7 @@ namespace ZALRERIX.GPS
             this.cmbField1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.cmbField1_MouseDown);
             this.cmbEquipment1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbEquipment1_KeyPress);
             this.cmbEquipment1.SelectedIndexChanged += new System.EventHandler(this.cmbEquipment1_SelectedIndexChanged);
+            this.toolStripStatusONOFF.Click += new System.EventHandler(this.toolStripStatusONOFF_Click);
             this.toolStripLabel2.Click += new System.EventHandler(this.toolStripLabel2_Click);
             this.mnuShapePATHfile.Click += new System.EventHandler(this.mnuShapePATHfile_Click);
             this.toolStrip1.LayoutCompleted += new System.EventHandler(this.toolStrip1_LayoutCompleted);

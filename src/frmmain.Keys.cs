@@ -91,6 +91,12 @@ namespace ZALRERIX.GPS
                 GPS_KeyDown(null, new KeyEventArgs(keypadkeys[keyselected]));
         }
 
+        /// <summary>The status-bar ON/OFF toggle: the same as F2.</summary>
+        private void toolStripStatusONOFF_Click(object sender, EventArgs e)
+        {
+            keyF2();
+        }
+
         /// <summary>F2: equipment ON/OFF from the status bar (device "none"): all sections on or off.</summary>
         public void keyF2()
         {

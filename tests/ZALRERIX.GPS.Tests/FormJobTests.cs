@@ -1,0 +1,238 @@
+// Tests of the secondary forms the main window's menu opens (issue 12) and the KMZ/zip path through DotNetZip (issue 3).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Ionic.Zip;
+using Xunit;
+
+namespace ZALRERIX.GPS.Tests
+{
+    [Collection("UI")]
+    public class FormJobTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "formjobtest-" + Guid.NewGuid().ToString("N"));
+        private readonly FieldInfo[] fields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
+        private readonly object[] saved;
+        private readonly Timer answerer = new Timer();
+        private readonly frmmain form;
+
+        public FormJobTests()
+        {
+            saved = Array.ConvertAll(fields, f => f.GetValue(null));
+            Directory.CreateDirectory(dir);
+            Setup.logspath = dir;
+            Setup.temppath = Path.Combine(dir, "temp");
+            Directory.CreateDirectory(Setup.temppath);
+            ClearDrawing();
+            form = new frmmain();
+            form.Show();
+            Application.DoEvents();
+            // Modal dialogs opened by a form's action are answered as they come up: a file dialog is
+            // accepted with the name and folder the form put in it, any other dialog is closed.
+            answerer.Interval = 300;
+            answerer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    if (f.GetType().FullName.Contains("CommonDialog")) f.AcceptButton.PerformClick();
+                    else f.Close();
+                }
+            };
+            answerer.Start();
+        }
+
+        public void Dispose()
+        {
+            answerer.Stop();
+            answerer.Dispose();
+            form.Close();
+            error.closeerrorlog();
+            for (int i = 0; i < fields.Length; i++)
+                fields[i].SetValue(null, saved[i]);
+            ClearDrawing();
+            equipment.fieldfilename = "";
+            metadata.MetadataArray.Clear();
+            JHGPS.currentlat = 0;
+            JHGPS.currentlon = 0;
+            Directory.Delete(dir, true);
+        }
+
+        private static void ClearDrawing()
+        {
+            Draw2D.DrawGPSpoint.Clear();
+            Draw2D.DrawGPSarraypos = -1;
+            Draw2D.DrawShapes.Clear();
+            Draw2D.DrawShapePoints.Clear();
+            Draw2D.lastlat = 0;
+            Draw2D.lastlon = 0;
+            Draw2D.DrawEquipment.Clear();
+        }
+
+        // A track of n fixes going east, put into the map the way the receiver path stores them.
+        private void Track(int n)
+        {
+            DateTime t0 = new DateTime(2024, 5, 6, 10, 0, 0);
+            for (int i = 0; i < n; i++)
+                form.storepos(false, 52.0, 5.0 + i * 0.00004, 10f, t0.AddSeconds(i), "L", 5f);
+        }
+
+        private static T Field<T>(Form frm, string name)
+        {
+            return (T)frm.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+        }
+
+        private static T Shown<T>(T frm) where T : Form
+        {
+            frm.Show();
+            Application.DoEvents();
+            return frm;
+        }
+
+        [Fact]
+        public void ShapefileExportedAsPointsIsImportedBackWithThePoints()
+        {
+            Track(12);
+            equipment.fieldfilename = "track";
+            Setup.ExportShapeSelection = 4;   // points
+            Setup.ExportShapeInt = 1;         // every recorded point
+            frmExportShape export = Shown(new frmExportShape(form));
+            Field<Button>(export, "btnExport").PerformClick();
+            string file = Path.Combine(dir, "track.shp");
+            Assert.True(File.Exists(file));
+
+            frmReadShape read = Shown(new frmReadShape(form, new ArrayList { file }));
+            Field<Button>(read, "btnRead").PerformClick();
+
+            Assert.Equal(12, Draw2D.DrawShapePoints.Count);
+            for (int i = 0; i < 12; i++)
+            {
+                shape.shapepoint p = (shape.shapepoint)Draw2D.DrawShapePoints[i];
+                gpspoint g = (gpspoint)Draw2D.DrawGPSpoint[i];
+                Assert.Equal(g.latitude, p.dlat, 9);
+                Assert.Equal(g.longitude, p.dlon, 9);
+            }
+        }
+
+        [Fact]
+        public void TrackExportedAsKmzHoldsItsKmlAndIsImportedBack()
+        {
+            Draw2D.DrawEquipment.Clear();
+            Draw2D.DrawEquipment.Add(new equipmentstruc("Sprayer", 30f, 30f, "Spraying", 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f));
+            Track(12);
+            equipment.fieldfilename = Path.Combine(dir, "track");
+            frmExportGoogle export = Shown(new frmExportGoogle(form));
+            Field<RadioButton>(export, "radGooglePathPolygon").Checked = true;
+            Field<Button>(export, "btnOK").PerformClick();
+            string kmz = Path.Combine(dir, "track.kmz");
+
+            using (ZipFile zip = ZipFile.Read(kmz))
+            {
+                ZipEntry entry = zip.Single();
+                Assert.Equal("track.kml", entry.FileName);
+                string kml = new StreamReader(entry.OpenReader()).ReadToEnd();
+                File.WriteAllText("/tmp/formtests/kml.txt", kml + "\n" + equipment.selequip.device + " " + string.Join(",", Draw2D.DrawGPSpoint.Cast<gpspoint>().Select(g => g.equiponoff + "/" + g.line)));
+                Assert.Contains("5.00044,52", kml);   // the last fix, lon,lat
+            }
+            shape.OpenGoogle(kmz);
+            IEnumerable<shape.latlon> read = Draw2D.DrawShapes.Cast<shape.shapeprops>().SelectMany(s => s.dlatlon.Cast<shape.latlon>());
+            Assert.Contains(read, p => Math.Abs(p.dlon - 5.00044) < 1e-9 && Math.Abs(p.dlat - 52.0) < 1e-9);
+        }
+
+        [Fact]
+        public void BackupZipsTheChangedLogIntoItsLogzAndCopiesTheDataFolder()
+        {
+            string logz = Path.Combine(dir, "field1.logz");
+            using (ZipFile zip = new ZipFile(logz))
+            {
+                zip.AddEntry("field1.log", "old");
+                zip.Save();
+            }
+            File.SetLastWriteTime(logz, DateTime.Now.AddHours(-1));
+            File.WriteAllText(Path.Combine(Setup.temppath, "field1.log"), "52.0;5.0;new");
+            Setup.Backuppath = Path.Combine(dir, "backup");
+
+            frmBackup backup = Shown(new frmBackup());
+            Field<Button>(backup, "btnBackup").PerformClick();
+
+            using (ZipFile zip = ZipFile.Read(Path.Combine(Setup.Backuppath, "field1.logz")))
+            {
+                Assert.Equal("52.0;5.0;new", new StreamReader(zip["field1.log"].OpenReader()).ReadToEnd());
+            }
+        }
+
+        [Fact]
+        public void WaypointAddedIsWrittenToLastwaypointsAndReadBackByNavigate()
+        {
+            frmWaypoints add = Shown(new frmWaypoints());
+            Field<TextBox>(add, "txtLat").Text = "52.1";
+            Field<TextBox>(add, "txtLon").Text = "5.2";
+            Field<TextBox>(add, "txtName").Text = "gate";
+            Field<Button>(add, "btnAdd").PerformClick();
+            add.Close();
+            frmNavigate navigate = Shown(new frmNavigate());
+            Field<Button>(navigate, "btnClose").PerformClick();
+
+            Assert.Equal("52.1,5.2,gate", File.ReadAllText(Path.Combine(dir, "Lastwaypoints.csv")).Trim());
+            Draw2D.DrawShapePoints.Clear();
+            frmNavigate again = Shown(new frmNavigate());
+            ListViewItem row = Field<ListView>(again, "listView1").Items.Cast<ListViewItem>().Single();
+            Assert.Equal("gate", row.SubItems[3].Text);
+            again.Close();
+        }
+
+        // "$" + body + "*" + checksum, as a receiver writes it to gps.log.
+        private static string Sentence(string body)
+        {
+            string s = "$" + body + "*";
+            return s + NMEASentence.GetChecksum(s);
+        }
+
+        [Fact]
+        public void GpsLogReplayFeedsTheRecordedSentencesIntoTheTrack()
+        {
+            List<string> lines = new List<string>();
+            for (int i = 0; i < 5; i++)
+            {
+                string lon = "005" + (0.0024 * i).ToString("00.0000000", System.Globalization.CultureInfo.InvariantCulture);
+                string time = "0800" + (10 + i).ToString() + ".00";
+                lines.Add(Sentence("GPRMC," + time + ",A,5200.0000000,N," + lon + ",E,5.3,90.0,060524,,"));
+                lines.Add(Sentence("GPGGA," + time + ",5200.0000000,N," + lon + ",E,1,08,0.9,10.0,M,46.0,M,,"));
+            }
+            File.WriteAllLines(Path.Combine(dir, "gps.log"), lines);
+            Setup.TrialTime = 100000;
+            JHGPS.gpsDisconnected = false;
+
+            form.mnuGPSlog_Click(form, EventArgs.Empty);
+            Form replay = form.OwnedForms.Single(f => f is frmGPSlog);
+            Application.DoEvents();
+            for (int i = 0; i < lines.Count; i++) Field<Button>(replay, "btnReadLine").PerformClick();
+            replay.Close();
+
+            Assert.True(Draw2D.DrawGPSpoint.Count >= 4);
+            gpspoint last = (gpspoint)Draw2D.DrawGPSpoint[Draw2D.DrawGPSpoint.Count - 1];
+            Assert.Equal(5.00016, last.longitude, 7);
+            Assert.Equal(52.0, last.latitude, 7);
+        }
+
+        [Fact]
+        public void MetadataIsSavedIntoMetadataSetXml()
+        {
+            form.mnuAddmetadata_Click(form, EventArgs.Empty);
+            Form data = form.OwnedForms.Single(f => f is frmMetadata);
+            Application.DoEvents();
+            Field<ComboBox>(data, "cmbOperator").Text = "Ann";
+            Field<TextBox>(data, "txtNotes").Text = "north corner";
+            Field<Button>(data, "btnOK").PerformClick();
+
+            DataSet settings = new DataSet();
+            settings.ReadXml(Path.Combine(dir, "MetadataSet.xml"));
+            Assert.Equal("Ann", settings.Tables[0].Rows[0]["Operator"]);
+            Assert.Equal("north corner", settings.Tables[0].Rows[0]["Notes"]);
+        }
+    }
+}
