@@ -114,7 +114,8 @@ namespace ZALRERIX.GPS
 								SerialPortFixer.Execute("COM" + comport.ToString());
 								this.serialPortCONTROLLER = new SerialPort();
 								// DataReceived fires only after at least 2 bytes are buffered.
-								this.serialPortCONTROLLER.ReceivedBytesThreshold = 2;
+								// Mono has no byte threshold (it throws NotImplementedException); its reader thread polls instead.
+								if (Type.GetType("Mono.Runtime") == null) this.serialPortCONTROLLER.ReceivedBytesThreshold = 2;
 								this.serialPortCONTROLLER.DataReceived += this.serialPortCONTROLLER_DataReceived;
 								this.serialPortCONTROLLER.ErrorReceived += this.serialPortCONTROLLER_Error;
 							}
@@ -159,7 +160,7 @@ namespace ZALRERIX.GPS
 								this.serialPortCONTROLLER.Handshake = Handshake.None;
 								this.serialPortCONTROLLER.ReadTimeout = 2000;
 								this.serialPortCONTROLLER.WriteTimeout = 2000;
-								this.serialPortCONTROLLER.DiscardNull = true;
+								if (Type.GetType("Mono.Runtime") == null) this.serialPortCONTROLLER.DiscardNull = true; // not implemented by Mono
 								this.serialPortCONTROLLER.RtsEnable = true;
 								this.serialPortCONTROLLER.Encoding = Encoding.Default;
 								this.serialPortCONTROLLER.DtrEnable = true;
@@ -370,7 +371,7 @@ namespace ZALRERIX.GPS
 						this.serialPortINTERFACE.Handshake = Handshake.None;
 						this.serialPortINTERFACE.ReadTimeout = 2000;
 						this.serialPortINTERFACE.WriteTimeout = 2000;
-						this.serialPortINTERFACE.DiscardNull = true;
+						if (Type.GetType("Mono.Runtime") == null) this.serialPortINTERFACE.DiscardNull = true; // not implemented by Mono
 						this.serialPortINTERFACE.Encoding = Encoding.Default;
 						this.serialPortINTERFACE.DtrEnable = true;
 						this.serialPortINTERFACE.RtsEnable = false;

@@ -517,6 +517,15 @@ namespace ZALRERIX.GPS
                     equipment.selequip = (equipmentstruc)Draw2D.DrawEquipment[i];
                 }
                 Draw2D.equipmentwidthinmeter = equipment.selequip.equipsizeinmeter;
+                // The implement's own port, opened as the test window opens it: the interface box or the
+                // rate controller (EC-Surveyor and the USB boxes are opened by setONOFFsize2).
+                equipmentstruc q = equipment.selequip;
+                if (q.device == 1 && !q.interfaceboxsameport && (serialPortINTERFACE == null || !serialPortINTERFACE.IsOpen))
+                    setupportINTERFACE(q.comport, q.baudrate, true);
+                string controller = q.device == 2 ? "Raven" : q.device == 5 ? "MicroTrak" : q.device == 12 ? "LH5000"
+                    : (q.device == 7 || q.device == 22) ? equipment.getequipmentdevicename(q.device) : "";
+                if (controller.Length > 0 && (serialPortCONTROLLER == null || !serialPortCONTROLLER.IsOpen))
+                    setupport2(controller, q.comport, q.baudrate, q.name, true);
                 pnBooms.Invalidate();
                 xnactl.Invalidate();
             }

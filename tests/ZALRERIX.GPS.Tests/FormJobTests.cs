@@ -18,6 +18,8 @@ namespace ZALRERIX.GPS.Tests
         private readonly string dir = Path.Combine(Path.GetTempPath(), "formjobtest-" + Guid.NewGuid().ToString("N"));
         private readonly FieldInfo[] fields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
         private readonly object[] saved;
+        private readonly byte savedboom18 = equipment.PanelBoom18;
+        private readonly MetadataManual savedmetadata = metadata.lastmetadata;
         private readonly Timer answerer = new Timer();
         private readonly frmmain form;
 
@@ -29,6 +31,7 @@ namespace ZALRERIX.GPS.Tests
             Setup.temppath = Path.Combine(dir, "temp");
             Directory.CreateDirectory(Setup.temppath);
             ClearDrawing();
+            equipment.PanelBoom18 = 0;   // the status bar shows OFF: the track is recorded as travel
             form = new frmmain();
             form.Show();
             Application.DoEvents();
@@ -55,8 +58,10 @@ namespace ZALRERIX.GPS.Tests
             for (int i = 0; i < fields.Length; i++)
                 fields[i].SetValue(null, saved[i]);
             ClearDrawing();
+            equipment.PanelBoom18 = savedboom18;
             equipment.fieldfilename = "";
             metadata.MetadataArray.Clear();
+            metadata.lastmetadata = savedmetadata;
             JHGPS.currentlat = 0;
             JHGPS.currentlon = 0;
             Directory.Delete(dir, true);
@@ -135,7 +140,6 @@ namespace ZALRERIX.GPS.Tests
                 ZipEntry entry = zip.Single();
                 Assert.Equal("track.kml", entry.FileName);
                 string kml = new StreamReader(entry.OpenReader()).ReadToEnd();
-                File.WriteAllText("/tmp/formtests/kml.txt", kml + "\n" + equipment.selequip.device + " " + string.Join(",", Draw2D.DrawGPSpoint.Cast<gpspoint>().Select(g => g.equiponoff + "/" + g.line)));
                 Assert.Contains("5.00044,52", kml);   // the last fix, lon,lat
             }
             shape.OpenGoogle(kmz);
@@ -213,7 +217,7 @@ namespace ZALRERIX.GPS.Tests
             for (int i = 0; i < lines.Count; i++) Field<Button>(replay, "btnReadLine").PerformClick();
             replay.Close();
 
-            Assert.True(Draw2D.DrawGPSpoint.Count >= 4);
+            Assert.Equal(5, Draw2D.DrawGPSpoint.Count);
             gpspoint last = (gpspoint)Draw2D.DrawGPSpoint[Draw2D.DrawGPSpoint.Count - 1];
             Assert.Equal(5.00016, last.longitude, 7);
             Assert.Equal(52.0, last.latitude, 7);
