@@ -2680,6 +2680,9 @@ namespace ZALRERIX.GPS
             this.cmbEquipment1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbEquipment1_KeyPress);
             this.cmbEquipment1.SelectedIndexChanged += new System.EventHandler(this.cmbEquipment1_SelectedIndexChanged);
             this.toolStripStatusONOFF.Click += new System.EventHandler(this.toolStripStatusONOFF_Click);
+            this.btnPlay.Click += new System.EventHandler(this.btnPlay_Click);
+            this.btnPause.Click += new System.EventHandler(this.btnPause_Click);
+            this.backgroundWorker2.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker2_DoWork);
             this.toolStripLabel2.Click += new System.EventHandler(this.toolStripLabel2_Click);
             this.mnuShapePATHfile.Click += new System.EventHandler(this.mnuShapePATHfile_Click);
             this.toolStrip1.LayoutCompleted += new System.EventHandler(this.toolStrip1_LayoutCompleted);
@@ -2764,7 +2767,6 @@ namespace ZALRERIX.GPS
             this.timerAUTOBOOM.Tick += new System.EventHandler(this.timerAUTOBOOM_Tick);
             this.timerEquip.Tick += new System.EventHandler(this.timerEquip_Tick);
             this.timer3.Tick += new System.EventHandler(this.timer3_Tick);
-            this.timer4.Tick += new System.EventHandler(this.timer4_Tick);
             this.tbStart1.Click += new System.EventHandler(this.tbStart1_Click);
             this.tbStop1.Click += new System.EventHandler(this.tbStop1_Click);
             this.tbClear1.Click += new System.EventHandler(this.tbClear1_Click);

@@ -858,10 +858,15 @@ namespace ZALRERIX.GPS
             xnactl.Invalidate();
         }
 
-        /// <summary>Nothing in the program starts timer4 (it is only stopped with timer3); a tick stops it.</summary>
-        public void timer4_Tick(object sender, EventArgs e)
+        /// <summary>The playback bar's Play and Pause run and stop the playback timer.</summary>
+        private void btnPlay_Click(object sender, EventArgs e)
         {
-            timer4.Enabled = false;
+            timer3.Enabled = true;
+        }
+
+        private void btnPause_Click(object sender, EventArgs e)
+        {
+            timer3.Enabled = false;
         }
         #endregion
 

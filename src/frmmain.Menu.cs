@@ -79,6 +79,13 @@ namespace ZALRERIX.GPS
             }
         }
 
+        /// <summary>The report that stop() asks for in campo mode, made in the background: { new file, template }.</summary>
+        private void backgroundWorker2_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            string[] files = (string[])e.Argument;
+            fielddata.CreateExcelReportLB(files[0], files[1]);
+        }
+
         /// <summary>
         /// The same report through OpenOffice Calc, from the template Records\&lt;operation&gt;.ods.
         /// </summary>
