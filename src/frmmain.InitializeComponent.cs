@@ -2682,6 +2682,7 @@ namespace ZALRERIX.GPS
             this.toolStripStatusONOFF.Click += new System.EventHandler(this.toolStripStatusONOFF_Click);
             this.btnPlay.Click += new System.EventHandler(this.btnPlay_Click);
             this.btnPause.Click += new System.EventHandler(this.btnPause_Click);
+            this.mnuMouseShape.CheckedChanged += new System.EventHandler(this.mnuMouseShape_CheckedChanged);
             this.backgroundWorker2.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker2_DoWork);
             this.toolStripLabel2.Click += new System.EventHandler(this.toolStripLabel2_Click);
             this.mnuShapePATHfile.Click += new System.EventHandler(this.mnuShapePATHfile_Click);

@@ -79,6 +79,12 @@ namespace ZALRERIX.GPS
             }
         }
 
+        /// <summary>Mouse shape shows or hides its panel beside the map, which resize() places.</summary>
+        private void mnuMouseShape_CheckedChanged(object sender, EventArgs e)
+        {
+            resize();
+        }
+
         /// <summary>The report that stop() asks for in campo mode, made in the background: { new file, template }.</summary>
         private void backgroundWorker2_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {

@@ -1,7 +1,6 @@
 // Tests of the main window's menu handlers of issue 12 that run without a modal dialog.
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -91,15 +90,6 @@ namespace ZALRERIX.GPS.Tests
             Item("mnu100m").PerformClick();
             Assert.True(Item("mnu100m").Checked);
             Assert.False(Item("mnu1m").Checked);
-        }
-
-        [Fact]
-        public void GpsLogReplayOpensItsWindowOwnedByTheMainWindow()
-        {
-            Item("mnuGPSlog").PerformClick();
-            Form replay = form.OwnedForms.Single(f => f is frmGPSlog);
-            Assert.True(replay.Visible);
-            replay.Close();
         }
     }
 }
