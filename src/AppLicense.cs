@@ -18,7 +18,6 @@ namespace ZALRERIX.GPS
         public static string appversion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
         public static string Firstname = "";
         public static string Lastname = "";
-        static string logpath = "";
 
         /// <summary>
         /// Returns 1 for a valid licence key and 0 otherwise. This build holds no key check that
@@ -39,11 +38,10 @@ namespace ZALRERIX.GPS
         }
 
         /// <summary>
-        /// Folder of the program's logs, kept for the licence code.
+        /// Folder of the program's logs; nothing of the licence is logged, so it is not kept.
         /// </summary>
         public static void setlogpath(string path)
         {
-            logpath = path;
         }
 
         /// <summary>

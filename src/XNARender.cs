@@ -53,7 +53,6 @@ namespace ZALRERIX.GPS
 
         private float camx = 0;
         private float camy = 0;
-        private float camheight = 0;
         private float camrotation = 0;
         private bool showABlines = true;
         private ArrayList[] netdata = new ArrayList[network.ngps.Length];
@@ -78,7 +77,6 @@ namespace ZALRERIX.GPS
         private double ppm()
         {
             double across = Draw2D.gridmeter * Draw2D.gridsplit * (Setup.squares == 1 ? 1.0 : 0.9144);
-            if (across <= 0) across = 100;
             return Width / across;
         }
 
@@ -124,20 +122,18 @@ namespace ZALRERIX.GPS
             lon = homelon + e / (MPERDEG * coshomelat);
         }
 
-        /// <summary>Moves the camera by x/y metres from the current position, z sets its height, rotation turns the map (degrees).</summary>
+        /// <summary>Moves the camera by x/y metres from the current position, rotation turns the map (degrees); height and tilt have no meaning in 2D.</summary>
         public void MoveCamera(float x, float y, float z, float rotation, float tilt)
         {
             camx = x;
             camy = y;
-            if (z > 0) camheight = z;
             camrotation = rotation;
             Invalidate();
         }
 
-        /// <summary>Rebuilds the grid for Draw2D.gridmeter; height > 0 is the camera height of that resolution.</summary>
+        /// <summary>Redraws the grid for Draw2D.gridmeter; height is the camera height of a 3D view, unused in 2D.</summary>
         public void grid_init(int height)
         {
-            if (height > 0) camheight = height;
             Invalidate();
         }
         #endregion
@@ -403,7 +399,7 @@ namespace ZALRERIX.GPS
         private void drawgrid(Graphics g, double p)
         {
             double step = Draw2D.gridmeter * (Setup.squares == 1 ? 1.0 : 0.9144);
-            if (step <= 0 || step * p < 4) return;
+            if (step * p < 4) return;
             double ce, cn;
             centre(out ce, out cn);
             double r = Math.Sqrt((double)Width * Width + (double)Height * Height) / p / 2;

@@ -11,7 +11,6 @@ namespace ZALRERIX.GPS
     /// </summary>
     public class btConnection
     {
-        static frmmain _parent;
         public btType _btType;
         public BluetoothClient _btSok;
         public btStatus _BTStatus = btStatus.Disconnected;
@@ -23,11 +22,10 @@ namespace ZALRERIX.GPS
         }
 
         /// <summary>
-        /// The main window that the links report to.
+        /// The main window reads the links itself (frmmain.btReader), so the parent is not kept.
         /// </summary>
         public static void SetParent(frmmain parent)
         {
-            _parent = parent;
         }
 
         /// <summary>

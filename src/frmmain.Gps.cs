@@ -751,21 +751,8 @@ namespace ZALRERIX.GPS
         /// </summary>
         private void logpoint(gpspoint point)
         {
-            CultureInfo inv = CultureInfo.InvariantCulture;
             StringBuilder sb = JHGPS.gpsdatastring;
-            sb.Append(point.latitude.ToString("R", inv) + ";");
-            sb.Append(point.longitude.ToString("R", inv) + ";");
-            sb.Append(point.altitude.ToString("0.0", inv) + ";");
-            sb.Append(point.datetime.ToString(inv) + ";");
-            sb.Append(point.speed.ToString("0.0", inv) + ";");
-            if (logfileversion == 6)
-            {
-                sb.Append(point.latoffset.ToString("R", inv) + ";");
-                sb.Append(point.lonoffset.ToString("R", inv) + ";");
-                sb.Append(JHGPS.pvt_HeadingEquip.ToString("0.0", inv) + ";");
-            }
-            sb.Append(point.equiponoff.ToString() + ";");
-            sb.Append(getgpstext(point, lastpoint));
+            sb.Append(logline(point, lastpoint));
             lastpoint = point;
 
             writetofilecounter++;
@@ -778,6 +765,27 @@ namespace ZALRERIX.GPS
                 }
                 writetofilecounter = 0;
             }
+        }
+
+        // The log line of a point after last (see logpoint); Handwandsave writes its points with it too.
+        private string logline(gpspoint point, gpspoint last)
+        {
+            CultureInfo inv = CultureInfo.InvariantCulture;
+            StringBuilder sb = new StringBuilder();
+            sb.Append(point.latitude.ToString("R", inv) + ";");
+            sb.Append(point.longitude.ToString("R", inv) + ";");
+            sb.Append(point.altitude.ToString("0.0", inv) + ";");
+            sb.Append(point.datetime.ToString(inv) + ";");
+            sb.Append(point.speed.ToString("0.0", inv) + ";");
+            if (logfileversion == 6)
+            {
+                sb.Append(point.latoffset.ToString("R", inv) + ";");
+                sb.Append(point.lonoffset.ToString("R", inv) + ";");
+                sb.Append(JHGPS.pvt_HeadingEquip.ToString("0.0", inv) + ";");
+            }
+            sb.Append(point.equiponoff.ToString() + ";");
+            sb.Append(getgpstext(point, last));
+            return sb.ToString();
         }
 
         /// <summary>

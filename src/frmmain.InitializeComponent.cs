@@ -2766,7 +2766,6 @@ namespace ZALRERIX.GPS
             this.timerWeather.Tick += new System.EventHandler(this.timerWeather_Tick);
             this.timerNetwork.Tick += new System.EventHandler(this.timerNetwork_Tick);
             this.timerAUTOBOOM.Tick += new System.EventHandler(this.timerAUTOBOOM_Tick);
-            this.timerEquip.Tick += new System.EventHandler(this.timerEquip_Tick);
             this.timer3.Tick += new System.EventHandler(this.timer3_Tick);
             this.tbStart1.Click += new System.EventHandler(this.tbStart1_Click);
             this.tbStop1.Click += new System.EventHandler(this.tbStop1_Click);

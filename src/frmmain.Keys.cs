@@ -63,14 +63,10 @@ namespace ZALRERIX.GPS
                 case Keys.T: keyT(); break;
                 case Keys.X: SwitchNavMode(); break;
                 case Keys.Space: keySpace(); break;
-                case Keys.Add:
-                case Keys.Oemplus: zoomin(); break;
-                case Keys.Subtract:
-                case Keys.OemMinus: zoomout(); break;
+                case Keys.Add: zoomin(); break;
+                case Keys.Subtract: zoomout(); break;
                 case Keys.Left: keyNudgeL(); break;
                 case Keys.Right: keyNudgeR(); break;
-                case Keys.PageDown: keyNextABLine(1); break;
-                case Keys.PageUp: keyNextABLine(-1); break;
                 default: handled = false; break;
             }
             if (handled) e.Handled = true;
@@ -121,14 +117,7 @@ namespace ZALRERIX.GPS
         public void keyF3()
         {
             if (Draw2D.AB_pointBLat == 0 || JHGPS.currentlat == 0) return;
-            double e1, n1;
-            ABlocal(Draw2D.AB_pointALat, Draw2D.AB_pointALon, JHGPS.currentlat, JHGPS.currentlon, out e1, out n1);
-            double de, dn;
-            ABlocal(Draw2D.AB_pointALat, Draw2D.AB_pointALon, Draw2D.AB_pointBLat, Draw2D.AB_pointBLon, out de, out dn);
-            double len = Math.Sqrt(de * de + dn * dn);
-            if (len == 0) return;
-            // Distance of the position to the right of A->B.
-            shiftABline((e1 * dn - n1 * de) / len);
+            shiftABline(-abdistance(JHGPS.currentlat, JHGPS.currentlon));
         }
 
         /// <summary>F4: starts the strip-till counter at the current position, or stops it.</summary>
@@ -428,7 +417,6 @@ namespace ZALRERIX.GPS
             xnactl.Msg1 = Setup.Getrmstring("Area", "Area") + ": " + text;
             xnactl.DisplayMsg1 = true;
             xnactl.Invalidate();
-            error.log("ClosePolygon " + CollectedPolygonList.Count + " points " + text);
         }
 
         /// <summary>
@@ -456,13 +444,7 @@ namespace ZALRERIX.GPS
             for (int i = handwandsaved; i < Draw2D.DrawHandWand.Count; i++)
             {
                 gpspoint p = (gpspoint)Draw2D.DrawHandWand[i];
-                sb.Append(p.latitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + ";"
-                    + p.longitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + ";"
-                    + p.altitude.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + ";"
-                    + p.datetime.ToString(System.Globalization.CultureInfo.InvariantCulture) + ";"
-                    + p.speed.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + ";"
-                    + (p.equiponoff == 1 ? "1" : "0") + ";");
-                sb.Append(getgpstext(p, last));
+                sb.Append(logline(p, last));
                 last = p;
             }
             sb.Append(equipment.getequipmentline("EQUIPMENT2:", equipment.selequip) + "\r\n");
@@ -533,7 +515,6 @@ namespace ZALRERIX.GPS
         /// </summary>
         public int getPrevStop(int arraystart, int breaktime)
         {
-            if (arraystart >= Draw2D.DrawGPSpoint.Count) arraystart = Draw2D.DrawGPSpoint.Count - 1;
             // The break after a stop ends at the first point that is on again.
             DateTime restart = ((gpspoint)Draw2D.DrawGPSpoint[arraystart]).datetime;
             for (int i = arraystart; i > 0; i--)
@@ -574,25 +555,19 @@ namespace ZALRERIX.GPS
             if (status == 0 && autosteer.BTFGPS == 4) keyAutoSteer(3);
         }
 
-        // East/north metres of point 2 from point 1.
-        static void ABlocal(double lat1, double lon1, double lat2, double lon2, out double e, out double n)
-        {
-            double mperdeg = 69.09 * 1609.344;
-            n = (lat2 - lat1) * mperdeg;
-            e = (lon2 - lon1) * mperdeg * Math.Cos(lat1 / 57.295779513);
-        }
-
         /// <summary>Moves the active AB line (and its entry in ABpoints) by metres to the right of A->B (negative: left).</summary>
         public void shiftABline(double metres)
         {
             if (Draw2D.AB_pointBLat == 0 || metres == 0) return;
-            double de, dn;
-            ABlocal(Draw2D.AB_pointALat, Draw2D.AB_pointALon, Draw2D.AB_pointBLat, Draw2D.AB_pointBLon, out de, out dn);
+            // East/north metres of B from A, as abdistance measures them.
+            double m = 111189.57696;
+            double c = Math.Cos(Draw2D.AB_pointALat / 57.295779513) * m;
+            double de = (Draw2D.AB_pointBLon - Draw2D.AB_pointALon) * c;
+            double dn = (Draw2D.AB_pointBLat - Draw2D.AB_pointALat) * m;
             double len = Math.Sqrt(de * de + dn * dn);
             if (len == 0) return;
-            double mperdeg = 69.09 * 1609.344;
-            double dlat = -de / len * metres / mperdeg;
-            double dlon = dn / len * metres / (mperdeg * Math.Cos(Draw2D.AB_pointALat / 57.295779513));
+            double dlat = -de / len * metres / m;
+            double dlon = dn / len * metres / c;
             for (int i = 0; i < Draw2D.ABpoints.Count; i++)
             {
                 Draw2D.ABLATLON l = (Draw2D.ABLATLON)Draw2D.ABpoints[i];
@@ -622,14 +597,9 @@ namespace ZALRERIX.GPS
             sendUpdatedABLINE();
         }
 
-        /// <summary>Makes the next (step 1) or previous (step -1) AB line of the list the active line.</summary>
-        public void keyNextABLine(int step)
+        /// <summary>Makes the previous AB line of the list the active line, as btntouchNextAB_Click the next.</summary>
+        public void keyPrevABLine()
         {
-            if (step > 0)
-            {
-                btntouchNextAB_Click(this, EventArgs.Empty);
-                return;
-            }
             int n = xnactl.ABXYpoints.Count;
             if (n == 0) return;
             int active = (xnactl.CurrentActiveABLine + n - 1) % n;
@@ -663,8 +633,8 @@ namespace ZALRERIX.GPS
         public void btntouchW_Click(object sender, EventArgs e) { keycolor(2, ""); }
         public void btntouchAB45_Click(object sender, EventArgs e) { keyAB(3); }
         public void btntouchAB135_Click(object sender, EventArgs e) { keyAB(4); }
-        public void btntouchNextABLine_Click(object sender, EventArgs e) { keyNextABLine(1); }
-        public void btntouchPrevABLine_Click(object sender, EventArgs e) { keyNextABLine(-1); }
+        public void btntouchNextABLine_Click(object sender, EventArgs e) { btntouchNextAB_Click(sender, e); }
+        public void btntouchPrevABLine_Click(object sender, EventArgs e) { keyPrevABLine(); }
 
         public void btntouchMaxScreen_Click(object sender, EventArgs e)
         {
@@ -776,7 +746,6 @@ namespace ZALRERIX.GPS
         public void timerNetwork_Tick(object sender, EventArgs e)
         {
             timerNetwork.Enabled = false;
-            timerNetwork.Interval = 1000;
             if (Setup.netpath.Length > 0 && !backgroundWorker4.IsBusy)
                 backgroundWorker4.RunWorkerAsync();
         }
@@ -816,18 +785,6 @@ namespace ZALRERIX.GPS
                 if (ex.Message.IndexOf("write timed out") > -1) serialSEND1Writetimeout = true;
                 error.log("timerAUTOBOOM_Tick " + ex.Message);
             }
-        }
-
-        /// <summary>The implement GPS has sent nothing (connectedEquip stops this timer): its port is opened again.</summary>
-        public void timerEquip_Tick(object sender, EventArgs e)
-        {
-            if (Setup.UseImplementGPS != 1 || Setup.comportEquip <= 0)
-            {
-                timerEquip.Enabled = false;
-                return;
-            }
-            if (serialPortGPSEquip == null || !serialPortGPSEquip.IsOpen)
-                OpenPortEquip(Setup.comportEquip, Setup.baudrateEquip, true);
         }
 
         /// <summary>Playback of a read log: moves the position on by the speed slider, looping if chosen.</summary>

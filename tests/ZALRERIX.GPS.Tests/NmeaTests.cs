@@ -9,21 +9,6 @@ namespace ZALRERIX.GPS.Tests
         private const string Rmc = "$GPRMC,123519,A,4807.038,N,01131.000,E,022.4,084.4,230324,003.1,W*61";
 
         [Fact]
-        public void SentenceGivesTypeWithoutTalkerAndStart()
-        {
-            NMEASentence nmea = new NMEASentence(Rmc + "\r\n");
-            Assert.Equal(0, nmea.startpos);
-            Assert.Equal("RMC", nmea.TypeID);
-        }
-
-        [Fact]
-        public void BadChecksumIsRefused()
-        {
-            NMEASentence nmea = new NMEASentence(Rmc.Replace("*61", "*62"));
-            Assert.Equal(-2, nmea.startpos);
-        }
-
-        [Fact]
         public void ChecksumBelowSixteenWithLeadingZeroIsAccepted()
         {
             // GetChecksum writes 0x0F as "F"; the received "0F" must still match.

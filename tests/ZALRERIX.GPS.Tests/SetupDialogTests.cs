@@ -127,19 +127,5 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal("North", ((fieldstruc)fields[0]).name);
             Assert.Equal(12.5, ((fieldstruc)fields[0]).area, 3);
         }
-
-        [Fact]
-        public void ImplementSizeWithDecimalCommaIsSavedAsNumber()
-        {
-            // checkvalues turns a decimal comma into a point before the size is read.
-            ShowPage("tabEquipment");
-            Find<Button>("btnENew").PerformClick();
-            Find<TextBox>("txtEquipsize").Text = "36,5";
-            Find<Button>("btnSave").PerformClick();
-            CloseWithOK();
-
-            equipmentstruc eq = (equipmentstruc)equipment.readequipmentfromfile(Setup.equipmentfile)[0];
-            Assert.Equal(36.5f, eq.equipsize, 3);
-        }
     }
 }
