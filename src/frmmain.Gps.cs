@@ -203,6 +203,10 @@ namespace ZALRERIX.GPS
                 {
                     commands.Add("log gpgga ontime 0.2\r\n");
                 }
+                if (Setup.device.CompareTo("i.Trek M7") == 0)
+                {
+                    commands.Add("$PMTK251,,38400⨟\r\n");
+                }
                 foreach (string s in commands)
                 {
                     if (target != 1) SendData(target, s);
