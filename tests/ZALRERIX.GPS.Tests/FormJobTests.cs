@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Ionic.Zip;
 using Xunit;
@@ -13,11 +12,8 @@ using Xunit;
 namespace ZALRERIX.GPS.Tests
 {
     [Collection("UI")]
-    public class FormJobTests : IDisposable
+    public class FormJobTests : ProgramStateTest
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "formjobtest-" + Guid.NewGuid().ToString("N"));
-        private readonly FieldInfo[] fields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
-        private readonly object[] saved;
         private readonly byte savedboom18 = equipment.PanelBoom18;
         private readonly MetadataManual savedmetadata = metadata.lastmetadata;
         private readonly Timer answerer = new Timer();
@@ -25,16 +21,11 @@ namespace ZALRERIX.GPS.Tests
 
         public FormJobTests()
         {
-            saved = Array.ConvertAll(fields, f => f.GetValue(null));
-            Directory.CreateDirectory(dir);
-            Setup.logspath = dir;
             Setup.temppath = Path.Combine(dir, "temp");
             Directory.CreateDirectory(Setup.temppath);
             ClearDrawing();
             equipment.PanelBoom18 = 0;   // the status bar shows OFF: the track is recorded as travel
-            form = new frmmain();
-            form.Show();
-            Application.DoEvents();
+            form = Shown(new frmmain());
             // Modal dialogs opened by a form's action are answered as they come up: a file dialog is
             // accepted with the name and folder the form put in it, any other dialog is closed.
             answerer.Interval = 300;
@@ -49,33 +40,18 @@ namespace ZALRERIX.GPS.Tests
             answerer.Start();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             answerer.Stop();
             answerer.Dispose();
             form.Close();
-            error.closeerrorlog();
-            for (int i = 0; i < fields.Length; i++)
-                fields[i].SetValue(null, saved[i]);
-            ClearDrawing();
             equipment.PanelBoom18 = savedboom18;
             equipment.fieldfilename = "";
             metadata.MetadataArray.Clear();
             metadata.lastmetadata = savedmetadata;
             JHGPS.currentlat = 0;
             JHGPS.currentlon = 0;
-            Directory.Delete(dir, true);
-        }
-
-        private static void ClearDrawing()
-        {
-            Draw2D.DrawGPSpoint.Clear();
-            Draw2D.DrawGPSarraypos = -1;
-            Draw2D.DrawShapes.Clear();
-            Draw2D.DrawShapePoints.Clear();
-            Draw2D.lastlat = 0;
-            Draw2D.lastlon = 0;
-            Draw2D.DrawEquipment.Clear();
+            base.Dispose();
         }
 
         // A track of n fixes going east, put into the map the way the receiver path stores them.
@@ -84,18 +60,6 @@ namespace ZALRERIX.GPS.Tests
             DateTime t0 = new DateTime(2024, 5, 6, 10, 0, 0);
             for (int i = 0; i < n; i++)
                 form.storepos(false, 52.0, 5.0 + i * 0.00004, 10f, t0.AddSeconds(i), "L", 5f);
-        }
-
-        private static T Field<T>(Form frm, string name)
-        {
-            return (T)frm.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
-        }
-
-        private static T Shown<T>(T frm) where T : Form
-        {
-            frm.Show();
-            Application.DoEvents();
-            return frm;
         }
 
         [Fact]

@@ -4,32 +4,25 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 namespace ZALRERIX.GPS.Tests
 {
     [Collection("UI")]
-    public class GpsRecordingTests : IDisposable
+    public class GpsRecordingTests : ProgramStateTest
     {
         private const double Lat0 = 52.0;
         private const double Lon0 = 5.0;
         private const double Step = 0.00004;     // degrees of longitude per fix, about 2.7 m east
         private static readonly CultureInfo inv = CultureInfo.InvariantCulture;
         private readonly DateTime t0 = new DateTime(2024, 5, 6, 10, 0, 0);
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "gpstest-" + Guid.NewGuid().ToString("N"));
-        private readonly FieldInfo[] setupfields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
-        private readonly object[] saved;
         private readonly string savedkey = AppLicense.key;
         private readonly Timer closer = new Timer();
         private readonly frmmain form;
 
         public GpsRecordingTests()
         {
-            saved = Array.ConvertAll(setupfields, f => f.GetValue(null));
-            Directory.CreateDirectory(dir);
-            Setup.logspath = dir;
             Setup.temppath = dir + "\\temp";
             Setup.shapepath = dir + "\\Shape";
             Setup.recordspath = dir + "\\Records";
@@ -42,12 +35,8 @@ namespace ZALRERIX.GPS.Tests
             JHGPS.gpsDisconnected = false;
             JHGPS.pvt_latitude = 0;
             JHGPS.pvt_longitude = 0;
-            Draw2D.DrawGPSpoint.Clear();
-            Draw2D.DrawGPSarraypos = -1;
-            Draw2D.lastlat = 0;
-            Draw2D.lastlon = 0;
+            ClearDrawing();
             // A 30 ft implement without sections, master on.
-            Draw2D.DrawEquipment.Clear();
             Draw2D.DrawEquipment.Add(new equipmentstruc("Sprayer", 30f, 30f, "Spraying", 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f));
             equipment.PanelBoom18 = 255;
             Setup.writefields(new ArrayList { new fieldstruc("GpsTest", 0) });
@@ -63,33 +52,20 @@ namespace ZALRERIX.GPS.Tests
             };
             form = new frmmain();
             closer.Start();
-            form.Show();
-            Application.DoEvents();
-            ToolStripItem onoff = (ToolStripItem)typeof(frmmain).GetField("toolStripStatusONOFF", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            onoff.Text = Setup.Getrmstring("ON", "ON");
+            Shown(form);
+            Field<ToolStripItem>(form, "toolStripStatusONOFF").Text = Setup.Getrmstring("ON", "ON");
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             form.Hide();
             form.Dispose();
             closer.Stop();
             closer.Dispose();
-            for (int i = 0; i < setupfields.Length; i++)
-                setupfields[i].SetValue(null, saved[i]);
             AppLicense.key = savedkey;
             JHGPS.gpsconnected = false;
             JHGPS.gpsDisconnected = false;
-            Draw2D.DrawGPSpoint.Clear();
-            Draw2D.DrawGPSarraypos = -1;
-            Draw2D.DrawEquipment.Clear();
-            try
-            {
-                Directory.Delete(dir, true);
-            }
-            catch (IOException)
-            {
-            }
+            base.Dispose();
         }
 
         // "$" + body + "*" and the checksum (two hex digits; wrong when valid is false), CR LF.
@@ -128,12 +104,7 @@ namespace ZALRERIX.GPS.Tests
 
         private void Feed(string text)
         {
-            Call("ProcessGPSData", text, 0);
-        }
-
-        private void Call(string method, params object[] args)
-        {
-            typeof(frmmain).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+            Call(form, "ProcessGPSData", text, 0);
         }
 
         [Fact]
@@ -154,7 +125,7 @@ namespace ZALRERIX.GPS.Tests
             Assert.InRange(equipment.dAcres, acres * 0.995, acres * 1.005);
 
             ArrayList recorded = new ArrayList(Draw2D.DrawGPSpoint.GetRange(before, 20));
-            Call("stop", true);
+            Call(form, "stop", true);
             string logz = dir + "\\GpsTest.logz";
             Assert.True(File.Exists(logz));
             Draw2D.DrawGPSpoint.Clear();

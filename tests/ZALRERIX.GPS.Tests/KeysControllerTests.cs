@@ -1,7 +1,5 @@
 // Tests of the keys and controllers (frmmain.Keys.cs, issue 10): AB keys, auto-boom, Raven and MicroTrak lines, zoom.
 using System;
-using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -9,49 +7,31 @@ using Xunit;
 namespace ZALRERIX.GPS.Tests
 {
     [Collection("UI")]
-    public class KeysControllerTests : IDisposable
+    public class KeysControllerTests : ProgramStateTest
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "keystest-" + Guid.NewGuid().ToString("N"));
-        private readonly FieldInfo[] fields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
-        private readonly object[] saved;
         private readonly equipmentstruc savedequip = equipment.selequip;
         private readonly frmmain form;
 
         public KeysControllerTests()
         {
-            saved = Array.ConvertAll(fields, f => f.GetValue(null));
-            Directory.CreateDirectory(dir);
-            Setup.logspath = dir;
-            form = new frmmain();
-            form.Show();
-            Application.DoEvents();
+            form = Shown(new frmmain());
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             form.Hide();
             form.Dispose();
-            error.closeerrorlog();
             equipment.selequip = savedequip;
             equipment.autoboomengaged = false;
-            Draw2D.ABpoints.Clear();
             JHGPS.currentlat = 0;
             JHGPS.currentlon = 0;
-            for (int i = 0; i < fields.Length; i++)
-                fields[i].SetValue(null, saved[i]);
-            Directory.Delete(dir, true);
-        }
-
-        private T Control<T>(string name)
-        {
-            return (T)typeof(frmmain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            base.Dispose();
         }
 
         // Feeds controller bytes as the controller port's handler does, then asks for the section state.
         private byte FeedAndGetSections(byte[] data, ref byte iEquip)
         {
-            typeof(frmmain).GetMethod("ProcessControllerData3", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { data, data.Length });
+            Call(form, "ProcessControllerData3", data, data.Length);
             byte boom18 = 0, boom28 = 0;
             bool masteroff = false;
             form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
@@ -74,7 +54,7 @@ namespace ZALRERIX.GPS.Tests
 
             Assert.Single(Draw2D.ABpoints);
             Assert.Equal(1, JHGPS.navigationmode);
-            XNARender map = Control<XNARender>("xnactl");
+            XNARender map = Field<XNARender>(form, "xnactl");
             XNARender.ABXY line = (XNARender.ABXY)map.ABXYpoints[map.CurrentActiveABLine];
             Assert.Equal(52.0, line.ALAT);
             Assert.Equal(52.001, line.BLAT);
@@ -105,7 +85,7 @@ namespace ZALRERIX.GPS.Tests
 
             Assert.Equal(0x05, sections);
             Assert.Equal(1, iEquip);
-            Assert.Equal("AR=" + 12.5.ToString("0.0"), Control<ToolStripStatusLabel>("toolStripStatusRATE").Text);
+            Assert.Equal("AR=" + 12.5.ToString("0.0"), Field<ToolStripStatusLabel>(form, "toolStripStatusRATE").Text);
         }
 
         [Fact]
@@ -118,7 +98,7 @@ namespace ZALRERIX.GPS.Tests
             byte sections = FeedAndGetSections(Encoding.ASCII.GetBytes("D,250,187,0,0,0,0,7,4,\r\n"), ref iEquip);
             Assert.Equal(0x07, sections);
             Assert.Equal(1, iEquip);
-            Assert.Equal("AR=" + 18.7.ToString("0.0"), Control<ToolStripStatusLabel>("toolStripStatusRATE").Text);
+            Assert.Equal("AR=" + 18.7.ToString("0.0"), Field<ToolStripStatusLabel>(form, "toolStripStatusRATE").Text);
 
             // Action bit 1: the controller's main switch is off, so the implement is off.
             sections = FeedAndGetSections(Encoding.ASCII.GetBytes("D,250,187,0,0,0,0,7,6,\r\n"), ref iEquip);

@@ -1,60 +1,30 @@
 // Tests of the main window's menu handlers of issue 12 that run without a modal dialog.
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 namespace ZALRERIX.GPS.Tests
 {
     [Collection("UI")]
-    public class MenuTests : IDisposable
+    public class MenuTests : ProgramStateTest
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "menutest-" + Guid.NewGuid().ToString("N"));
-        private readonly FieldInfo[] fields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
-        private readonly object[] saved;
         private readonly frmmain form;
 
         public MenuTests()
         {
-            saved = Array.ConvertAll(fields, f => f.GetValue(null));
-            Directory.CreateDirectory(dir);
-            Setup.logspath = dir;
-            form = new frmmain();
-            form.Show();
-            Application.DoEvents();
+            form = Shown(new frmmain());
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             form.Close();
-            error.closepLOGFile();
-            error.closeerrorlog();
-            for (int i = 0; i < fields.Length; i++)
-                fields[i].SetValue(null, saved[i]);
-            Directory.Delete(dir, true);
+            base.Dispose();
         }
 
         private ToolStripMenuItem Item(string name)
         {
             return Item(form.MainMenuStrip.Items, name);
-        }
-
-        private static ToolStripMenuItem Item(ToolStripItemCollection items, string name)
-        {
-            // ToolStripItemCollection.Find does not search sub-menus under Mono.
-            foreach (ToolStripItem item in items)
-            {
-                ToolStripMenuItem menuitem = item as ToolStripMenuItem;
-                if (menuitem == null)
-                    continue;
-                if (menuitem.Name == name)
-                    return menuitem;
-                ToolStripMenuItem found = Item(menuitem.DropDownItems, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
         }
 
         [Fact]

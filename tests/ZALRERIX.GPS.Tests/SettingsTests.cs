@@ -3,36 +3,20 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using System.Runtime.Serialization;
 using Xunit;
 
 namespace ZALRERIX.GPS.Tests
 {
-    public class SettingsTests : IDisposable
+    public class SettingsTests : ProgramStateTest
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "settingstest-" + Guid.NewGuid().ToString("N"));
-        private readonly FieldInfo[] fields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
-        private readonly object[] saved;
         private readonly frmmain form;
 
         public SettingsTests()
         {
-            saved = Array.ConvertAll(fields, f => f.GetValue(null));
-            Directory.CreateDirectory(dir);
-            Setup.logspath = dir;
             // The methods under test use no controls, so the form is made without its constructor.
             form = (frmmain)FormatterServices.GetUninitializedObject(typeof(frmmain));
             GC.SuppressFinalize(form);
-        }
-
-        public void Dispose()
-        {
-            File.Delete(SettingsFile);
-            File.Delete(Setup.logspath + "\\error.log");
-            for (int i = 0; i < fields.Length; i++)
-                fields[i].SetValue(null, saved[i]);
-            Directory.Delete(dir, true);
         }
 
         private string SettingsFile
@@ -42,8 +26,7 @@ namespace ZALRERIX.GPS.Tests
 
         private DataSet Load()
         {
-            MethodInfo load = typeof(frmmain).GetMethod("LoadApplicationSettings", BindingFlags.NonPublic | BindingFlags.Instance);
-            return (DataSet)load.Invoke(form, null);
+            return (DataSet)Call(form, "LoadApplicationSettings");
         }
 
         [Fact]

@@ -2,19 +2,14 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 namespace ZALRERIX.GPS.Tests
 {
     [Collection("UI")]
-    public class SetupDialogTests : IDisposable
+    public class SetupDialogTests : ProgramStateTest
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "setupdialogtest-" + Guid.NewGuid().ToString("N"));
-        private readonly FieldInfo[] fields = typeof(Setup).GetFields(BindingFlags.Public | BindingFlags.Static);
-        private readonly object[] saved;
         private readonly equipmentstruc selequip = equipment.selequip;
         private readonly equipmentstruc tempequip = equipment.tempequip;
         private readonly frmmain main;
@@ -22,34 +17,23 @@ namespace ZALRERIX.GPS.Tests
 
         public SetupDialogTests()
         {
-            saved = Array.ConvertAll(fields, f => f.GetValue(null));
-            Directory.CreateDirectory(dir);
-            Setup.logspath = dir;
             Setup.fieldsfile = dir + "\\fields.txt";
             Setup.equipmentfile = dir + "\\equipment.txt";
             Setup.area = "acre";
             Draw2D.DrawEquipment.Clear();
             equipment.allfields.Clear();
-            main = new frmmain();
-            main.Show();
-            Application.DoEvents();
-            dlg = new frmsetup(main);
-            dlg.Show();
-            Application.DoEvents();
+            main = Shown(new frmmain());
+            dlg = Shown(new frmsetup(main));
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             dlg.Dispose();
             main.Close();
-            error.closeerrorlog();
-            Draw2D.DrawEquipment.Clear();
             equipment.allfields.Clear();
             equipment.selequip = selequip;
             equipment.tempequip = tempequip;
-            for (int i = 0; i < fields.Length; i++)
-                fields[i].SetValue(null, saved[i]);
-            Directory.Delete(dir, true);
+            base.Dispose();
         }
 
         private T Find<T>(string name) where T : Control

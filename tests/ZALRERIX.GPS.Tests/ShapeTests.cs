@@ -7,24 +7,12 @@ using ZALRERIX.GPS;
 
 namespace ZALRERIX.GPS.Tests
 {
-    public class ShapeTests : IDisposable
+    public class ShapeTests : ProgramStateTest
     {
-        private readonly string folder;
-
         public ShapeTests()
         {
-            // No dot in the folder name: createshapefilefromDrawPoints cuts the name at its first dot for the .prj file.
-            folder = Path.Combine(Path.GetTempPath(), "shapetest" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
             Draw2D.DrawShapes.Clear();
             Draw2D.DrawShapePoints.Clear();
-        }
-
-        public void Dispose()
-        {
-            Draw2D.DrawShapes.Clear();
-            Draw2D.DrawShapePoints.Clear();
-            Directory.Delete(folder, true);
         }
 
         [Fact]
@@ -39,7 +27,7 @@ namespace ZALRERIX.GPS.Tests
             }
             field.sName = "North";
             Draw2D.DrawShapes.Add(field);
-            string file = Path.Combine(folder, "fields.shp");
+            string file = Path.Combine(dir, "fields.shp");
 
             Assert.Equal(0, shape.createshapefilefromDrawShapeEGIS(file));
 
@@ -71,7 +59,7 @@ namespace ZALRERIX.GPS.Tests
             b.Info = "well";
             Draw2D.DrawShapePoints.Add(a);
             Draw2D.DrawShapePoints.Add(b);
-            string file = Path.Combine(folder, "points.shp");
+            string file = Path.Combine(dir, "points.shp");
 
             shape.createshapefilefromDrawPoints(file);
 
