@@ -65,17 +65,30 @@ namespace ZALRERIX.GPS
         /// </summary>
         public void mnuExcelFieldreport_Click(object sender, EventArgs e)
         {
+            fieldreport("xls", fielddata.CreateExcelReportLB);
+        }
+
+        /// <summary>
+        /// The same report through OpenOffice Calc, from the template Records\&lt;operation&gt;.ods.
+        /// </summary>
+        public void mnuExportCalc_Click(object sender, EventArgs e)
+        {
+            fieldreport("ods", fielddata.CreateCalcReport);
+        }
+
+        private void fieldreport(string ext, Action<string, string> create)
+        {
             string sfrompath = equipment.selequip.operation;
             if (sfrompath.Length == 0)
                 sfrompath = "default";
-            saveFileDialog1.DefaultExt = "xls";
-            saveFileDialog1.Filter = "xls files (*.xls)|*.xls";
+            saveFileDialog1.DefaultExt = ext;
+            saveFileDialog1.Filter = ext + " files (*." + ext + ")|*." + ext;
             saveFileDialog1.InitialDirectory = Setup.recordspath;
-            saveFileDialog1.FileName = equipment.selfield.name + "-" + DateTime.Now.ToLongDateString() + ".xls";
+            saveFileDialog1.FileName = equipment.selfield.name + "-" + DateTime.Now.ToLongDateString() + "." + ext;
             if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
                 CenterField();
-                fielddata.CreateExcelReportLB(saveFileDialog1.FileName, Setup.recordspath + "\\" + sfrompath + ".xls");
+                create(saveFileDialog1.FileName, Setup.recordspath + "\\" + sfrompath + "." + ext);
             }
         }
 
@@ -92,24 +105,6 @@ namespace ZALRERIX.GPS
             fielddata.CreateExcelReportLB(files[0], files[1]);
         }
 
-        /// <summary>
-        /// The same report through OpenOffice Calc, from the template Records\&lt;operation&gt;.ods.
-        /// </summary>
-        public void mnuExportCalc_Click(object sender, EventArgs e)
-        {
-            string sfrompath = equipment.selequip.operation;
-            if (sfrompath.Length == 0)
-                sfrompath = "default";
-            saveFileDialog1.DefaultExt = "ods";
-            saveFileDialog1.Filter = "ods files (*.ods)|*.ods";
-            saveFileDialog1.InitialDirectory = Setup.recordspath;
-            saveFileDialog1.FileName = equipment.selfield.name + "-" + DateTime.Now.ToLongDateString() + ".ods";
-            if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
-            {
-                CenterField();
-                fielddata.CreateCalcReport(saveFileDialog1.FileName, Setup.recordspath + "\\" + sfrompath + ".ods");
-            }
-        }
         #endregion
 
         #region GPS
