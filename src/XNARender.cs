@@ -7,6 +7,10 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
+using NetTopologySuite.Geometries;
+using NetTopologySuite.Operation.Buffer;
+using NetTopologySuite.Operation.OverlayNG;
+using Point = System.Drawing.Point; // not NetTopologySuite's
 
 namespace ZALRERIX.GPS
 {
@@ -166,9 +170,109 @@ namespace ZALRERIX.GPS
             Invalidate();
         }
 
+        /// <summary>
+        /// Puts the outline of the covered area into Draw2D.DrawShapes in place of the shapes
+        /// there, and its area in acres into Draw2D.AcresinArea: the own track (no background
+        /// points) where the equipment was on, as drawtrack draws it, at the point's width, or
+        /// with sections each group of neighbouring sections that were on at its place. Every
+        /// polygon is a shape with its area, followed by its holes with a negative area.
+        /// </summary>
         public void CreateShape()
         {
+            Draw2D.DrawShapes.Clear();
+            ArrayList track = Draw2D.DrawGPSpoint;
+            ArrayList strips = new ArrayList();
+            GeometryFactory gf = new GeometryFactory();
+            BufferParameters bp = new BufferParameters();
+            bp.EndCapStyle = EndCapStyle.Flat;
+            double lat0 = track.Count > 0 ? ((gpspoint)track[0]).latitude : homelat;
+            double lon0 = track.Count > 0 ? ((gpspoint)track[0]).longitude : homelon;
+            double xscale = Math.Cos(lat0 / 57.295779513) * MPERDEG;
+            // A stretch: consecutive on steps whose points have the same width and sections.
+            ArrayList stretch = new ArrayList();
+            gpspoint first = new gpspoint();
+            for (int i = 1; i <= track.Count; i++)
+            {
+                gpspoint a = (gpspoint)track[i - 1];
+                gpspoint b = i < track.Count ? (gpspoint)track[i] : a;
+                bool on = i < track.Count && b.equiponoff != 0 && b.color < 200 && a.line != "N"
+                    && JHGPS.distance(a.latitude, a.longitude, b.latitude, b.longitude) < 50;
+                bool same = on && stretch.Count > 0 && b.equipsize == first.equipsize && b.boom18 == first.boom18
+                    && b.boom28 == first.boom28 && b.equipmentID == first.equipmentID;
+                if (!same && stretch.Count > 1)
+                {
+                    LineString line = gf.CreateLineString((Coordinate[])stretch.ToArray(typeof(Coordinate)));
+                    foreach (double[] block in coverblocks(first))
+                        strips.Add((block[0] == 0 ? line : OffsetCurve.GetCurve(line, block[0])).Buffer(block[1] / 2, bp));
+                }
+                if (!same) stretch.Clear();
+                if (!on) continue;
+                if (stretch.Count == 0)
+                {
+                    first = b;
+                    stretch.Add(new Coordinate((a.longitude - lon0) * xscale, (a.latitude - lat0) * MPERDEG));
+                }
+                stretch.Add(new Coordinate((b.longitude - lon0) * xscale, (b.latitude - lat0) * MPERDEG));
+            }
+            Geometry cover = strips.Count > 0 ? OverlayNGRobust.Union((Geometry[])strips.ToArray(typeof(Geometry))) : gf.CreatePolygon();
+            for (int i = 0; i < cover.NumGeometries; i++)
+            {
+                Polygon poly = cover.GetGeometryN(i) as Polygon;
+                if (poly == null || poly.IsEmpty) continue;
+                addcovershape(gf, poly.Shell, poly.Area, lat0, lon0, xscale);
+                foreach (LinearRing hole in poly.Holes)
+                    addcovershape(gf, hole, -gf.CreatePolygon(hole).Area, lat0, lon0, xscale);
+            }
+            if (cover.Area > 0) Draw2D.AcresinArea = cover.Area * 0.00024710538;
             Invalidate();
+        }
+
+        // Strips of the point's coverage as { offset left of the track, width } in metres: the
+        // whole width (equipsize in feet), or each group of neighbouring sections that are on
+        // (boom18/boom28 bits, section widths in inches) when its equipment has several.
+        private static ArrayList coverblocks(gpspoint b)
+        {
+            ArrayList blocks = new ArrayList();
+            equipmentstruc eq = new equipmentstruc();
+            if (b.equipmentID >= 0 && b.equipmentID < Draw2D.DrawEquipment.Count) eq = (equipmentstruc)Draw2D.DrawEquipment[b.equipmentID];
+            if (eq.nobooms <= 1 || eq.boom1 + eq.boom2 <= 0)
+            {
+                blocks.Add(new double[] { 0, b.equipsize * 0.3048 });
+                return blocks;
+            }
+            float[] booms = new float[] { eq.boom1, eq.boom2, eq.boom3, eq.boom4, eq.boom5, eq.boom6, eq.boom7, eq.boom8, eq.boom9, eq.boom10 };
+            int n = Math.Min((int)eq.nobooms, 10);
+            double total = 0;
+            for (int k = 0; k < n; k++) total += booms[k] * 0.0254;
+            double from = total / 2;
+            double left = 0;
+            double width = 0;
+            for (int k = 0; k < n; k++)
+            {
+                bool on = ((b.boom18 | b.boom28 << 8) & (1 << k)) != 0;
+                if (on && width == 0) left = from;
+                if (on) width += booms[k] * 0.0254;
+                if ((!on || k == n - 1) && width > 0)
+                {
+                    blocks.Add(new double[] { left - width / 2, width });
+                    width = 0;
+                }
+                from -= booms[k] * 0.0254;
+            }
+            return blocks;
+        }
+
+        // One ring of the coverage (metres east/north of lat0, lon0) as a polygon shape of acres (negative for a hole).
+        private static void addcovershape(GeometryFactory gf, LinearRing ring, double m2, double lat0, double lon0, double xscale)
+        {
+            shape.shapeprops sp = new shape.shapeprops(m2 * 0.00024710538);
+            foreach (Coordinate c in ring.Coordinates)
+                sp.dlatlon.Add(new shape.latlon(lat0 + c.Y / MPERDEG, lon0 + c.X / xscale));
+            Coordinate mid = gf.CreatePolygon(ring).InteriorPoint.Coordinate;
+            sp.dmidlat = lat0 + mid.Y / MPERDEG;
+            sp.dmidlon = lon0 + mid.X / xscale;
+            sp.sID = Draw2D.DrawShapes.Count.ToString();
+            Draw2D.DrawShapes.Add(sp);
         }
 
         public void SetHandWandData()

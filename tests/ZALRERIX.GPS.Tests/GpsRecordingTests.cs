@@ -98,8 +98,12 @@ namespace ZALRERIX.GPS.Tests
         // Fix i: i steps east of the start, i seconds after t0, as RMC and GGA through ProcessGPSData.
         private void Fix(int i)
         {
-            double lon = Lon0 + i * Step;
-            Feed(Rmc(t0.AddSeconds(i), Lat0, lon, true) + Gga(t0.AddSeconds(i), Lat0, lon));
+            Fix(i, Lat0, Lon0 + i * Step);
+        }
+
+        private void Fix(int i, double lat, double lon)
+        {
+            Feed(Rmc(t0.AddSeconds(i), lat, lon, true) + Gga(t0.AddSeconds(i), lat, lon));
         }
 
         private void Feed(string text)
@@ -140,6 +144,24 @@ namespace ZALRERIX.GPS.Tests
                 Assert.Equal(a.longitude, b.longitude, 9);
                 Assert.Equal(1, b.equiponoff);
             }
+        }
+
+        [Fact]
+        public void CreateShapeOutlinesTheCoveredArea()
+        {
+            Fix(0);
+            form.start("", "", false, false);
+            equipment.dAcres = 0;
+            // 20 steps east, then 20 steps north (about 2.8 m each) around a corner.
+            for (int i = 1; i <= 20; i++) Fix(i);
+            for (int i = 1; i <= 20; i++) Fix(20 + i, Lat0 + i * 0.000025, Lon0 + 20 * Step);
+
+            form.CreateShape();
+
+            shape.shapeprops boundary = (shape.shapeprops)Assert.Single(Draw2D.DrawShapes);
+            Assert.InRange(Draw2D.AcresinArea, equipment.dAcres * 0.97, equipment.dAcres * 1.03);
+            Assert.Equal(Draw2D.AcresinArea, boundary.dAcres, 9);
+            Assert.True(shape.pointInShape(boundary, Lat0, Lon0 + 10 * Step));
         }
 
         [Fact]
