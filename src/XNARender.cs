@@ -175,7 +175,8 @@ namespace ZALRERIX.GPS
         /// there, and its area in acres into Draw2D.AcresinArea: the own track (no background
         /// points) where the equipment was on, as drawtrack draws it, at the point's width, or
         /// with sections each group of neighbouring sections that were on at its place. Every
-        /// polygon is a shape with its area, followed by its holes with a negative area.
+        /// polygon is a shape with the area inside its outline, followed by its holes with a
+        /// negative area.
         /// </summary>
         public void CreateShape()
         {
@@ -215,15 +216,16 @@ namespace ZALRERIX.GPS
                 stretch.Add(new Coordinate((b.longitude - lon0) * xscale, (b.latitude - lat0) * MPERDEG));
             }
             Geometry cover = strips.Count > 0 ? OverlayNGRobust.Union((Geometry[])strips.ToArray(typeof(Geometry))) : gf.CreatePolygon();
+            double acres = 0;
             for (int i = 0; i < cover.NumGeometries; i++)
             {
                 Polygon poly = cover.GetGeometryN(i) as Polygon;
                 if (poly == null || poly.IsEmpty) continue;
-                addcovershape(gf, poly.Shell, poly.Area, lat0, lon0, xscale);
+                acres += addcovershape(gf, poly.Shell, 1, lat0, lon0, xscale);
                 foreach (LinearRing hole in poly.Holes)
-                    addcovershape(gf, hole, -gf.CreatePolygon(hole).Area, lat0, lon0, xscale);
+                    acres += addcovershape(gf, hole, -1, lat0, lon0, xscale);
             }
-            if (cover.Area > 0) Draw2D.AcresinArea = cover.Area * 0.00024710538;
+            if (acres > 0) Draw2D.AcresinArea = acres;
             Invalidate();
         }
 
@@ -262,10 +264,14 @@ namespace ZALRERIX.GPS
             return blocks;
         }
 
-        // One ring of the coverage (metres east/north of lat0, lon0) as a polygon shape of acres (negative for a hole).
-        private static void addcovershape(GeometryFactory gf, LinearRing ring, double m2, double lat0, double lon0, double xscale)
+        // One ring of the coverage (metres east/north of lat0, lon0) as a polygon shape, its acres
+        // negative (sign -1) for a hole; as for a driven boundary, none of 0.05 acres or less.
+        // Returns the acres added.
+        private static double addcovershape(GeometryFactory gf, LinearRing ring, int sign, double lat0, double lon0, double xscale)
         {
-            shape.shapeprops sp = new shape.shapeprops(m2 * 0.00024710538);
+            double acres = sign * gf.CreatePolygon(ring).Area * 0.00024710538;
+            if (Math.Abs(acres) <= 0.05) return 0;
+            shape.shapeprops sp = new shape.shapeprops(acres);
             foreach (Coordinate c in ring.Coordinates)
                 sp.dlatlon.Add(new shape.latlon(lat0 + c.Y / MPERDEG, lon0 + c.X / xscale));
             Coordinate mid = gf.CreatePolygon(ring).InteriorPoint.Coordinate;
@@ -273,6 +279,7 @@ namespace ZALRERIX.GPS
             sp.dmidlon = lon0 + mid.X / xscale;
             sp.sID = Draw2D.DrawShapes.Count.ToString();
             Draw2D.DrawShapes.Add(sp);
+            return acres;
         }
 
         public void SetHandWandData()
