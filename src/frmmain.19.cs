@@ -163,7 +163,7 @@ namespace ZALRERIX.GPS
                     Raven.RavenProcess(Data);
                 }
             }
-            if (device == 15 || device == 21 || device == 22)
+            if (device == 7 || device == 15 || device == 21 || device == 22)
             {
                 try
                 {

@@ -107,6 +107,26 @@ namespace ZALRERIX.GPS.Tests
         }
 
         [Fact]
+        public void EK45CableLinesSwitchTheSections()
+        {
+            equipment.selequip.device = 7;
+            equipment.selequip.nobooms = 3;
+            equipment.selequip.wiredmain = 0;
+            Setup.EK45Mode = 0;
+            byte iEquip = 0, boom18 = 0, boom28 = 0;
+            bool masteroff = false;
+            // Lines as serialPortCONTROLLER_DataReceived hands them on from the EK-45's port: sections 1 and 3, then none.
+            Call(form, "port2_OnRead", "$BS\x05\r\n");
+            form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
+            Assert.Equal(0x05, boom18);
+            Assert.Equal(1, iEquip);
+
+            Call(form, "port2_OnRead", "$BS\x00\r\n");
+            form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
+            Assert.Equal(0, iEquip);
+        }
+
+        [Fact]
         public void ZoomInThenOutReturnsTheResolution()
         {
             form.zoomout();
