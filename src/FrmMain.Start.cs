@@ -760,6 +760,7 @@ namespace ZALRERIX.GPS
                                 int locindex = Draw2D.sLogFile.LastIndexOf(".");
                                 Yield.yieldfile = Draw2D.sLogFile.Substring(0, locindex + 1) + "yield";
                                 Yield.yielddatastring.Length = 0;
+                                yieldpoint = new gpspoint(0, 0);
                             }
                             if (Setup.collectfielddata==1)
                             {

@@ -476,7 +476,7 @@ namespace ZALRERIX.GPS
 		/// latitude, yield in lb/s, seconds of the day, swath, distance, width, moisture, then
 		/// constant codes, crop number, mode, accuracy and altitude.
 		/// </summary>
-		private static string AgLeaderLine(gpspoint ypoint, gpspoint lpoint)
+		internal static string AgLeaderLine(gpspoint ypoint, gpspoint lpoint)
 		{
 			string sCSpoint = "";
 

@@ -410,6 +410,10 @@ namespace ZALRERIX.GPS
                             JHGPS.gpsdatastring.Append("</CONTROLLER>\r\n");
                             MicroTrak.LASTDatatofile = DateTime.Now;
                         }
+                        if ((equipment.selequip.device == 4 || equipment.selequip.device == 13 || equipment.selequip.device == 16) && Setup.yieldenabled == 1)
+                        {
+                            JHGPS.gpsdatastring.Append(Yield.storeYIELD());
+                        }
                         //need to write last datastring if operation stop
                         if (Setup.Network == 1 && Setup.Networkfile.Length > 0 && Setup.NetworkERROR == 0)
                         {
@@ -439,6 +443,7 @@ namespace ZALRERIX.GPS
                             }
                             if (Setup.debug > 0 || Setup.tempdebug > 0) error.writedebug("stop write to: " + Draw2D.sLogFile);
                         }
+                        writeyieldfile();
                         try
                         {
                             string zip1 = Draw2D.sLogFile;

@@ -681,6 +681,12 @@ namespace ZALRERIX.GPS
                     Draw2D.DrawGPSarraypos = Draw2D.DrawGPSpoint.Count - 1;
                     setDrawGPSpoint();
                     if (log) logpoint(point);
+                    // The .yield file takes a point as SaveAsAgLeader does: when its yield changed and is over 50.
+                    if (log && yieldmap && point.val1 != yieldpoint.val1 && point.val1 > 50)
+                    {
+                        Yield.yielddatastring.Append(Yield.AgLeaderLine(point, yieldpoint.latitude == 0 ? point : yieldpoint) + "\r\n");
+                        yieldpoint = point;
+                    }
                 }
 
                 if (fix)
@@ -768,7 +774,16 @@ namespace ZALRERIX.GPS
                     sb.Length = 0;
                 }
                 writetofilecounter = 0;
+                writeyieldfile();
             }
+        }
+
+        // Appends the buffered yield lines to Yield.yieldfile, the session's <log>.yield.
+        private void writeyieldfile()
+        {
+            if (Yield.yielddatastring.Length == 0 || Yield.yieldfile.Length == 0) return;
+            File.AppendAllText(Yield.yieldfile, Yield.yielddatastring.ToString());
+            Yield.yielddatastring.Length = 0;
         }
 
         // The log line of a point after last (see logpoint); Handwandsave writes its points with it too.

@@ -143,6 +143,37 @@ namespace ZALRERIX.GPS.Tests
         }
 
         [Fact]
+        public void BridgeYieldLinesEndInThePointsTheYieldBlockAndTheYieldFile()
+        {
+            Setup.yieldenabled = 1;
+            Setup.AutosteerDevice = "JD ATU Bridge";
+            equipmentstruc combine = (equipmentstruc)Draw2D.DrawEquipment[0];
+            combine.device = 16;
+            Draw2D.DrawEquipment[0] = combine;
+            Fix(0);
+            form.start("", "", false, false);
+
+            // The bridge's lines as the autosteer port's reader hands them on: crop, weight (g/l), yield (kg/h) and moisture (x 100).
+            foreach (string line in new[] { "$CROPTYPE,1\n", "$WEIGHT,760\n", "$HVST,12500,1520\n" })
+                Call(form, "AutoSteerRead", line);
+            for (int i = 1; i <= 3; i++) Fix(i);
+            gpspoint p = (gpspoint)Draw2D.DrawGPSpoint[Draw2D.DrawGPSarraypos];
+            Assert.Equal(12500, p.val1);
+            Assert.Equal(15.2, p.val2, 6);
+            Assert.Equal(760, p.val3);
+
+            Call(form, "stop", true);
+            // One AgLeader line for the first point of that yield: 12500 kg/h is 7.655 lb/s.
+            string[] lines = File.ReadAllLines(dir + "\\temp\\GpsTest.yield");
+            Assert.Single(lines);
+            Assert.StartsWith((Lon0 + Step).ToString(inv) + "," + Lat0.ToString(inv) + ",7.655,", lines[0]);
+            Yield.cropnumber = -1;
+            Draw2D.DrawGPSpoint.Clear();
+            form.readposdatafromfile(dir + "\\GpsTest.logz", false, 0, true);
+            Assert.Equal(1, Yield.cropnumber);
+        }
+
+        [Fact]
         public void SentenceWithABadChecksumStoresNothing()
         {
             Fix(0);
