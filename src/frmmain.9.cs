@@ -177,6 +177,7 @@ namespace ZALRERIX.GPS
                         UpdateEquipData(Data, 7);
                         
                     }
+                    if (equipment.selequip.device == 13) UpdateEquipData(Data, 13);
                     serial2counter = 0;
                 }
             }

@@ -527,9 +527,17 @@ namespace ZALRERIX.GPS
                 if (q.device == 1 && !q.interfaceboxsameport && (serialPortINTERFACE == null || !serialPortINTERFACE.IsOpen))
                     setupportINTERFACE(q.comport, q.baudrate, true);
                 string controller = q.device == 2 ? "Raven" : q.device == 5 ? "MicroTrak" : q.device == 12 ? "LH5000"
-                    : (q.device == 7 || q.device == 22) ? equipment.getequipmentdevicename(q.device) : "";
+                    : (q.device == 7 || q.device == 22 || (q.device == 13 && Setup.yieldenabled == 1)) ? equipment.getequipmentdevicename(q.device) : "";
                 if (controller.Length > 0 && (serialPortCONTROLLER == null || !serialPortCONTROLLER.IsOpen))
                     setupport2(controller, q.comport, q.baudrate, q.name, true);
+                // The Lexion's PCAN adapter, polled by timerRaven as the CAN test window polls it.
+                if (q.device == 4 && Setup.yieldenabled == 1 && !Yield.InitCAN)
+                {
+                    Yield.initPEAK_CAN(4);
+                    timerRaven.Tag = "Lexion";
+                    timerRaven.Interval = 250;
+                    timerRaven.Enabled = true;
+                }
                 pnBooms.Invalidate();
                 xnactl.Invalidate();
             }

@@ -682,6 +682,18 @@ namespace ZALRERIX.GPS
                     timerRaven.Enabled = true;
                     return;
                 }
+                if (tag == "Lexion")
+                {
+                    // The bus is read while no CAN error is recorded; otherwise the adapter is tried again, up to 50 errors.
+                    if (Yield.CANerror == 0) Yield.checkCANBus(); else Yield.initPEAK_CAN(4);
+                    if (Yield.CANerror != 0)
+                    {
+                        xnactl.Msg1 = equipment.selequip.name + " " + Setup.Getrmstring("Error", "Error in") + " CAN-bus: " + Yield.CANerror;
+                        xnactl.DisplayMsg1 = true;
+                    }
+                    timerRaven.Enabled = Yield.errorcounter <= 50;
+                    return;
+                }
                 if (tag == "BT/AUTOCALII")
                 {
                     string frame = autocal.createAutoCal(JHGPS.pvt_speed, autocal.AutoCalRateRequired);

@@ -1,4 +1,4 @@
-// Tests of the keys and controllers (frmmain.Keys.cs, issue 10): AB keys, auto-boom, Raven and MicroTrak lines, zoom.
+// Tests of the keys and controllers (frmmain.Keys.cs, issue 10): AB keys, auto-boom, Raven, MicroTrak, EK-45, CAN Bridge and Lexion input, zoom.
 using System;
 using System.Text;
 using System.Windows.Forms;
@@ -124,6 +124,30 @@ namespace ZALRERIX.GPS.Tests
             Call(form, "port2_OnRead", "$BS\x00\r\n");
             form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
             Assert.Equal(0, iEquip);
+        }
+
+        [Fact]
+        public void CanBridgeLinesOnItsPortGiveTheYield()
+        {
+            equipment.selequip.device = 13;
+            Call(form, "port2_OnRead", "$HVST,9000,1400\r\n");
+            Assert.Equal(9000, Yield.yield);
+            Assert.Equal(14, Yield.moisture, 6);
+        }
+
+        [Fact]
+        public void LexionTriesThePcanAdapterAndReportsNoAdapter()
+        {
+            Setup.yieldenabled = 1;
+            equipment.selequip.device = 4;
+            equipment.selequip.name = "Lexion";
+            form.setequipment();
+            form.timerRaven_Tick(null, EventArgs.Empty);
+
+            Assert.Equal("Lexion Error in CAN-bus: " + (int)Peak.Can.Basic.TPCANStatus.PCAN_ERROR_ILLHW, Field<XNARender>(form, "xnactl").Msg1);
+            Assert.Contains("initPEAK_CAN() PCAN_ERROR_ILLHW", System.IO.File.ReadAllText(dir + "/error.log"));
+            Yield.CANerror = 0;
+            Yield.errorcounter = 0;
         }
 
         [Fact]
