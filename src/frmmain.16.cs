@@ -9,6 +9,7 @@ namespace ZALRERIX.GPS
         {
             try
             {
+                tbStatusNetwork.Visible = Setup.Network == 1;
                 #region UI for desktop mode, with no gps connection and no simulation
                 // Desktop mode, with no GPS connection and no simulation, shows the rotate button
                 // and fixes the view at 90 degrees. With a live fix or a simulation the button is

@@ -689,6 +689,8 @@ namespace ZALRERIX.GPS
                     Draw2D.DrawGPSarraypos = Draw2D.DrawGPSpoint.Count - 1;
                     setDrawGPSpoint();
                     if (log) logpoint(point);
+                    if (log && Setup.Network == 1 && network.createnetfiles == 1 && Setup.NetworkERROR == 0 && !autostarted && Setup.Networkfile.Length > 0)
+                        network.writetoFile(false);
                     // The .yield file takes a point as SaveAsAgLeader does: when its yield changed and is over 50.
                     if (log && yieldmap && point.val1 != yieldpoint.val1 && point.val1 > 50)
                     {

@@ -1,4 +1,4 @@
-// Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs, a yield recording.
+// Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs, yield and network files.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -171,6 +171,38 @@ namespace ZALRERIX.GPS.Tests
             Draw2D.DrawGPSpoint.Clear();
             form.readposdatafromfile(dir + "\\GpsTest.logz", false, 0, true);
             Assert.Equal(1, Yield.cropnumber);
+        }
+
+        [Fact]
+        public void RecordingWritesANetFileThatAnotherMachineReads()
+        {
+            Setup.Network = 1;
+            network.createnetfiles = 1;
+            Setup.netpath = dir + "\\net";
+            Setup.NetworkID = "PC2";
+            Fix(0);
+            form.start("", "", false, false);
+            for (int i = 1; i <= 10; i++) Fix(i);
+            Assert.True(new FileInfo(dir + "\\net\\PC2\\GpsTest.log-0000.net").Length > 0);
+            Call(form, "stop", true);
+
+            // The same folder seen from machine PC1: its network button switches checking on and PC2's points are read.
+            Setup.NetworkID = "PC1";
+            form.UpdateUI();
+            ToolStripButton button = Field<ToolStripButton>(form, "tbStatusNetwork");
+            Assert.True(button.Visible);
+            button.PerformClick();
+            form.timerNetwork_Tick(form, EventArgs.Empty);
+            System.ComponentModel.BackgroundWorker worker = Field<System.ComponentModel.BackgroundWorker>(form, "backgroundWorker4");
+            while (worker.IsBusy) Application.DoEvents();
+            Assert.Equal("PC2", network.ngps[0].id);
+            ArrayList read = network.ngps[0].gpsarray;
+            Assert.True(read.Count >= 10);
+            for (int i = 0; i < read.Count; i++)
+                Assert.Equal(((gpspoint)Draw2D.DrawGPSpoint[i]).longitude, ((gpspoint)read[i]).longitude, 9);
+            button.PerformClick();
+            network.clearNetArraydata();
+            network.createnetfiles = 0;
         }
 
         [Fact]
