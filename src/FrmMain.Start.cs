@@ -99,8 +99,6 @@ namespace ZALRERIX.GPS
                                 equipment.selfieldindex = cmbField1.SelectedIndex;
                             }
                             equipment.selfield.name = fname;
-                            // The network scan reads other machines' files of this field by this name.
-                            equipment.fieldfilename = fname;
                             equipment.equipmentlist.Clear();
                             string shapen = "";
                             string backn = "";

@@ -142,16 +142,16 @@ namespace ZALRERIX.GPS
                                     shortname = System.IO.Path.GetFileNameWithoutExtension(dirgpsmg[m].Name);
                                     // Only names containing ".log" after the extension is removed
                                     // take part. Only files whose prefix equals the currently
-                                    // selected field (equipment.fieldfilename) are queued for
+                                    // selected field (equipment.selfield.name) are queued for
                                     // reading. Others are only considered as new-field candidates.
                                     int ineta = shortname.IndexOf(".log");
                                     if (ineta > 0)
                                     {
                                       shortname = shortname.Substring(0, ineta);
-                                      if (shortname == equipment.fieldfilename) fieldname = 0;
+                                      if (shortname == equipment.selfield.name) fieldname = 0;
                                       if (fieldname == 0)
                                       {
-                                        network.ngps[npos].fieldname = equipment.fieldfilename;
+                                        network.ngps[npos].fieldname = equipment.selfield.name;
                                         int fcnt = 0;
                                         FInfo FInfo = new FInfo("", "", 0);
                                         {
