@@ -529,6 +529,7 @@ namespace ZALRERIX.GPS
                                JHGPS.gpsdatastring.Length = 0;
                         }
                     }
+                    writeyieldfile();
 
                     try
                     {
