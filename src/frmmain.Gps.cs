@@ -527,9 +527,17 @@ namespace ZALRERIX.GPS
                 if (q.device == 1 && !q.interfaceboxsameport && (serialPortINTERFACE == null || !serialPortINTERFACE.IsOpen))
                     setupportINTERFACE(q.comport, q.baudrate, true);
                 string controller = q.device == 2 ? "Raven" : q.device == 5 ? "MicroTrak" : q.device == 12 ? "LH5000"
-                    : (q.device == 7 || q.device == 22) ? equipment.getequipmentdevicename(q.device) : "";
+                    : (q.device == 7 || q.device == 22 || (q.device == 13 && Setup.yieldenabled == 1)) ? equipment.getequipmentdevicename(q.device) : "";
                 if (controller.Length > 0 && (serialPortCONTROLLER == null || !serialPortCONTROLLER.IsOpen))
                     setupport2(controller, q.comport, q.baudrate, q.name, true);
+                // The Lexion's PCAN adapter, polled by timerRaven as the CAN test window polls it.
+                if (q.device == 4 && Setup.yieldenabled == 1 && !Yield.InitCAN)
+                {
+                    Yield.initPEAK_CAN(4);
+                    timerRaven.Tag = "Lexion";
+                    timerRaven.Interval = 250;
+                    timerRaven.Enabled = true;
+                }
                 pnBooms.Invalidate();
                 xnactl.Invalidate();
             }
@@ -681,6 +689,14 @@ namespace ZALRERIX.GPS
                     Draw2D.DrawGPSarraypos = Draw2D.DrawGPSpoint.Count - 1;
                     setDrawGPSpoint();
                     if (log) logpoint(point);
+                    if (log && Setup.Network == 1 && network.createnetfiles == 1 && Setup.NetworkERROR == 0 && !autostarted && Setup.Networkfile.Length > 0)
+                        network.writetoFile(false);
+                    // The .yield file takes a point as SaveAsAgLeader does: when its yield changed and is over 50.
+                    if (log && yieldmap && point.val1 != yieldpoint.val1 && point.val1 > 50)
+                    {
+                        Yield.yielddatastring.Append(Yield.AgLeaderLine(point, yieldpoint.latitude == 0 ? point : yieldpoint) + "\r\n");
+                        yieldpoint = point;
+                    }
                 }
 
                 if (fix)
@@ -768,7 +784,16 @@ namespace ZALRERIX.GPS
                     sb.Length = 0;
                 }
                 writetofilecounter = 0;
+                writeyieldfile();
             }
+        }
+
+        // Appends the buffered yield lines to Yield.yieldfile, the session's <log>.yield.
+        private void writeyieldfile()
+        {
+            if (Yield.yielddatastring.Length == 0 || Yield.yieldfile.Length == 0) return;
+            File.AppendAllText(Yield.yieldfile, Yield.yielddatastring.ToString());
+            Yield.yielddatastring.Length = 0;
         }
 
         // The log line of a point after last (see logpoint); Handwandsave writes its points with it too.

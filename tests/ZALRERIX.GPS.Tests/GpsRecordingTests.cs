@@ -1,4 +1,4 @@
-// Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs.
+// Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs, yield and network files.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -162,6 +162,69 @@ namespace ZALRERIX.GPS.Tests
             Assert.InRange(Draw2D.AcresinArea, equipment.dAcres * 0.97, equipment.dAcres * 1.03);
             Assert.Equal(Draw2D.AcresinArea, boundary.dAcres, 9);
             Assert.True(shape.pointInShape(boundary, Lat0, Lon0 + 10 * Step));
+        }
+
+        [Fact]
+        public void BridgeYieldLinesEndInThePointsTheYieldBlockAndTheYieldFile()
+        {
+            Setup.yieldenabled = 1;
+            Setup.AutosteerDevice = "JD ATU Bridge";
+            equipmentstruc combine = (equipmentstruc)Draw2D.DrawEquipment[0];
+            combine.device = 16;
+            Draw2D.DrawEquipment[0] = combine;
+            Fix(0);
+            form.start("", "", false, false);
+
+            // The bridge's lines as the autosteer port's reader hands them on: crop, weight (g/l), yield (kg/h) and moisture (x 100).
+            foreach (string line in new[] { "$CROPTYPE,1\n", "$WEIGHT,760\n", "$HVST,12500,1520\n" })
+                Call(form, "AutoSteerRead", line);
+            for (int i = 1; i <= 3; i++) Fix(i);
+            gpspoint p = (gpspoint)Draw2D.DrawGPSpoint[Draw2D.DrawGPSarraypos];
+            Assert.Equal(12500, p.val1);
+            Assert.Equal(15.2, p.val2, 6);
+            Assert.Equal(760, p.val3);
+
+            Call(form, "stop", true);
+            // One AgLeader line for the first point of that yield: 12500 kg/h is 7.655 lb/s.
+            string[] lines = File.ReadAllLines(dir + "\\temp\\GpsTest.yield");
+            Assert.Single(lines);
+            Assert.StartsWith((Lon0 + Step).ToString(inv) + "," + Lat0.ToString(inv) + ",7.655,", lines[0]);
+            Yield.cropnumber = -1;
+            Draw2D.DrawGPSpoint.Clear();
+            form.readposdatafromfile(dir + "\\GpsTest.logz", false, 0, true);
+            Assert.Equal(1, Yield.cropnumber);
+        }
+
+        [Fact]
+        public void RecordingWritesANetFileThatAnotherMachineReads()
+        {
+            Setup.Network = 1;
+            network.createnetfiles = 1;
+            Setup.netpath = dir + "\\net";
+            Setup.NetworkID = "PC2";
+            Fix(0);
+            form.start("", "", false, false);
+            for (int i = 1; i <= 10; i++) Fix(i);
+            Assert.True(new FileInfo(dir + "\\net\\PC2\\GpsTest.log-0000.net").Length > 0);
+            Call(form, "stop", true);
+
+            // The same folder seen from machine PC1: its network button switches checking on and PC2's points are read.
+            Setup.NetworkID = "PC1";
+            form.UpdateUI();
+            ToolStripButton button = Field<ToolStripButton>(form, "tbStatusNetwork");
+            Assert.True(button.Visible);
+            button.PerformClick();
+            form.timerNetwork_Tick(form, EventArgs.Empty);
+            System.ComponentModel.BackgroundWorker worker = Field<System.ComponentModel.BackgroundWorker>(form, "backgroundWorker4");
+            while (worker.IsBusy) Application.DoEvents();
+            Assert.Equal("PC2", network.ngps[0].id);
+            ArrayList read = network.ngps[0].gpsarray;
+            Assert.True(read.Count >= 10);
+            for (int i = 0; i < read.Count; i++)
+                Assert.Equal(((gpspoint)Draw2D.DrawGPSpoint[i]).longitude, ((gpspoint)read[i]).longitude, 9);
+            button.PerformClick();
+            network.clearNetArraydata();
+            network.createnetfiles = 0;
         }
 
         [Fact]

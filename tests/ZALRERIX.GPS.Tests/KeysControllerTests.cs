@@ -1,4 +1,4 @@
-// Tests of the keys and controllers (frmmain.Keys.cs, issue 10): AB keys, auto-boom, Raven and MicroTrak lines, zoom.
+// Tests of the keys and controllers (frmmain.Keys.cs, issue 10): AB keys, auto-boom, Raven, MicroTrak, EK-45, CAN Bridge and Lexion input, zoom.
 using System;
 using System.Text;
 using System.Windows.Forms;
@@ -104,6 +104,50 @@ namespace ZALRERIX.GPS.Tests
             sections = FeedAndGetSections(Encoding.ASCII.GetBytes("D,250,187,0,0,0,0,7,6,\r\n"), ref iEquip);
             Assert.Equal(0, sections);
             Assert.Equal(0, iEquip);
+        }
+
+        [Fact]
+        public void EK45CableLinesSwitchTheSections()
+        {
+            equipment.selequip.device = 7;
+            equipment.selequip.nobooms = 3;
+            equipment.selequip.wiredmain = 0;
+            Setup.EK45Mode = 0;
+            byte iEquip = 0, boom18 = 0, boom28 = 0;
+            bool masteroff = false;
+            // Lines as serialPortCONTROLLER_DataReceived hands them on from the EK-45's port: sections 1 and 3, then none.
+            Call(form, "port2_OnRead", "$BS\x05\r\n");
+            form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
+            Assert.Equal(0x05, boom18);
+            Assert.Equal(1, iEquip);
+
+            Call(form, "port2_OnRead", "$BS\x00\r\n");
+            form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
+            Assert.Equal(0, iEquip);
+        }
+
+        [Fact]
+        public void CanBridgeLinesOnItsPortGiveTheYield()
+        {
+            equipment.selequip.device = 13;
+            Call(form, "port2_OnRead", "$HVST,9000,1400\r\n");
+            Assert.Equal(9000, Yield.yield);
+            Assert.Equal(14, Yield.moisture, 6);
+        }
+
+        [Fact]
+        public void LexionTriesThePcanAdapterAndReportsNoAdapter()
+        {
+            Setup.yieldenabled = 1;
+            equipment.selequip.device = 4;
+            equipment.selequip.name = "Lexion";
+            form.setequipment();
+            form.timerRaven_Tick(null, EventArgs.Empty);
+
+            Assert.Equal("Lexion Error in CAN-bus: " + (int)Peak.Can.Basic.TPCANStatus.PCAN_ERROR_ILLHW, Field<XNARender>(form, "xnactl").Msg1);
+            Assert.Contains("initPEAK_CAN() PCAN_ERROR_ILLHW", System.IO.File.ReadAllText(dir + "/error.log"));
+            Yield.CANerror = 0;
+            Yield.errorcounter = 0;
         }
 
         [Fact]
