@@ -57,8 +57,11 @@ namespace ZALRERIX.GPS
             for (i = 0; i < ports.GetLength(0); i++)
             {
                 p = ports[i].ToString();
-                // Keep "COM" and drop every non-digit, non-dot character from the rest, so a name
-                // like "COM3" followed by stray characters is listed as "COM3".
+                // A name that holds "COM" (Mono's "/dev/ttySCOM3") is kept from "COM" onward, as
+                // the device-info names below. Keep "COM" and drop every non-digit, non-dot
+                // character from the rest, so a name like "COM3" followed by stray characters is
+                // listed as "COM3".
+                if (p.IndexOf("COM") > -1) p = p.Substring(p.IndexOf("COM"));
                 nr = p.Substring(3);
                 nr = Regex.Replace(nr, "[^.0-9]", "");
                 p = p.Substring(0, 3) + nr;

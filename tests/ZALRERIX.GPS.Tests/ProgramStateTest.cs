@@ -1,5 +1,6 @@
 // Base of the test classes that change the program's static state: a temp data folder as Setup.logspath, Setup saved and restored, and helpers they share.
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -47,6 +48,28 @@ namespace ZALRERIX.GPS.Tests
             Draw2D.lastlon = 0;
             Draw2D.DrawEquipment.Clear();
             Draw2D.ABpoints.Clear();
+        }
+
+        // A pseudo-terminal made by socat and linked as link, as stubs/gps-receiver links a receiver; removed on Dispose.
+        protected sealed class Pty : IDisposable
+        {
+            private readonly string link;
+            private readonly Process socat;
+
+            public Pty(string link)
+            {
+                this.link = link;
+                socat = Process.Start(new ProcessStartInfo("socat", "PTY,raw,echo=0,link=" + link + " PTY,raw,echo=0") { UseShellExecute = false });
+                for (int i = 0; i < 100 && !File.Exists(link); i++)
+                    System.Threading.Thread.Sleep(50);
+            }
+
+            public void Dispose()
+            {
+                socat.Kill();
+                socat.WaitForExit();
+                File.Delete(link);
+            }
         }
 
         protected static T Shown<T>(T frm) where T : Form

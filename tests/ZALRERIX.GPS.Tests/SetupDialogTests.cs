@@ -76,6 +76,21 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal("mi/h", row["speed"].ToString());
         }
 
+        // Mono lists the stand-in receiver as /dev/ttySCOM15: the lists show it as COM15, and picking it sets the number.
+        [Fact]
+        public void PortOfTheStandInReceiverIsListedAndSavedAsItsNumber()
+        {
+            using (new Pty("/dev/ttySCOM15"))
+            {
+                frmsetup setup = Shown(new frmsetup(main));
+                Field<ComboBox>(setup, "cmbComport").SelectedItem = "COM15";
+                Field<ComboBox>(setup, "cmbCOMWeather").SelectedItem = "COM15";
+                setup.Dispose();
+            }
+            Assert.Equal(15, Setup.comport);
+            Assert.Equal(15, Setup.Weathercomport);
+        }
+
         [Fact]
         public void NewImplementWithTwoSectionsIsWrittenToEquipmentFile()
         {
