@@ -244,7 +244,8 @@ namespace ZALRERIX.GPS
         }
         private void OnThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            Thread t = (Thread)sender;
+            // Mono raises the event with a null sender: the current thread stands in for it.
+            Thread t = (Thread)sender ?? Thread.CurrentThread;
             Exception ex = e.Exception;
 
             string s = "Thread ID: " + t.Name + "  " + t.ManagedThreadId.ToString() + " [ " + ex.Message + " ]";

@@ -2,6 +2,8 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,6 +41,30 @@ namespace ZALRERIX.GPS.Tests
             Assert.True(File.Exists(settingsfile));
             Assert.True(File.Exists(dir + "\\Menu.xml"));
             form.Close();
+        }
+
+        // Mono raises Application.ThreadException with a null sender: the handler the start hooks logs the exception and returns.
+        [Fact]
+        public void ThreadExceptionWithoutSenderIsLoggedAndTheProgramGoesOn()
+        {
+            frmmain form = Shown(new frmmain());
+            form.SetExceptionHandlers();
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
+            closer.Start();
+            try
+            {
+                Application.OnThreadException(new InvalidOperationException("job failed"));
+            }
+            finally
+            {
+                closer.Dispose();
+                Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), form, "OnThreadException");
+                AppDomain.CurrentDomain.UnhandledException -= (UnhandledExceptionEventHandler)Delegate.CreateDelegate(typeof(UnhandledExceptionEventHandler), form, "MyHandler");
+                form.Close();
+            }
+            error.closeerrorlog();
+            Assert.Contains("[ job failed ]", File.ReadAllText(dir + "\\error.log"));
         }
     }
 }
