@@ -422,10 +422,10 @@ namespace ZALRERIX.GPS
                 }
 
                 String fullpath = path + "\\" + filename;
-                // A backslash after the first character marks filename as a full path, and
-                // Setup.logspath is ignored. A name that starts with a backslash is still joined
-                // to logspath.
-                if (filename.IndexOf("\\") > 0)
+                // A backslash after the first character, or a leading "/" (a rooted path under
+                // Mono), marks filename as a full path, and Setup.logspath is ignored. A name that
+                // starts with a backslash is still joined to logspath.
+                if (filename.IndexOf("\\") > 0 || filename.StartsWith("/"))
                 {
                     fullpath = filename;
                 }

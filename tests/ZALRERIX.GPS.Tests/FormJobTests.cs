@@ -111,6 +111,19 @@ namespace ZALRERIX.GPS.Tests
             Assert.Contains(read, p => Math.Abs(p.dlon - 5.00044) < 1e-9 && Math.Abs(p.dlat - 52.0) < 1e-9);
         }
 
+        // The save dialog under Mono answers a rooted path (/tmp/.../Notes<field>.txt): the notes are written to that file.
+        [Fact]
+        public void NotesExportedToTheRootedPathTheDialogAnswers()
+        {
+            gpspoint p = new gpspoint(52.0, 5.0);
+            p.notenumber = 1;
+            p.note = "Stone";
+            Draw2D.DrawGPSpoint.Add(p);
+            Setup.MarkedPointsOutputformat = 0;
+            Item(form.MainMenuStrip.Items, "mnumarkedPoints").PerformClick();
+            Assert.Equal(new[] { "number;latitude;longitude;note;info;", "1;52;5;Stone;" }, File.ReadAllLines(Directory.GetFiles(dir, "Notes*.txt").Single()));
+        }
+
         [Fact]
         public void BackupZipsTheChangedLogIntoItsLogzAndCopiesTheDataFolder()
         {
