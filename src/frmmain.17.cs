@@ -118,10 +118,11 @@ namespace ZALRERIX.GPS
                                 // fire again during the reconnect. It is not re-enabled in this
                                 // branch.
                                 timerWatchdog.Enabled = false;
-                                // Pending input is discarded before Close. The pauses around Close
-                                // give the driver time to release the port, and any failure is
-                                // only logged so that connect still runs.
-                                serialPortGPS.DiscardInBuffer();
+                                // Pending input is discarded before Close; a receiver that went
+                                // away fails the discard, and its port is closed all the same. The
+                                // pauses around Close give the driver time to release the port, and
+                                // any failure is only logged so that connect still runs.
+                                try { serialPortGPS.DiscardInBuffer(); } catch (IOException) { }
                                 try
                                 {
                                     System.Threading.Thread.Sleep(200);

@@ -159,7 +159,8 @@ namespace ZALRERIX.GPS
                 JHGPS.gpsconnected = false;
                 if (serialPortGPS != null && serialPortGPS.IsOpen)
                 {
-                    serialPortGPS.DiscardInBuffer();
+                    // A receiver that went away fails the discard; its port is closed all the same.
+                    try { serialPortGPS.DiscardInBuffer(); } catch (IOException) { }
                     serialPortGPS.Close();
                     error.log("disconnect() close GPS port " + serialPortGPS.PortName);
                 }
