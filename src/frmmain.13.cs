@@ -304,8 +304,9 @@ namespace ZALRERIX.GPS
                                 else boom18 = (byte)(boom18 & 0xf7);
                             }
                             // When no section bit is set, the implement counts as off, even if the
-                            // main is on.
+                            // main is on; with a section bit set it counts as on, wired main or not.
                             if (boom18 == 0) iEquip = 0;
+                            if (boom18 > 0) iEquip = 1;
                         }
                     }
                 }

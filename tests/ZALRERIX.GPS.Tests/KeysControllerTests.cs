@@ -106,6 +106,29 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal(0, iEquip);
         }
 
+        // An Interface Box wired for sections only, on a pseudo-terminal whose CTS line (section 1) is up.
+        [Fact]
+        public void InterfaceBoxWithoutWiredMainIsOnWhileASectionLineIsUp()
+        {
+            equipment.selequip.device = 1;
+            equipment.selequip.nobooms = 3;
+            equipment.selequip.wiredmain = 0;
+            equipment.selequip.boomonat12Volt = 1;
+            equipment.selequip.comport = 17;
+            byte iEquip = 0, boom18 = 0, boom28 = 0;
+            bool masteroff = false;
+            Environment.SetEnvironmentVariable("PTYIOCTL_LINES", "0x20");
+            using (new Pty("COM17"))
+            {
+                form.setupportINTERFACE(equipment.selequip.comport, 4800, true);
+                form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
+                form.serialPortINTERFACE.Close();
+            }
+            Environment.SetEnvironmentVariable("PTYIOCTL_LINES", null);
+            Assert.Equal(0x01, boom18);
+            Assert.Equal(1, iEquip);
+        }
+
         [Fact]
         public void ZoomInThenOutReturnsTheResolution()
         {
