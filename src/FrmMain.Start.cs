@@ -805,7 +805,12 @@ namespace ZALRERIX.GPS
                             btnfirst.Focus();
                         }
                         else
+                        {
+                            // As Cancel above: the session stays not started, and resize shows Start again.
+                            Started = false;
+                            this.resize();
                             DotNetPerls.BetterDialog.ShowDialog(Setup.Getrmstring("Error","Error in "), Setup.Getrmstring("field1", "Please make a field selection first!"), "", "", "", Setup.Getrmstring("OK", "OK"), MessageBoxIcon.Error);
+                        }
                     }
                     if (doagin == true)
                     {

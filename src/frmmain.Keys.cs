@@ -617,7 +617,8 @@ namespace ZALRERIX.GPS
         #endregion
 
         #region touch buttons
-        public void btntouchStart_Click(object sender, EventArgs e) { tbStart1_Click(sender, e); }
+        // One button for both: its picture shows stop while a session runs (resize), and the toolbar's are hidden.
+        public void btntouchStart_Click(object sender, EventArgs e) { if (Started) tbStop1_Click(sender, e); else tbStart1_Click(sender, e); }
         public void btntouchStop_Click(object sender, EventArgs e) { tbStop1_Click(sender, e); }
         public void btntouchF2_Click(object sender, EventArgs e) { keyF2(); }
         public void btntouchF4_Click(object sender, EventArgs e) { keyF4(); }

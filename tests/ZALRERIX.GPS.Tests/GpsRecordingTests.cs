@@ -1,4 +1,5 @@
-// Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs.
+// Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs;
+// the joins of issue 18 on the fixes and the session: the status strip's position, Start without a field, the touch Start/Stop button, the accuracy window and notes in the live log.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -186,6 +187,33 @@ namespace ZALRERIX.GPS.Tests
             Assert.True(last.longitude > first.longitude);   // heading 90: east
             form.btnsimu_Click(form, EventArgs.Empty);
             Assert.False(Setup.simulation);
+        }
+
+        [Fact]
+        public void StartWithNoFieldLeavesTheSessionNotStartedAndStartWithAFieldRecords()
+        {
+            Fix(0);
+            ToolStripComboBox fields = Field<ToolStripComboBox>(form, "cmbField1");
+            fields.SelectedIndex = -1;
+            form.tbStart1_Click(form, EventArgs.Empty);   // the closer answers "Please make a field selection first!"
+            Assert.False(form.bLogToFile);
+            Assert.False(Field<ToolStripItem>(form, "tbStop1").Available);
+
+            fields.SelectedIndex = 0;
+            form.tbStart1_Click(form, EventArgs.Empty);
+            Assert.True(form.bLogToFile);
+        }
+
+        [Fact]
+        public void TouchStartButtonStartsThenStopsTheSession()
+        {
+            Fix(0);
+            form.btntouchStart_Click(form, EventArgs.Empty);
+            Assert.True(form.bLogToFile);
+
+            form.btntouchStart_Click(form, EventArgs.Empty);
+            Assert.False(form.bLogToFile);
+            Assert.True(File.Exists(dir + "\\GpsTest.logz"));
         }
 
         [Fact]
