@@ -71,11 +71,12 @@ namespace ZALRERIX.GPS
                 SetDirs();
                 ApplyApplicationSettings(LoadApplicationSettings());
                 SetDirs();
-                LoadApplicationMenuSettings();
                 updatecmbfield();
                 // Reads equipment.txt into the equipment list and selects the remembered implement.
                 updatecmbequip(-1);
                 UpdateUI();
+                // After UpdateUI, whose edition rules show entries too.
+                ApplyApplicationMenuSettings(LoadApplicationMenuSettings());
                 updateweather();
                 updateautosteer();
                 LoadMap(0);

@@ -1,8 +1,9 @@
-// frmmain part that saves the program settings to <logspath>\<appname>.xml, writes their defaults and copies loaded ones into Setup.
+// frmmain part that saves the program settings to <logspath>\<appname>.xml, writes their defaults and copies loaded ones into Setup, and the Menu.xml flags into menu.
 using System;
 using System.Data;
 using System.Globalization;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace ZALRERIX.GPS
 {
@@ -109,6 +110,37 @@ namespace ZALRERIX.GPS
                 Setup.equipmentfile = Setup.logspath + "\\equipment.txt";
             if (Setup.gpstracefile.Length < 1)
                 Setup.gpstracefile = Setup.logspath + "\\gpstrace.txt";
+        }
+
+        /// <summary>
+        /// Copies the Menu.xml flags into menu as ApplyApplicationSettings does for Setup, and hides the entry of
+        /// each flag that is 0. The entries stand in the order in which menu declares its flags.
+        /// </summary>
+        public void ApplyApplicationMenuSettings(DataSet ds)
+        {
+            ToolStripMenuItem[] items = { mnuFile, mnuRead, mnuSaveAlldata, mnuDeleteFile, mnuImport, mnuImportShapes,
+                mnuImportGoogle, mnuWaypoints, mnuPrint, mnuExport, mnuExportShapePolygon, mnuExportImage, mnukMLFile,
+                mnuPathKML, mnumarkedPoints, mnuExcelFieldreport, mnuExportCalc, mnuBackup, mnuGPS, mnuConnect1,
+                mnuDisconnect1, startSimulationToolStripMenuItem, mnuOptions, mnuAddmetadata, mnuSetup1, mnuCounter,
+                mnuNavMode, mnuGPSInfo1, logRawGPSdataToFileToolStripMenuItem, mnucheckPositionAccuracyToolStripMenuItem,
+                mnuOptionsShapePolygonLayers, mnuNavigateTo };
+            FieldInfo[] flags = typeof(menu).GetFields();
+            try
+            {
+                DataTable table = ds.Tables[0];
+                DataRow row = table.Rows[0];
+                for (int i = 0; i < flags.Length; i++)
+                {
+                    if (table.Columns.Contains(flags[i].Name) && !row.IsNull(flags[i].Name))
+                        flags[i].SetValue(null, Convert.ToInt32(row[flags[i].Name], CultureInfo.InvariantCulture));
+                    if ((int)flags[i].GetValue(null) == 0)
+                        items[i].Visible = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                error.log(ex.ToString() + "\r\n" + ex.StackTrace);
+            }
         }
 
         // One table, one row, a column of the field's type for each of SettingNames.

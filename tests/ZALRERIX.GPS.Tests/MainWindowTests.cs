@@ -1,4 +1,4 @@
-// Tests of the main window (issue 8): created and loaded as Program starts it, and the first start with an empty data folder.
+// Tests of the main window (issue 8): created and loaded as Program starts it, the first start with an empty data folder, and Menu.xml applied (issue 18).
 using System;
 using System.Collections;
 using System.IO;
@@ -38,6 +38,18 @@ namespace ZALRERIX.GPS.Tests
 
             Assert.True(File.Exists(settingsfile));
             Assert.True(File.Exists(dir + "\\Menu.xml"));
+            form.Close();
+        }
+
+        [Fact]
+        public void ZeroInMenuXmlHidesItsEntry()
+        {
+            File.WriteAllText(dir + "\\Menu.xml", "<MenuSettings><FormSettings><mnuExportExcel>0</mnuExportExcel></FormSettings></MenuSettings>");
+            frmmain form = Shown(new frmmain());
+            menu.mnuExportExcel = 1;
+
+            Assert.False(Item(form.MainMenuStrip.Items, "mnuExcelFieldreport").Available);
+            Assert.True(Item(form.MainMenuStrip.Items, "mnuExportCalc").Available);
             form.Close();
         }
     }
