@@ -724,6 +724,9 @@ namespace ZALRERIX.GPS
 
                     countinterval += JHGPS.gpsreceiverinterval > 0 ? JHGPS.gpsreceiverinterval / 1000 : 1;
                     DisplaySpeed(speed, mequip.equipsize);
+                    toolStripStatusLat.Text = lat.ToString("0.0000000");
+                    toolStripStatusLon.Text = lon.ToString("0.0000000");
+                    if (myfrmaverage != null && myfrmaverage.Visible) myfrmaverage.average();
                     if (equipment.dAcres != lastacres1 || equipment.dAcres2 != lastacres2)
                     {
                         DisplayAcres();

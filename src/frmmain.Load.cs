@@ -50,6 +50,7 @@ namespace ZALRERIX.GPS
         int PrintMousePosX = 0;
         int PrintMousePosY = 0;
         frmsetup myfrmSetup;
+        frmaverage myfrmaverage;
         frmReadFile2 myfrmread2;
         Form myfrmWarning;
         DateTime dLastKey = DateTime.Now;

@@ -167,10 +167,15 @@ namespace ZALRERIX.GPS
             refreshscreen();
         }
 
+        /// <summary>
+        /// Shows the one accuracy window; its Close button only hides it, and storepos has it average each fix
+        /// while it is shown.
+        /// </summary>
         public void mnucheckPositionAccuracyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmaverage frm = new frmaverage(davglat, davglon, 1);
-            frm.ShowDialog(this);
+            if (myfrmaverage == null || myfrmaverage.IsDisposed)
+                myfrmaverage = new frmaverage(davglat, davglon, 1);
+            myfrmaverage.Show(this);
         }
 
         /// <summary>

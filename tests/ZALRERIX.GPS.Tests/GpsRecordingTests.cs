@@ -190,6 +190,15 @@ namespace ZALRERIX.GPS.Tests
         }
 
         [Fact]
+        public void FixShowsItsLatLonInTheStatusStrip()
+        {
+            Fix(1);
+
+            Assert.Equal(Lat0.ToString("0.0000000"), Field<ToolStripItem>(form, "toolStripStatusLat").Text);
+            Assert.Equal((Lon0 + Step).ToString("0.0000000"), Field<ToolStripItem>(form, "toolStripStatusLon").Text);
+        }
+
+        [Fact]
         public void StartWithNoFieldLeavesTheSessionNotStartedAndStartWithAFieldRecords()
         {
             Fix(0);
@@ -214,6 +223,20 @@ namespace ZALRERIX.GPS.Tests
             form.btntouchStart_Click(form, EventArgs.Empty);
             Assert.False(form.bLogToFile);
             Assert.True(File.Exists(dir + "\\GpsTest.logz"));
+        }
+
+        [Fact]
+        public void FixesWhileTheAccuracyWindowIsShownFillItsMean()
+        {
+            Item(form.MainMenuStrip.Items, "mnucheckPositionAccuracyToolStripMenuItem").PerformClick();
+
+            for (int i = 0; i <= 4; i++) Fix(i);
+
+            frmaverage avg = Field<frmaverage>(form, "myfrmaverage");
+            Assert.True(avg.Visible);
+            Assert.Equal("5", Field<TextBox>(avg, "txtcount").Text);
+            Assert.Equal(Lon0 + 2 * Step, double.Parse(Field<TextBox>(avg, "txtLon").Text, inv), 9);
+            avg.Dispose();
         }
 
         [Fact]
