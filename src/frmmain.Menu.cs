@@ -150,7 +150,7 @@ namespace ZALRERIX.GPS
         #region Options
         public void mnuAddmetadata_Click(object sender, EventArgs e)
         {
-            frmMetadata frm = new frmMetadata(this, tbStop1.Enabled);
+            frmMetadata frm = new frmMetadata(this, bLogToFile);
             frm.Show(this);
         }
 
@@ -235,7 +235,8 @@ namespace ZALRERIX.GPS
             Control[] pages = myfrmSetup.Controls.Find("tabLicense", true);
             if (pages.Length > 0)
             {
-                ((TabControl)pages[0].Parent).SelectedTab = (TabPage)pages[0];
+                // Once the dialog has loaded: before, the tab control raises no SelectedIndexChanged, which fills the page.
+                myfrmSetup.Load += delegate { ((TabControl)pages[0].Parent).SelectedTab = (TabPage)pages[0]; };
             }
             myfrmSetup.ShowDialog(this);
         }
