@@ -485,6 +485,27 @@ namespace ZALRERIX.GPS
             }
         }
 
+        /// <summary>
+        /// Shows the note dialog; on OK it leaves the note it added or edited in shape.lastspoint, which then goes
+        /// into the live log.
+        /// </summary>
+        private void shownote(frmNote frm)
+        {
+            shape.lastspoint = new shape.shapepoint();
+            frm.ShowDialog(this);
+            lognote();
+        }
+
+        /// <summary>
+        /// While recording, writes shape.lastspoint, the note just added, edited or deleted, into the live log
+        /// as the SHAPEPOINTS or DEL-SHAPEPOINTS block that the log readers take back.
+        /// </summary>
+        private void lognote()
+        {
+            if (bLogToFile && shape.lastspoint.imagename != null)
+                JHGPS.gpsdatastring.Append(shape.storeshapepoint());
+        }
+
         private void CMAddnotes_Click(object sender, EventArgs e)
         {
             double latitude = 0.0;
@@ -509,7 +530,7 @@ namespace ZALRERIX.GPS
                 // -1 as the last argument opens the note form for a new note rather than an
                 // existing shape point.
                 frmNote fmnote = new frmNote("note1", this, latitude, longitude, -1);
-                fmnote.ShowDialog(this);
+                shownote(fmnote);
             }
         }
 
@@ -540,7 +561,7 @@ namespace ZALRERIX.GPS
 
                     frmNote frmnote = new frmNote(spoint.imagename, this, latitude, longitude, closestpos);
 
-                    frmnote.ShowDialog(this);
+                    shownote(frmnote);
 
                 }
 
@@ -602,6 +623,7 @@ namespace ZALRERIX.GPS
                         shape.lastspoint = spoint;
                         shape.Addlastspoint = false;
                         Draw2D.DrawShapePoints.RemoveAt(closestpos);
+                        lognote();
                     }
 
                     // The screen is refreshed even when deletion is cancelled, so a newly set Info

@@ -5,7 +5,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Ionic.Zip;
 using Xunit;
 
 namespace ZALRERIX.GPS.Tests
@@ -237,6 +240,40 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal("5", Field<TextBox>(avg, "txtcount").Text);
             Assert.Equal(Lon0 + 2 * Step, double.Parse(Field<TextBox>(avg, "txtLon").Text, inv), 9);
             avg.Dispose();
+        }
+
+        [Fact]
+        public void NoteAddedWhileRecordingStandsInTheLogzAndComesBackOnRead()
+        {
+            closer.Stop();
+            Fix(0);
+            form.start("", "", false, false);
+            Fix(1);
+            // The map's context menu > Add notes: the note dialog gets a text and OK.
+            Timer ok = new Timer { Interval = 100 };
+            ok.Tick += delegate
+            {
+                frmNote dlg = Application.OpenForms.OfType<frmNote>().FirstOrDefault();
+                if (dlg == null) return;
+                ok.Stop();
+                Field<TextBox>(dlg, "txtNote").Text = "stone";
+                Field<Button>(dlg, "btnOK").PerformClick();
+            };
+            ok.Start();
+            Call(form, "CMAddnotes_Click", form, EventArgs.Empty);
+            ok.Dispose();
+            Fix(2);
+            Call(form, "stop", true);
+
+            string logz = dir + "\\GpsTest.logz";
+            using (ZipFile zip = ZipFile.Read(logz))
+            {
+                string log = new StreamReader(zip.Single().OpenReader()).ReadToEnd();
+                Assert.Single(Regex.Matches(log, "<SHAPEPOINTS> \r\n[^<]*;stone;note1;\r\n</SHAPEPOINTS>"));
+            }
+            Draw2D.DrawShapePoints.Clear();
+            form.readposdatafromfile(logz, false, 0, true);
+            Assert.Contains(Draw2D.DrawShapePoints.Cast<shape.shapepoint>(), p => p.Info == "stone");
         }
 
         [Fact]
