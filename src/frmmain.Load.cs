@@ -50,6 +50,7 @@ namespace ZALRERIX.GPS
         int PrintMousePosX = 0;
         int PrintMousePosY = 0;
         frmsetup myfrmSetup;
+        frmaverage myfrmaverage;
         frmReadFile2 myfrmread2;
         Form myfrmWarning;
         DateTime dLastKey = DateTime.Now;
@@ -71,11 +72,12 @@ namespace ZALRERIX.GPS
                 SetDirs();
                 ApplyApplicationSettings(LoadApplicationSettings());
                 SetDirs();
-                LoadApplicationMenuSettings();
                 updatecmbfield();
                 // Reads equipment.txt into the equipment list and selects the remembered implement.
                 updatecmbequip(-1);
                 UpdateUI();
+                // After UpdateUI, whose edition rules show entries too.
+                ApplyApplicationMenuSettings(LoadApplicationMenuSettings());
                 updateweather();
                 updateautosteer();
                 LoadMap(0);

@@ -150,7 +150,7 @@ namespace ZALRERIX.GPS
         #region Options
         public void mnuAddmetadata_Click(object sender, EventArgs e)
         {
-            frmMetadata frm = new frmMetadata(this, tbStop1.Enabled);
+            frmMetadata frm = new frmMetadata(this, bLogToFile);
             frm.Show(this);
         }
 
@@ -167,10 +167,15 @@ namespace ZALRERIX.GPS
             refreshscreen();
         }
 
+        /// <summary>
+        /// Shows the one accuracy window; its Close button only hides it, and storepos has it average each fix
+        /// while it is shown.
+        /// </summary>
         public void mnucheckPositionAccuracyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmaverage frm = new frmaverage(davglat, davglon, 1);
-            frm.ShowDialog(this);
+            if (myfrmaverage == null || myfrmaverage.IsDisposed)
+                myfrmaverage = new frmaverage(davglat, davglon, 1);
+            myfrmaverage.Show(this);
         }
 
         /// <summary>
@@ -230,7 +235,8 @@ namespace ZALRERIX.GPS
             Control[] pages = myfrmSetup.Controls.Find("tabLicense", true);
             if (pages.Length > 0)
             {
-                ((TabControl)pages[0].Parent).SelectedTab = (TabPage)pages[0];
+                // Once the dialog has loaded: before, the tab control raises no SelectedIndexChanged, which fills the page.
+                myfrmSetup.Load += delegate { ((TabControl)pages[0].Parent).SelectedTab = (TabPage)pages[0]; };
             }
             myfrmSetup.ShowDialog(this);
         }

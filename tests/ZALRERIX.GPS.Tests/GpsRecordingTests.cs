@@ -1,10 +1,14 @@
-// Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs, yield and network files.
+// Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs, yield and network files;
+// the joins of issue 18 on the fixes and the session: the status strip's position, Start without a field, the touch Start/Stop button, the accuracy window and notes in the live log.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Ionic.Zip;
 using Xunit;
 
 namespace ZALRERIX.GPS.Tests
@@ -271,6 +275,90 @@ namespace ZALRERIX.GPS.Tests
             Assert.True(last.longitude > first.longitude);   // heading 90: east
             form.btnsimu_Click(form, EventArgs.Empty);
             Assert.False(Setup.simulation);
+        }
+
+        [Fact]
+        public void FixShowsItsLatLonInTheStatusStrip()
+        {
+            Fix(1);
+
+            Assert.Equal(Lat0.ToString("0.0000000"), Field<ToolStripItem>(form, "toolStripStatusLat").Text);
+            Assert.Equal((Lon0 + Step).ToString("0.0000000"), Field<ToolStripItem>(form, "toolStripStatusLon").Text);
+        }
+
+        [Fact]
+        public void StartWithNoFieldLeavesTheSessionNotStartedAndStartWithAFieldRecords()
+        {
+            Fix(0);
+            ToolStripComboBox fields = Field<ToolStripComboBox>(form, "cmbField1");
+            fields.SelectedIndex = -1;
+            form.tbStart1_Click(form, EventArgs.Empty);   // the closer answers "Please make a field selection first!"
+            Assert.False(form.bLogToFile);
+            Assert.False(Field<ToolStripItem>(form, "tbStop1").Available);
+
+            fields.SelectedIndex = 0;
+            form.tbStart1_Click(form, EventArgs.Empty);
+            Assert.True(form.bLogToFile);
+        }
+
+        [Fact]
+        public void TouchStartButtonStartsThenStopsTheSession()
+        {
+            Fix(0);
+            form.btntouchStart_Click(form, EventArgs.Empty);
+            Assert.True(form.bLogToFile);
+
+            form.btntouchStart_Click(form, EventArgs.Empty);
+            Assert.False(form.bLogToFile);
+            Assert.True(File.Exists(dir + "\\GpsTest.logz"));
+        }
+
+        [Fact]
+        public void FixesWhileTheAccuracyWindowIsShownFillItsMean()
+        {
+            Item(form.MainMenuStrip.Items, "mnucheckPositionAccuracyToolStripMenuItem").PerformClick();
+
+            for (int i = 0; i <= 4; i++) Fix(i);
+
+            frmaverage avg = Field<frmaverage>(form, "myfrmaverage");
+            Assert.True(avg.Visible);
+            Assert.Equal("5", Field<TextBox>(avg, "txtcount").Text);
+            Assert.Equal(Lon0 + 2 * Step, double.Parse(Field<TextBox>(avg, "txtLon").Text, inv), 9);
+            avg.Dispose();
+        }
+
+        [Fact]
+        public void NoteAddedWhileRecordingStandsInTheLogzAndComesBackOnRead()
+        {
+            closer.Stop();
+            Fix(0);
+            form.start("", "", false, false);
+            Fix(1);
+            // The map's context menu > Add notes: the note dialog gets a text and OK.
+            Timer ok = new Timer { Interval = 100 };
+            ok.Tick += delegate
+            {
+                frmNote dlg = Application.OpenForms.OfType<frmNote>().FirstOrDefault();
+                if (dlg == null) return;
+                ok.Stop();
+                Field<TextBox>(dlg, "txtNote").Text = "stone";
+                Field<Button>(dlg, "btnOK").PerformClick();
+            };
+            ok.Start();
+            Call(form, "CMAddnotes_Click", form, EventArgs.Empty);
+            ok.Dispose();
+            Fix(2);
+            Call(form, "stop", true);
+
+            string logz = dir + "\\GpsTest.logz";
+            using (ZipFile zip = ZipFile.Read(logz))
+            {
+                string log = new StreamReader(zip.Single().OpenReader()).ReadToEnd();
+                Assert.Single(Regex.Matches(log, "<SHAPEPOINTS> \r\n[^<]*;stone;note1;\r\n</SHAPEPOINTS>"));
+            }
+            Draw2D.DrawShapePoints.Clear();
+            form.readposdatafromfile(logz, false, 0, true);
+            Assert.Contains(Draw2D.DrawShapePoints.Cast<shape.shapepoint>(), p => p.Info == "stone");
         }
 
         [Fact]
