@@ -42,7 +42,7 @@ namespace ZALRERIX.GPS
 
         // Remembered state, set by the other windows (saved).
         public static string backgroundpath = "", Backuppath = "", LastCVSfile = "", LastFieldfile = "",
-            LastShapefile = "", LastShapeType = "", LastYieldLegendFile = "", LineColorName = "", Networkfile = "";
+            LastShapefile = "", LastShapeType = "", LastYieldLegendFile = "", LineColorName = "Black", Networkfile = "";
         public static int ABmode, ABNEXT, AutosteerONOFF, DrawSprayTank, ExportGoogleSelection, ExportShapeInt,
             ExportShapeSelection, GPSOut, imagenumber, lastcolor, LogAutosteer, LogEK45msg, MarkedPointsOutputformat,
             Networkfilecounter, NetworkFwritecounter, StripTillCheck, StripTillCounter, StripTillEnabled,

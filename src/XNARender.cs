@@ -304,7 +304,7 @@ namespace ZALRERIX.GPS
         #endregion
 
         #region output
-        /// <summary>Prints the map with the title on the default printer.</summary>
+        /// <summary>Prints the map with the title on the default printer; a failure, such as no printer, is logged.</summary>
         public void print(string title)
         {
             PrintDocument pd = new PrintDocument();
@@ -321,7 +321,14 @@ namespace ZALRERIX.GPS
                 e.Graphics.Clear(BackColor);
                 drawmap(e.Graphics);
             };
-            pd.Print();
+            try
+            {
+                pd.Print();
+            }
+            catch (Exception ex)
+            {
+                error.log(ex.ToString() + "\n" + ex.StackTrace);
+            }
         }
 
         /// <summary>Saves the map as drawn on screen; the format follows the extension (jpg when unknown).</summary>
@@ -383,7 +390,7 @@ namespace ZALRERIX.GPS
                 shape.shapepoint sp = (shape.shapepoint)Draw2D.DrawShapePoints[i];
                 PointF s = toscreen(sp.dlat, sp.dlon);
                 g.FillEllipse(sp.nbackground > 0 ? Brushes.Gray : Brushes.DarkRed, s.X - 3, s.Y - 3, 6, 6);
-                if (sp.Ident.Length > 0) g.DrawString(sp.Ident, Font, Brushes.Black, s.X + 4, s.Y - 4);
+                if (!string.IsNullOrEmpty(sp.Ident)) g.DrawString(sp.Ident, Font, Brushes.Black, s.X + 4, s.Y - 4);
             }
             for (int i = 0; i < Draw2D.TextXYList.Count; i++)
             {

@@ -1,4 +1,5 @@
-// Tests of the secondary forms the main window's menu opens (issue 12) and the KMZ/zip path through DotNetZip (issue 3).
+// Tests of the secondary forms the main window's menu opens (issue 12), the KMZ/zip path through DotNetZip (issue 3)
+// and the main window's map (issue 16).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -78,6 +79,7 @@ namespace ZALRERIX.GPS.Tests
             Field<Button>(read, "btnRead").PerformClick();
 
             Assert.Equal(12, Draw2D.DrawShapePoints.Count);
+            Assert.Equal("Black", Setup.LineColorName);   // the line colour the import gave its shapes
             for (int i = 0; i < 12; i++)
             {
                 shape.shapepoint p = (shape.shapepoint)Draw2D.DrawShapePoints[i];
@@ -201,6 +203,30 @@ namespace ZALRERIX.GPS.Tests
             settings.ReadXml(Path.Combine(dir, "MetadataSet.xml"));
             Assert.Equal("Ann", settings.Tables[0].Rows[0]["Operator"]);
             Assert.Equal("north corner", settings.Tables[0].Rows[0]["Notes"]);
+        }
+
+        [Fact]
+        public void WaypointReadFromACsvIsPaintedWithoutALabel()
+        {
+            Setup.LastCVSfile = Path.Combine(dir, "points.csv");
+            File.WriteAllText(Setup.LastCVSfile, "52.1,5.2,gate\r\n");
+            frmWaypoints add = Shown(new frmWaypoints());
+            Field<Button>(add, "btnBrowse").PerformClick();
+            add.Close();
+
+            Assert.Single(Draw2D.DrawShapePoints);
+            MapTests.SaveAndLoad(Field<XNARender>(form, "xnactl")).Dispose();
+        }
+
+        [Fact]
+        public void PrintWithoutAPrinterIsLoggedAndTheProgramGoesOn()
+        {
+            Setup.writefields(new ArrayList { new fieldstruc("North", 0) });
+            form.updatecmbfield();
+            Field<ToolStripComboBox>(form, "cmbField1").SelectedIndex = 0;
+            Item(form.MainMenuStrip.Items, "mnuPrint").PerformClick();
+            error.closeerrorlog();
+            Assert.Contains("Printer", File.ReadAllText(Path.Combine(dir, "error.log")));
         }
     }
 }

@@ -51,7 +51,7 @@ namespace ZALRERIX.GPS.Tests
             }
         }
 
-        private static Bitmap SaveAndLoad(XNARender map)
+        internal static Bitmap SaveAndLoad(XNARender map)
         {
             string file = Path.Combine(Path.GetTempPath(), "maptest" + Guid.NewGuid().ToString("N") + ".png");
             map.saveimage(file);
