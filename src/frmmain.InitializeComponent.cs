@@ -1518,6 +1518,7 @@ namespace ZALRERIX.GPS
             this.xnactl.Name = "xnactl";
             this.xnactl.Size = new System.Drawing.Size(1024, 620);
             this.xnactl.ContextMenuStrip = this.contextMenuPictureBox;
+            this.xnactl.MouseDown += new System.Windows.Forms.MouseEventHandler(this.xnactl_MouseDown);
             // 
             // pnlStatus
             // 

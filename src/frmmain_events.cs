@@ -632,6 +632,22 @@ namespace ZALRERIX.GPS
       }
 
       /// <summary>
+      /// Keeps where the map was clicked or its context menu opened, for the context menu's
+      /// actions. While measuring, a left click adds its point to the measured polygon.
+      /// </summary>
+      private void xnactl_MouseDown(object sender, MouseEventArgs e)
+      {
+        CMMousePosX = PrintMousePosX = e.X;
+        CMMousePosY = PrintMousePosY = e.Y;
+        if (CollectPolygonList && e.Button == MouseButtons.Left)
+        {
+            double lat = 0, lon = 0;
+            xnactl.getlatlon(e.X, e.Y, ref lat, ref lon);
+            CollectedPolygonList.Add(new shape.latlon(lat, lon));
+        }
+      }
+
+      /// <summary>
       /// Draws the heading bar: 24 tick columns centred on the navbar, a green centre block, then
       /// up to 29 arrow cells. The sign of headingbarfields sets the side the arrows point to, and
       /// its size sets how many there are. Example: headingbarfields = -4 gives three arrows to the

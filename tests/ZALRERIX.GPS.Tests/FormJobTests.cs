@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Ionic.Zip;
 using Xunit;
@@ -19,6 +20,7 @@ namespace ZALRERIX.GPS.Tests
         private readonly MetadataManual savedmetadata = metadata.lastmetadata;
         private readonly Timer answerer = new Timer();
         private readonly frmmain form;
+        private Action<Form> answer;   // a test's own answer to the next dialog
 
         public FormJobTests()
         {
@@ -27,14 +29,18 @@ namespace ZALRERIX.GPS.Tests
             ClearDrawing();
             equipment.PanelBoom18 = 0;   // the status bar shows OFF: the track is recorded as travel
             form = Shown(new frmmain());
-            // Modal dialogs opened by a form's action are answered as they come up: a file dialog is
-            // accepted with the name and folder the form put in it, any other dialog is closed.
+            // Modal dialogs opened by a form's action are answered as they come up: by the test's own
+            // answer when it set one, else a file dialog is accepted with the name and folder the form
+            // put in it, any other dialog is closed.
             answerer.Interval = 300;
             answerer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    if (f.GetType().FullName.Contains("CommonDialog")) f.AcceptButton.PerformClick();
+                    Action<Form> a = answer;
+                    answer = null;
+                    if (a != null) a(f);
+                    else if (f.GetType().FullName.Contains("CommonDialog")) f.AcceptButton.PerformClick();
                     else f.Close();
                 }
             };
@@ -227,6 +233,53 @@ namespace ZALRERIX.GPS.Tests
             Item(form.MainMenuStrip.Items, "mnuPrint").PerformClick();
             error.closeerrorlog();
             Assert.Contains("Printer", File.ReadAllText(Path.Combine(dir, "error.log")));
+        }
+
+        // A press of the button on the main window's map at x, y, as the mouse gives it.
+        private XNARender ClickMap(MouseButtons button, int x, int y)
+        {
+            XNARender map = Field<XNARender>(form, "xnactl");
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(map, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+            return map;
+        }
+
+        [Fact]
+        public void NoteAddedFromTheMapsContextMenuIsStoredAtTheClickedPoint()
+        {
+            XNARender map = ClickMap(MouseButtons.Right, 300, 200);
+            answer = f =>
+            {
+                Field<TextBox>(f, "txtNote").Text = "stone";
+                Field<Button>(f, "btnOK").PerformClick();
+            };
+            Field<ToolStripMenuItem>(form, "CMAddnotes").PerformClick();
+
+            double lat = 0, lon = 0;
+            map.getlatlon(300, 200, ref lat, ref lon);
+            shape.shapepoint note = Draw2D.DrawShapePoints.Cast<shape.shapepoint>().Single(p => p.Info == "stone");
+            Assert.Equal(lat, note.dlat, 9);
+            Assert.Equal(lon, note.dlon, 9);
+        }
+
+        [Fact]
+        public void MeasureShowsTheAreaOfThePointsClickedOnTheMap()
+        {
+            Setup.area = "acre";
+            ToolStripItem measure = Field<ToolStripItem>(form, "tbMeasure");
+            measure.PerformClick();
+            XNARender map = ClickMap(MouseButtons.Left, 100, 100);
+            ClickMap(MouseButtons.Left, 900, 100);
+            ClickMap(MouseButtons.Left, 900, 500);
+            ClickMap(MouseButtons.Left, 100, 500);
+            measure.PerformClick();
+
+            double lat0 = 0, lon0 = 0, lat1 = 0, lon1 = 0, lat2 = 0, lon2 = 0;
+            map.getlatlon(100, 100, ref lat0, ref lon0);
+            map.getlatlon(900, 100, ref lat1, ref lon1);
+            map.getlatlon(900, 500, ref lat2, ref lon2);
+            double acres = JHGPS.distance(lat0, lon0, lat1, lon1) * JHGPS.distance(lat1, lon1, lat2, lon2) * 2.4710538 / 10000;
+            string shown = map.Msg1.Substring(map.Msg1.IndexOf(':') + 1).Replace("ac", "");
+            Assert.InRange(double.Parse(shown), acres * 0.97, acres * 1.03);
         }
     }
 }
