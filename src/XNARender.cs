@@ -131,6 +131,18 @@ namespace ZALRERIX.GPS
             Invalidate();
         }
 
+        /// <summary>Moves the camera so that lat, lon is shown at the centre of the control.</summary>
+        public void centreon(double lat, double lon)
+        {
+            camx = 0;
+            camy = 0;
+            double ce, cn;
+            centre(out ce, out cn);
+            camx = (float)((lon - homelon) * coshomelat * MPERDEG - ce);
+            camy = (float)((lat - homelat) * MPERDEG - cn);
+            Invalidate();
+        }
+
         /// <summary>Redraws the grid for Draw2D.gridmeter; height is the camera height of a 3D view, unused in 2D.</summary>
         public void grid_init(int height)
         {

@@ -382,8 +382,19 @@ namespace ZALRERIX.GPS
         {
 
         }
+        /// <summary>Centres the map on the track read, the middle of its extent.</summary>
         public void CenterField()
         {
+            if (Draw2D.DrawGPSpoint.Count == 0) return;
+            double minlat = 90, maxlat = -90, minlon = 180, maxlon = -180;
+            foreach (gpspoint p in Draw2D.DrawGPSpoint)
+            {
+                minlat = Math.Min(minlat, p.latitude);
+                maxlat = Math.Max(maxlat, p.latitude);
+                minlon = Math.Min(minlon, p.longitude);
+                maxlon = Math.Max(maxlon, p.longitude);
+            }
+            xnactl.centreon((minlat + maxlat) / 2, (minlon + maxlon) / 2);
         }
         private void ToolBox_Event(object sender, myEventArgs e)
         {

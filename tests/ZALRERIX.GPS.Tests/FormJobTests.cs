@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -280,6 +281,33 @@ namespace ZALRERIX.GPS.Tests
             double acres = JHGPS.distance(lat0, lon0, lat1, lon1) * JHGPS.distance(lat1, lon1, lat2, lon2) * 2.4710538 / 10000;
             string shown = map.Msg1.Substring(map.Msg1.IndexOf(':') + 1).Replace("ac", "");
             Assert.InRange(double.Parse(shown), acres * 0.97, acres * 1.03);
+        }
+
+        [Fact]
+        public void ReadFieldOfALogzAwayFromHomeDrawsItsTrackInTheMiddleOfTheMap()
+        {
+            using (ZipFile zip = new ZipFile(Path.Combine(dir, "Away.logz")))
+            {
+                zip.AddEntry("Away.log", "GPS-log Version 2.0\r\nlat;long;altitude;datetime;speed;equipmentonoff;line;note;color;\r\n"
+                    + "52.00000;5.00000;10.0;05/06/2024 10:00:00;5.0;ON;L;;0;\r\n"
+                    + "52.00000;5.00030;10.0;05/06/2024 10:00:04;5.0;ON;L;;0;\r\n");
+                zip.Save();
+            }
+            Setup.writefields(new ArrayList { new fieldstruc("Away", 0) });
+            form.updatecmbfield();
+            answer = f =>
+            {
+                Field<ListBox>(f, "lstFiles").SelectedIndex = 0;
+                Field<Button>(f, "btnOK").PerformClick();
+            };
+            Item(form.MainMenuStrip.Items, "mnuRead").PerformClick();
+
+            XNARender map = Field<XNARender>(form, "xnactl");
+            using (Bitmap bmp = MapTests.SaveAndLoad(map))
+            {
+                int track = Draw2D.getColorbyNo(0).ToArgb();
+                Assert.Contains(Enumerable.Range(-2, 5), dx => Enumerable.Range(-2, 5).Any(dy => bmp.GetPixel(map.Width / 2 + dx, map.Height / 2 + dy).ToArgb() == track));
+            }
         }
     }
 }
