@@ -410,8 +410,32 @@ namespace ZALRERIX.GPS
                 PointF s = toscreen(sp.dlat, sp.dlon);
                 g.DrawString(sp.Info, Font, Brushes.Black, s.X, s.Y);
             }
+            drawnavline(g);
             drawposition(g);
             drawtexts(g);
+        }
+
+        /// <summary>
+        /// The line from the current position to the navigate-to target (Setup.NAVLineLat/Lon) with
+        /// its distance; within NAVLineTurnOFFDistance of the target the target is dropped.
+        /// </summary>
+        private void drawnavline(Graphics g)
+        {
+            if ((Setup.NAVLineLat == 0 && Setup.NAVLineLon == 0) || (JHGPS.currentlat == 0 && JHGPS.currentlon == 0)) return;
+            double d = JHGPS.distance(JHGPS.currentlat, JHGPS.currentlon, Setup.NAVLineLat, Setup.NAVLineLon);
+            if (d <= Setup.NAVLineTurnOFFDistance)
+            {
+                Setup.NAVLineLat = 0;
+                Setup.NAVLineLon = 0;
+                return;
+            }
+            PointF a = toscreen(JHGPS.currentlat, JHGPS.currentlon);
+            PointF b = toscreen(Setup.NAVLineLat, Setup.NAVLineLon);
+            using (Pen pen = new Pen(Color.Magenta, 2))
+                g.DrawLine(pen, a, b);
+            string text = Setup.speed == "km/h" ? d.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + " m"
+                : (d / 0.3048).ToString("0", System.Globalization.CultureInfo.InvariantCulture) + " '";
+            g.DrawString(text, Font, Brushes.Black, (a.X + b.X) / 2, (a.Y + b.Y) / 2 - Font.Height - 2);
         }
 
         // Grid lines every gridmeter units through the home point.

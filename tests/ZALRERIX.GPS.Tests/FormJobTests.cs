@@ -309,5 +309,32 @@ namespace ZALRERIX.GPS.Tests
                 Assert.Contains(Enumerable.Range(-2, 5), dx => Enumerable.Range(-2, 5).Any(dy => bmp.GetPixel(map.Width / 2 + dx, map.Height / 2 + dy).ToArgb() == track));
             }
         }
+
+        [Fact]
+        public void NavigateToTargetDrawsTheLineWithItsDistanceAndIsDroppedOnArrival()
+        {
+            XNARender map = Field<XNARender>(form, "xnactl");
+            JHGPS.currentlat = 52.0;
+            JHGPS.currentlon = 5.0;
+            int cx = map.Width / 2, cy = map.Height / 2;
+            double lat = 0, lon = 0;
+            map.getlatlon(cx + 200, cy, ref lat, ref lon);
+            File.WriteAllText(Path.Combine(dir, "Lastwaypoints.csv"), lat.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + ","
+                + lon.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + ",gate\r\n");
+            frmNavigate navigate = Shown(new frmNavigate());
+            Field<ListView>(navigate, "listView1").Items[0].Selected = true;
+            Field<Button>(navigate, "btnClose").PerformClick();
+
+            using (Bitmap bmp = MapTests.SaveAndLoad(map))
+            {
+                Assert.Equal(Color.Magenta.ToArgb(), bmp.GetPixel(cx + 50, cy).ToArgb());
+                // The distance is written above the middle of the line.
+                Assert.Contains(Enumerable.Range(cx + 100, 30), x => Enumerable.Range(cy - 20, 18).Any(y => bmp.GetPixel(x, y).GetBrightness() < 0.3));
+            }
+            JHGPS.currentlat = lat;
+            JHGPS.currentlon = lon;
+            MapTests.SaveAndLoad(map).Dispose();
+            Assert.Equal(0, Setup.NAVLineLat);
+        }
     }
 }
