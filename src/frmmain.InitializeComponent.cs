@@ -1152,6 +1152,7 @@ namespace ZALRERIX.GPS
             // 
             this.printLCMPrintLatLonatlonOnScreenToolStripMenuItem.Name = "printLCMPrintLatLonatlonOnScreenToolStripMenuItem";
             this.printLCMPrintLatLonatlonOnScreenToolStripMenuItem.Text = "Print lat,lon on screen";
+            this.printLCMPrintLatLonatlonOnScreenToolStripMenuItem.Tag = "";
             // 
             // panel1
             // 

@@ -263,6 +263,21 @@ namespace ZALRERIX.GPS.Tests
         }
 
         [Fact]
+        public void PrintLatLonOnScreenWritesThePositionAtTheClickedPoint()
+        {
+            XNARender map = ClickMap(MouseButtons.Right, 300, 200);
+            ToolStripMenuItem item = Field<ToolStripMenuItem>(form, "printLCMPrintLatLonatlonOnScreenToolStripMenuItem");
+            typeof(ToolStripItem).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+
+            double lat = 0, lon = 0;
+            map.getlatlon(300, 200, ref lat, ref lon);
+            shape.shapepoint text = (shape.shapepoint)Draw2D.TextXYList[Draw2D.TextXYList.Count - 1];
+            Assert.Equal(lat.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + lon.ToString(System.Globalization.CultureInfo.InvariantCulture), text.Info);
+            Assert.Equal(lat, text.dlat, 9);
+            Assert.Equal(lon, text.dlon, 9);
+        }
+
+        [Fact]
         public void MeasureShowsTheAreaOfThePointsClickedOnTheMap()
         {
             Setup.area = "acre";
