@@ -435,7 +435,10 @@ namespace ZALRERIX.GPS
                 g.DrawLine(pen, a, b);
             string text = Setup.speed == "km/h" ? d.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + " m"
                 : (d / 0.3048).ToString("0", System.Globalization.CultureInfo.InvariantCulture) + " '";
-            g.DrawString(text, Font, Brushes.Black, (a.X + b.X) / 2, (a.Y + b.Y) / 2 - Font.Height - 2);
+            // Written beside the line, 60 pixels from the current position or half-way when shorter.
+            double len = Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
+            float k = (float)Math.Min(0.5, 60 / Math.Max(len, 1));
+            g.DrawString(text, Font, Brushes.Black, a.X + (b.X - a.X) * k + 4, a.Y + (b.Y - a.Y) * k - Font.Height - 2);
         }
 
         // Grid lines every gridmeter units through the home point.

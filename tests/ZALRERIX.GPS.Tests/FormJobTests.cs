@@ -343,8 +343,8 @@ namespace ZALRERIX.GPS.Tests
             using (Bitmap bmp = MapTests.SaveAndLoad(map))
             {
                 Assert.Equal(Color.Magenta.ToArgb(), bmp.GetPixel(cx + 50, cy).ToArgb());
-                // The distance is written above the middle of the line.
-                Assert.Contains(Enumerable.Range(cx + 100, 30), x => Enumerable.Range(cy - 20, 18).Any(y => bmp.GetPixel(x, y).GetBrightness() < 0.3));
+                // The distance is written above the line, 60 pixels from the position.
+                Assert.Contains(Enumerable.Range(cx + 64, 30), x => Enumerable.Range(cy - 20, 18).Any(y => bmp.GetPixel(x, y).GetBrightness() < 0.3));
             }
             JHGPS.currentlat = lat;
             JHGPS.currentlon = lon;
