@@ -135,6 +135,18 @@ namespace ZALRERIX.GPS
             Invalidate();
         }
 
+        /// <summary>Moves the camera so that lat, lon is shown at the centre of the control.</summary>
+        public void centreon(double lat, double lon)
+        {
+            camx = 0;
+            camy = 0;
+            double ce, cn;
+            centre(out ce, out cn);
+            camx = (float)((lon - homelon) * coshomelat * MPERDEG - ce);
+            camy = (float)((lat - homelat) * MPERDEG - cn);
+            Invalidate();
+        }
+
         /// <summary>Redraws the grid for Draw2D.gridmeter; height is the camera height of a 3D view, unused in 2D.</summary>
         public void grid_init(int height)
         {
@@ -415,7 +427,7 @@ namespace ZALRERIX.GPS
         #endregion
 
         #region output
-        /// <summary>Prints the map with the title on the default printer.</summary>
+        /// <summary>Prints the map with the title on the default printer; a failure, such as no printer, is logged.</summary>
         public void print(string title)
         {
             PrintDocument pd = new PrintDocument();
@@ -432,7 +444,14 @@ namespace ZALRERIX.GPS
                 e.Graphics.Clear(BackColor);
                 drawmap(e.Graphics);
             };
-            pd.Print();
+            try
+            {
+                pd.Print();
+            }
+            catch (Exception ex)
+            {
+                error.log(ex.ToString() + "\n" + ex.StackTrace);
+            }
         }
 
         /// <summary>Saves the map as drawn on screen; the format follows the extension (jpg when unknown).</summary>
@@ -494,7 +513,7 @@ namespace ZALRERIX.GPS
                 shape.shapepoint sp = (shape.shapepoint)Draw2D.DrawShapePoints[i];
                 PointF s = toscreen(sp.dlat, sp.dlon);
                 g.FillEllipse(sp.nbackground > 0 ? Brushes.Gray : Brushes.DarkRed, s.X - 3, s.Y - 3, 6, 6);
-                if (sp.Ident.Length > 0) g.DrawString(sp.Ident, Font, Brushes.Black, s.X + 4, s.Y - 4);
+                if (!string.IsNullOrEmpty(sp.Ident)) g.DrawString(sp.Ident, Font, Brushes.Black, s.X + 4, s.Y - 4);
             }
             for (int i = 0; i < Draw2D.TextXYList.Count; i++)
             {
@@ -502,8 +521,35 @@ namespace ZALRERIX.GPS
                 PointF s = toscreen(sp.dlat, sp.dlon);
                 g.DrawString(sp.Info, Font, Brushes.Black, s.X, s.Y);
             }
+            drawnavline(g);
             drawposition(g);
             drawtexts(g);
+        }
+
+        /// <summary>
+        /// The line from the current position to the navigate-to target (Setup.NAVLineLat/Lon) with
+        /// its distance; within NAVLineTurnOFFDistance of the target the target is dropped.
+        /// </summary>
+        private void drawnavline(Graphics g)
+        {
+            if ((Setup.NAVLineLat == 0 && Setup.NAVLineLon == 0) || (JHGPS.currentlat == 0 && JHGPS.currentlon == 0)) return;
+            double d = JHGPS.distance(JHGPS.currentlat, JHGPS.currentlon, Setup.NAVLineLat, Setup.NAVLineLon);
+            if (d <= Setup.NAVLineTurnOFFDistance)
+            {
+                Setup.NAVLineLat = 0;
+                Setup.NAVLineLon = 0;
+                return;
+            }
+            PointF a = toscreen(JHGPS.currentlat, JHGPS.currentlon);
+            PointF b = toscreen(Setup.NAVLineLat, Setup.NAVLineLon);
+            using (Pen pen = new Pen(Color.Magenta, 2))
+                g.DrawLine(pen, a, b);
+            string text = Setup.speed == "km/h" ? d.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + " m"
+                : (d / 0.3048).ToString("0", System.Globalization.CultureInfo.InvariantCulture) + " '";
+            // Written beside the line, 60 pixels from the current position or half-way when shorter.
+            double len = Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
+            float k = (float)Math.Min(0.5, 60 / Math.Max(len, 1));
+            g.DrawString(text, Font, Brushes.Black, a.X + (b.X - a.X) * k + 4, a.Y + (b.Y - a.Y) * k - Font.Height - 2);
         }
 
         // Grid lines every gridmeter units through the home point.

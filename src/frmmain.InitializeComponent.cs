@@ -1152,6 +1152,7 @@ namespace ZALRERIX.GPS
             // 
             this.printLCMPrintLatLonatlonOnScreenToolStripMenuItem.Name = "printLCMPrintLatLonatlonOnScreenToolStripMenuItem";
             this.printLCMPrintLatLonatlonOnScreenToolStripMenuItem.Text = "Print lat,lon on screen";
+            this.printLCMPrintLatLonatlonOnScreenToolStripMenuItem.Tag = "";
             // 
             // panel1
             // 
@@ -1518,6 +1519,7 @@ namespace ZALRERIX.GPS
             this.xnactl.Name = "xnactl";
             this.xnactl.Size = new System.Drawing.Size(1024, 620);
             this.xnactl.ContextMenuStrip = this.contextMenuPictureBox;
+            this.xnactl.MouseDown += new System.Windows.Forms.MouseEventHandler(this.xnactl_MouseDown);
             // 
             // pnlStatus
             // 

@@ -1,10 +1,13 @@
-// Tests of the secondary forms the main window's menu opens (issue 12) and the KMZ/zip path through DotNetZip (issue 3).
+// Tests of the secondary forms the main window's menu opens (issue 12), the KMZ/zip path through DotNetZip (issue 3)
+// and the main window's map (issue 16).
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Ionic.Zip;
 using Xunit;
@@ -18,6 +21,7 @@ namespace ZALRERIX.GPS.Tests
         private readonly MetadataManual savedmetadata = metadata.lastmetadata;
         private readonly Timer answerer = new Timer();
         private readonly frmmain form;
+        private Action<Form> answer;   // a test's own answer to the next dialog
 
         public FormJobTests()
         {
@@ -26,14 +30,18 @@ namespace ZALRERIX.GPS.Tests
             ClearDrawing();
             equipment.PanelBoom18 = 0;   // the status bar shows OFF: the track is recorded as travel
             form = Shown(new frmmain());
-            // Modal dialogs opened by a form's action are answered as they come up: a file dialog is
-            // accepted with the name and folder the form put in it, any other dialog is closed.
+            // Modal dialogs opened by a form's action are answered as they come up: by the test's own
+            // answer when it set one, else a file dialog is accepted with the name and folder the form
+            // put in it, any other dialog is closed.
             answerer.Interval = 300;
             answerer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    if (f.GetType().FullName.Contains("CommonDialog")) f.AcceptButton.PerformClick();
+                    Action<Form> a = answer;
+                    answer = null;
+                    if (a != null) a(f);
+                    else if (f.GetType().FullName.Contains("CommonDialog")) f.AcceptButton.PerformClick();
                     else f.Close();
                 }
             };
@@ -78,6 +86,7 @@ namespace ZALRERIX.GPS.Tests
             Field<Button>(read, "btnRead").PerformClick();
 
             Assert.Equal(12, Draw2D.DrawShapePoints.Count);
+            Assert.Equal("Black", Setup.LineColorName);   // the line colour the import gave its shapes
             for (int i = 0; i < 12; i++)
             {
                 shape.shapepoint p = (shape.shapepoint)Draw2D.DrawShapePoints[i];
@@ -214,6 +223,146 @@ namespace ZALRERIX.GPS.Tests
             settings.ReadXml(Path.Combine(dir, "MetadataSet.xml"));
             Assert.Equal("Ann", settings.Tables[0].Rows[0]["Operator"]);
             Assert.Equal("north corner", settings.Tables[0].Rows[0]["Notes"]);
+        }
+
+        [Fact]
+        public void WaypointReadFromACsvIsPaintedWithoutALabel()
+        {
+            Setup.LastCVSfile = Path.Combine(dir, "points.csv");
+            File.WriteAllText(Setup.LastCVSfile, "52.1,5.2,gate\r\n");
+            frmWaypoints add = Shown(new frmWaypoints());
+            Field<Button>(add, "btnBrowse").PerformClick();
+            add.Close();
+
+            Assert.Single(Draw2D.DrawShapePoints);
+            MapTests.SaveAndLoad(Field<XNARender>(form, "xnactl")).Dispose();
+        }
+
+        [Fact]
+        public void PrintWithoutAPrinterIsLoggedAndTheProgramGoesOn()
+        {
+            Setup.writefields(new ArrayList { new fieldstruc("North", 0) });
+            form.updatecmbfield();
+            Field<ToolStripComboBox>(form, "cmbField1").SelectedIndex = 0;
+            Item(form.MainMenuStrip.Items, "mnuPrint").PerformClick();
+            error.closeerrorlog();
+            Assert.Contains("Printer", File.ReadAllText(Path.Combine(dir, "error.log")));
+        }
+
+        // A press of the button on the main window's map at x, y, as the mouse gives it.
+        private XNARender ClickMap(MouseButtons button, int x, int y)
+        {
+            XNARender map = Field<XNARender>(form, "xnactl");
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(map, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+            return map;
+        }
+
+        [Fact]
+        public void NoteAddedFromTheMapsContextMenuIsStoredAtTheClickedPoint()
+        {
+            XNARender map = ClickMap(MouseButtons.Right, 300, 200);
+            answer = f =>
+            {
+                Field<TextBox>(f, "txtNote").Text = "stone";
+                Field<Button>(f, "btnOK").PerformClick();
+            };
+            Field<ToolStripMenuItem>(form, "CMAddnotes").PerformClick();
+
+            double lat = 0, lon = 0;
+            map.getlatlon(300, 200, ref lat, ref lon);
+            shape.shapepoint note = Draw2D.DrawShapePoints.Cast<shape.shapepoint>().Single(p => p.Info == "stone");
+            Assert.Equal(lat, note.dlat, 9);
+            Assert.Equal(lon, note.dlon, 9);
+        }
+
+        [Fact]
+        public void PrintLatLonOnScreenWritesThePositionAtTheClickedPoint()
+        {
+            XNARender map = ClickMap(MouseButtons.Right, 300, 200);
+            ToolStripMenuItem item = Field<ToolStripMenuItem>(form, "printLCMPrintLatLonatlonOnScreenToolStripMenuItem");
+            typeof(ToolStripItem).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+
+            double lat = 0, lon = 0;
+            map.getlatlon(300, 200, ref lat, ref lon);
+            shape.shapepoint text = (shape.shapepoint)Draw2D.TextXYList[Draw2D.TextXYList.Count - 1];
+            Assert.Equal(lat.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + lon.ToString(System.Globalization.CultureInfo.InvariantCulture), text.Info);
+            Assert.Equal(lat, text.dlat, 9);
+            Assert.Equal(lon, text.dlon, 9);
+        }
+
+        [Fact]
+        public void MeasureShowsTheAreaOfThePointsClickedOnTheMap()
+        {
+            Setup.area = "acre";
+            ToolStripItem measure = Field<ToolStripItem>(form, "tbMeasure");
+            measure.PerformClick();
+            XNARender map = ClickMap(MouseButtons.Left, 100, 100);
+            ClickMap(MouseButtons.Left, 900, 100);
+            ClickMap(MouseButtons.Left, 900, 500);
+            ClickMap(MouseButtons.Left, 100, 500);
+            measure.PerformClick();
+
+            double lat0 = 0, lon0 = 0, lat1 = 0, lon1 = 0, lat2 = 0, lon2 = 0;
+            map.getlatlon(100, 100, ref lat0, ref lon0);
+            map.getlatlon(900, 100, ref lat1, ref lon1);
+            map.getlatlon(900, 500, ref lat2, ref lon2);
+            double acres = JHGPS.distance(lat0, lon0, lat1, lon1) * JHGPS.distance(lat1, lon1, lat2, lon2) * 2.4710538 / 10000;
+            string shown = map.Msg1.Substring(map.Msg1.IndexOf(':') + 1).Replace("ac", "");
+            Assert.InRange(double.Parse(shown), acres * 0.97, acres * 1.03);
+        }
+
+        [Fact]
+        public void ReadFieldOfALogzAwayFromHomeDrawsItsTrackInTheMiddleOfTheMap()
+        {
+            using (ZipFile zip = new ZipFile(Path.Combine(dir, "Away.logz")))
+            {
+                zip.AddEntry("Away.log", "GPS-log Version 2.0\r\nlat;long;altitude;datetime;speed;equipmentonoff;line;note;color;\r\n"
+                    + "52.00000;5.00000;10.0;05/06/2024 10:00:00;5.0;ON;L;;0;\r\n"
+                    + "52.00000;5.00030;10.0;05/06/2024 10:00:04;5.0;ON;L;;0;\r\n");
+                zip.Save();
+            }
+            Setup.writefields(new ArrayList { new fieldstruc("Away", 0) });
+            form.updatecmbfield();
+            answer = f =>
+            {
+                Field<ListBox>(f, "lstFiles").SelectedIndex = 0;
+                Field<Button>(f, "btnOK").PerformClick();
+            };
+            Item(form.MainMenuStrip.Items, "mnuRead").PerformClick();
+
+            XNARender map = Field<XNARender>(form, "xnactl");
+            using (Bitmap bmp = MapTests.SaveAndLoad(map))
+            {
+                int track = Draw2D.getColorbyNo(0).ToArgb();
+                Assert.Contains(Enumerable.Range(-2, 5), dx => Enumerable.Range(-2, 5).Any(dy => bmp.GetPixel(map.Width / 2 + dx, map.Height / 2 + dy).ToArgb() == track));
+            }
+        }
+
+        [Fact]
+        public void NavigateToTargetDrawsTheLineWithItsDistanceAndIsDroppedOnArrival()
+        {
+            XNARender map = Field<XNARender>(form, "xnactl");
+            JHGPS.currentlat = 52.0;
+            JHGPS.currentlon = 5.0;
+            int cx = map.Width / 2, cy = map.Height / 2;
+            double lat = 0, lon = 0;
+            map.getlatlon(cx + 200, cy, ref lat, ref lon);
+            File.WriteAllText(Path.Combine(dir, "Lastwaypoints.csv"), lat.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + ","
+                + lon.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + ",gate\r\n");
+            frmNavigate navigate = Shown(new frmNavigate());
+            Field<ListView>(navigate, "listView1").Items[0].Selected = true;
+            Field<Button>(navigate, "btnClose").PerformClick();
+
+            using (Bitmap bmp = MapTests.SaveAndLoad(map))
+            {
+                Assert.Equal(Color.Magenta.ToArgb(), bmp.GetPixel(cx + 50, cy).ToArgb());
+                // The distance is written above the line, 60 pixels from the position.
+                Assert.Contains(Enumerable.Range(cx + 64, 30), x => Enumerable.Range(cy - 20, 18).Any(y => bmp.GetPixel(x, y).GetBrightness() < 0.3));
+            }
+            JHGPS.currentlat = lat;
+            JHGPS.currentlon = lon;
+            MapTests.SaveAndLoad(map).Dispose();
+            Assert.Equal(0, Setup.NAVLineLat);
         }
     }
 }
