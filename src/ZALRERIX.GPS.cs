@@ -936,14 +936,15 @@ namespace ZALRERIX.GPS
             }
         }
         /// <summary>
-        /// Reopens the autosteer port only when the COM number has changed; when autosteer is
-        /// turned off the port is closed but kept assigned. A port that was never created is not
-        /// created here.
+        /// Opens the autosteer port (the Out1 page) the first time, and reopens it only when the COM
+        /// number has changed; when autosteer is turned off the port is closed but kept assigned.
         /// </summary>
         public void updateautosteer()
         {
             if (Setup.AutosteerONOFF == 1)
             {
+                if (serialPortAutosteer == null && Setup.autosteer == 1)
+                    setupportAutosteer("", Setup.Autosteercomport, Setup.Autosteerbaudrate, "", false);
                 if (serialPortAutosteer != null)
                 {
                     string portNameAutosteer = "COM" + Setup.Autosteercomport.ToString();

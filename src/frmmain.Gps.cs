@@ -795,12 +795,12 @@ namespace ZALRERIX.GPS
         /// <summary>
         /// Cross-track distance to the active AB line, at the receiver and speed × Setup.lookaheadtime ahead, in
         /// metres, positive to the left of the travel direction; the angle between track and line (folded to
-        /// ±90°); shown in the navigation bar.
+        /// ±90°); shown in the navigation bar and, with autosteer on, sent to the autosteer port.
         /// </summary>
         private void abguidance(double lat, double lon, float angle, float speed)
         {
-            double lat2 = lat, lon2 = lon;
-            JHGPS.getLatLonbyangle(speed / 3.6 * Setup.lookaheadtime, angle, lat, lon, ref lat2, ref lon2);
+            double lat2 = lat, lon2 = lon, lookahead = speed / 3.6 * Setup.lookaheadtime;
+            JHGPS.getLatLonbyangle(lookahead, angle, lat, lon, ref lat2, ref lon2);
             JHGPS.Guideangle = JHGPS.angle(false, Draw2D.AB_pointALat, Draw2D.AB_pointALon, Draw2D.AB_pointBLat, Draw2D.AB_pointBLon);
             double diff = angle - JHGPS.Guideangle;
             while (diff > 180) diff -= 360;
@@ -816,6 +816,15 @@ namespace ZALRERIX.GPS
             JHGPS.dclosestLookAhead = side * abdistance(lat2, lon2);
             DisplayDistance();
             if (Setup.navbaralignment > -1) pnlNavbar.Invalidate();
+            if (Setup.autosteer == 1 && Setup.AutosteerONOFF == 1 && serialPortAutosteer != null && serialPortAutosteer.IsOpen)
+            {
+                // The Out1 page's outputs: distances, speed, heading and the line's heading in the travel direction ($ASDIST),
+                // and while engaged the left/right value ($ASTEER).
+                if (autosteer.AOutputDistSpeed == 1)
+                    autosteer.SendClosest(serialPortAutosteer, JHGPS.dclosestLookAhead, JHGPS.dclosestReceiverPOS, lookahead, speed, angle, (angle - diff + 360) % 360, autosteer.BTFGPS == 4 ? 1 : 0);
+                if (autosteer.AOutputLeftRight == 1 && autosteer.BTFGPS == 4)
+                    serialPortAutosteer.Write(autosteer.PIDSteer(0, JHGPS.dclosestLookAhead, lookahead, speed, true));
+            }
         }
 
         // Distance of lat/lon from the line A->B in metres, positive to its left.

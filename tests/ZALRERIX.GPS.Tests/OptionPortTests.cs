@@ -1,0 +1,104 @@
+// Tests of the licensed options' devices (issue 17): each option set in the test's own call, the program started with it,
+// and a socat pseudo-terminal pair standing in for the device's serial port.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZALRERIX.GPS.Tests
+{
+    [Collection("UI")]
+    public class OptionPortTests : ProgramStateTest
+    {
+        private Process socat;
+        private SerialPort device;
+        private string link;
+        private frmmain form;
+
+        public OptionPortTests()
+        {
+            Setup.TrialTime = 100000;
+        }
+
+        public override void Dispose()
+        {
+            if (form != null)
+            {
+                form.Close();
+                form.Dispose();
+            }
+            if (device != null) device.Close();
+            if (socat != null && !socat.HasExited)
+            {
+                socat.Kill();
+                socat.WaitForExit();
+            }
+            File.Delete(link);
+            File.Delete(link + "dev");
+            autosteer.BTFGPS = 0;
+            autosteer.AOutputDistSpeed = 0;
+            autosteer.AOutputLeftRight = 0;
+            autosteer.FreePilotMessage = 0;
+            base.Dispose();
+        }
+
+        // The program's port COM<com> (in the working folder, where Mono opens it) and the device's end, then the program's start.
+        private void StartWithDevice(int com)
+        {
+            link = "COM" + com;
+            ProcessStartInfo psi = new ProcessStartInfo("socat", "PTY,raw,echo=0,link=" + link + " PTY,raw,echo=0,link=" + link + "dev");
+            psi.UseShellExecute = false;
+            socat = Process.Start(psi);
+            for (int i = 0; i < 100 && !(File.Exists(link) && File.Exists(link + "dev")); i++) Thread.Sleep(20);
+            device = new SerialPort(link + "dev");
+            device.Open();
+            form = Shown(new frmmain());
+        }
+
+        // What the program sent to the device until done holds (at most 5 s), with the window's messages handled.
+        private string Read(Func<string, bool> done)
+        {
+            string text = "";
+            for (int i = 0; i < 100 && !done(text); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+                if (device.BytesToRead > 0) text += device.ReadExisting();     // Mono's blocks on an empty port
+            }
+            return text;
+        }
+
+        [Fact]
+        public void AutosteerGetsDistanceAndSteeringAfterABAndEngage()
+        {
+            Setup.autosteer = 1;
+            Setup.AutosteerONOFF = 1;
+            Setup.Autosteercomport = 41;
+            autosteer.FreePilotMessage = 1;     // its two safety notices were accepted before
+            autosteer.AOutputDistSpeed = 1;     // the Out1 page's outputs
+            autosteer.AOutputLeftRight = 1;
+            StartWithDevice(41);
+            JHGPS.currentlat = 52.0;
+            JHGPS.currentlon = 5.0;
+            form.GPS_KeyDown(null, new KeyEventArgs(Keys.A));
+            JHGPS.currentlat = 52.001;
+            form.GPS_KeyDown(null, new KeyEventArgs(Keys.B));
+            Assert.Equal(2, autosteer.BTFGPS);
+            form.keyAutoSteer(4);               // engaged, as the steering unit's "$ENABLE,1" reports it
+
+            // Two fixes northwards, about 1.4 m east of the line.
+            form.storepos(false, 52.0004, 5.00002, 10f, DateTime.Now, "L", 8f);
+            form.storepos(false, 52.0005, 5.00002, 10f, DateTime.Now, "L", 8f);
+
+            string sent = Read(s => s.Contains("$ASTEER"));
+            Assert.Contains("$ASENG,1*", sent);
+            // Cross-track at the look-ahead point, speed, heading and the line's heading (90: north), look-ahead, at the
+            // receiver, intercept angle, engaged.
+            Assert.Matches(@"\$ASDIST,-1\.\d{4},8\.0,90\.00,90\.00,[\d.]+,-1\.\d\d,0\.00,1\r\n", sent);
+            Assert.Matches(@"\$ASTEER,\d+,280\r\n", sent);
+        }
+    }
+}
