@@ -884,14 +884,16 @@ namespace ZALRERIX.GPS
         }
 
         /// <summary>
-        /// Reconnects the weather port when the configured COM number has changed and applies the
-        /// weather timer settings. Weathercomport -10 means no port is configured.
+        /// Opens the weather port of a serial station the first time (weather option on), reconnects
+        /// it when the configured COM number has changed and applies the weather timer settings.
+        /// Weathercomport -10 means no port is configured.
         /// </summary>
         public void updateweather()
         {
             if (Setup.Weathercomport != -10)            // -10 = NO COM PORT
             {
-
+                if (serialPortWEATHER == null && Setup.Weatherenabled == 1 && Setup.Weatherstationmodel.IndexOf("weatherbug") == -1)
+                    setupportWEATHER("", Setup.Weathercomport, 0, "", false);
                 if (serialPortWEATHER != null)
                 {
                     string portNameWEATHER = "COM" + Setup.Weathercomport.ToString();

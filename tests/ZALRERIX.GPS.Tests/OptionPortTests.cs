@@ -42,6 +42,7 @@ namespace ZALRERIX.GPS.Tests
             autosteer.AOutputDistSpeed = 0;
             autosteer.AOutputLeftRight = 0;
             autosteer.FreePilotMessage = 0;
+            JHGPS.gpsconnected = false;
             base.Dispose();
         }
 
@@ -99,6 +100,32 @@ namespace ZALRERIX.GPS.Tests
             // receiver, intercept angle, engaged.
             Assert.Matches(@"\$ASDIST,-1\.\d{4},8\.0,90\.00,90\.00,[\d.]+,-1\.\d\d,0\.00,1\r\n", sent);
             Assert.Matches(@"\$ASTEER,\d+,280\r\n", sent);
+        }
+
+        [Fact]
+        public void WeatherStationLinesGiveWindAndTemperature()
+        {
+            Setup.Weatherenabled = 1;
+            Setup.Weathercomport = 42;
+            Setup.Weatherstationmodel = "WatchDog";
+            Setup.Weatherrecording = 1;
+            Setup.Weatherinterval = 1;
+            Setup.Weatherunit = "metric";
+            Setup.DisplayWind = 1;
+            Setup.DisplayTemperature = 1;
+            JHGPS.gpsconnected = true;
+            StartWithDevice(42);
+            Assert.Contains("$PAMTC,EN,MDA,1,50*", Read(s => s.Contains("$PAMTX,1*")));
+
+            // 12 C, wind from 225 degrees at 10 knots.
+            string mda = "$WIMDA,30.1,I,1.02,B,12.0,C,,C,65.0,,5.0,C,225.0,T,,M,10.0,N,5.1,M*";
+            device.Write(mda + NMEASentence.GetChecksum(mda) + "\r\n");
+            ToolStripItem label = Field<ToolStripItem>(form, "lblWeather");
+            Read(s => label.Text.EndsWith(" C"));
+
+            Assert.Equal("19 SW/12 C", label.Text);
+            Assert.Equal("12 C", metadata.lastmetadata.Temperature);
+            Assert.Equal("19 km/h SW", metadata.lastmetadata.Wind);
         }
     }
 }
