@@ -466,14 +466,15 @@ namespace ZALRERIX.GPS
         }
 
         /// <summary>
-        /// Relay command frame of the Kit-108 box: 'R', the relay bits as hex (BoomSet[0] = relays
-        /// 1-8, BoomSet[1] = relays 9-16 when more than 8 are used), CR LF. "R00\r\n" switches all
-        /// off; the box echoes the two hex digits after its "#S0" reply.
+        /// Relay command frame of the Kit-108 box: 'R', the bits of the relays used as hex (BoomSet[0] =
+        /// relays 1-8, BoomSet[1] = relays 9-16 when more than 8 are used; 0 relays: all eight follow),
+        /// CR LF. "R00\r\n" switches all off; the box echoes the two hex digits after its "#S0" reply.
         /// </summary>
         public static string createKit108(byte[] BoomSet, int relays)
         {
-            string s = "R" + BoomSet[0].ToString("X2");
-            if (relays > 8) s += BoomSet[1].ToString("X2");
+            int used = relays > 0 && relays < 8 ? (1 << relays) - 1 : 0xFF;
+            string s = "R" + (BoomSet[0] & used).ToString("X2");
+            if (relays > 8) s += (BoomSet[1] & ((1 << (relays - 8)) - 1)).ToString("X2");
             return s + "\r\n";
         }
 

@@ -530,6 +530,9 @@ namespace ZALRERIX.GPS
                     : (q.device == 7 || q.device == 22) ? equipment.getequipmentdevicename(q.device) : "";
                 if (controller.Length > 0 && (serialPortCONTROLLER == null || !serialPortCONTROLLER.IsOpen))
                     setupport2(controller, q.comport, q.baudrate, q.name, true);
+                // The Kit-108 relay box of boom control (serial write device), switched by auto-boom.
+                if (q.deviceWrite == 2 && Setup.autoboom == 1 && (serialPortSEND1 == null || !serialPortSEND1.IsOpen))
+                    setupport3("Kit-108", q.comportWrite, q.baudrateWrite, q.name);
                 pnBooms.Invalidate();
                 xnactl.Invalidate();
             }

@@ -42,6 +42,9 @@ namespace ZALRERIX.GPS.Tests
             autosteer.AOutputDistSpeed = 0;
             autosteer.AOutputLeftRight = 0;
             autosteer.FreePilotMessage = 0;
+            equipment.autoboomengaged = false;
+            equipment.Kit108Input = 0;
+            Raven.boom18 = 0;
             JHGPS.gpsconnected = false;
             base.Dispose();
         }
@@ -126,6 +129,31 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal("19 SW/12 C", label.Text);
             Assert.Equal("12 C", metadata.lastmetadata.Temperature);
             Assert.Equal("19 km/h SW", metadata.lastmetadata.Wind);
+        }
+
+        [Fact]
+        public void RelayFrameOfAThreeSectionImplementCarriesItsSections()
+        {
+            Setup.autoboom = 1;
+            equipmentstruc boom = new equipmentstruc("Boom", 30f, 30f, "Spraying", 120f, 120f, 120f, 0f, 0f, 0f, 0f, 0f, 0f, 0f);
+            boom.nobooms = 3;
+            boom.device = 2;                    // sections from the Raven controller
+            boom.deviceWrite = 2;               // switched by the Kit-108 relay box on COM43
+            boom.comportWrite = 43;
+            boom.baudrateWrite = 9600;
+            boom.checkio = 1;
+            Draw2D.DrawEquipment.Add(boom);
+            StartWithDevice(43);
+            Assert.Contains("R00\r\n", Read(s => s.Contains("R00\r\n")));
+
+            form.keySpace();
+            device.Write("#I0\r\n01\r\n");      // the box's input: master on
+            Read(s => equipment.Kit108Input == 1);
+            Raven.boom18 = 0xFF;                // the controller has all its sections on
+            form.storepos(false, 52.0, 5.0, 10f, DateTime.Now, "L", 8f);
+            form.timerAUTOBOOM_Tick(form, EventArgs.Empty);
+
+            Assert.EndsWith("R07\r\n", Read(s => s.Contains("R07") || s.Contains("RFF")));
         }
     }
 }
