@@ -884,14 +884,16 @@ namespace ZALRERIX.GPS
         }
 
         /// <summary>
-        /// Reconnects the weather port when the configured COM number has changed and applies the
-        /// weather timer settings. Weathercomport -10 means no port is configured.
+        /// Opens the weather port of a serial station the first time (weather option on), reconnects
+        /// it when the configured COM number has changed and applies the weather timer settings.
+        /// Weathercomport -10 means no port is configured.
         /// </summary>
         public void updateweather()
         {
             if (Setup.Weathercomport != -10)            // -10 = NO COM PORT
             {
-
+                if (serialPortWEATHER == null && Setup.Weatherenabled == 1 && Setup.Weatherstationmodel.IndexOf("weatherbug") == -1)
+                    setupportWEATHER("", Setup.Weathercomport, 0, "", false);
                 if (serialPortWEATHER != null)
                 {
                     string portNameWEATHER = "COM" + Setup.Weathercomport.ToString();
@@ -936,14 +938,15 @@ namespace ZALRERIX.GPS
             }
         }
         /// <summary>
-        /// Reopens the autosteer port only when the COM number has changed; when autosteer is
-        /// turned off the port is closed but kept assigned. A port that was never created is not
-        /// created here.
+        /// Opens the autosteer port (the Out1 page) the first time, and reopens it only when the COM
+        /// number has changed; when autosteer is turned off the port is closed but kept assigned.
         /// </summary>
         public void updateautosteer()
         {
             if (Setup.AutosteerONOFF == 1)
             {
+                if (serialPortAutosteer == null && Setup.autosteer == 1)
+                    setupportAutosteer("", Setup.Autosteercomport, Setup.Autosteerbaudrate, "", false);
                 if (serialPortAutosteer != null)
                 {
                     string portNameAutosteer = "COM" + Setup.Autosteercomport.ToString();

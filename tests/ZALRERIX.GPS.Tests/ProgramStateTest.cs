@@ -50,17 +50,21 @@ namespace ZALRERIX.GPS.Tests
             Draw2D.ABpoints.Clear();
         }
 
-        // A pseudo-terminal made by socat and linked as link, as stubs/gps-receiver links a receiver; removed on Dispose.
+        // A pseudo-terminal pair made by socat, one end linked as link (as stubs/gps-receiver links a receiver) and the other,
+        // the device's, as devicelink where one is given; the links are removed on Dispose.
         protected sealed class Pty : IDisposable
         {
             private readonly string link;
+            private readonly string devicelink;
             private readonly Process socat;
 
-            public Pty(string link)
+            public Pty(string link, string devicelink = null)
             {
                 this.link = link;
-                socat = Process.Start(new ProcessStartInfo("socat", "PTY,raw,echo=0,link=" + link + " PTY,raw,echo=0") { UseShellExecute = false });
-                for (int i = 0; i < 100 && !File.Exists(link); i++)
+                this.devicelink = devicelink;
+                string other = devicelink == null ? "" : ",link=" + devicelink;
+                socat = Process.Start(new ProcessStartInfo("socat", "PTY,raw,echo=0,link=" + link + " PTY,raw,echo=0" + other) { UseShellExecute = false });
+                for (int i = 0; i < 100 && !(File.Exists(link) && (devicelink == null || File.Exists(devicelink))); i++)
                     System.Threading.Thread.Sleep(50);
             }
 
@@ -69,6 +73,7 @@ namespace ZALRERIX.GPS.Tests
                 socat.Kill();
                 socat.WaitForExit();
                 File.Delete(link);
+                if (devicelink != null) File.Delete(devicelink);
             }
         }
 
