@@ -585,7 +585,7 @@ namespace ZALRERIX.GPS
             // 
             this.cmbWeatherstation.FormattingEnabled = true;
             this.cmbWeatherstation.Items.AddRange(new object[] {
-            "AirMar Weatherstation",
+            "AIRMAR Weatherstation",
             "Spectrum WatchDog"});
             this.cmbWeatherstation.Location = new System.Drawing.Point(160, 41);
             this.cmbWeatherstation.Name = "cmbWeatherstation";
