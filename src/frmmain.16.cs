@@ -387,15 +387,9 @@ namespace ZALRERIX.GPS
         public void CenterField()
         {
             if (Draw2D.DrawGPSpoint.Count == 0) return;
-            double minlat = 90, maxlat = -90, minlon = 180, maxlon = -180;
-            foreach (gpspoint p in Draw2D.DrawGPSpoint)
-            {
-                minlat = Math.Min(minlat, p.latitude);
-                maxlat = Math.Max(maxlat, p.latitude);
-                minlon = Math.Min(minlon, p.longitude);
-                maxlon = Math.Max(maxlon, p.longitude);
-            }
-            xnactl.centreon((minlat + maxlat) / 2, (minlon + maxlon) / 2);
+            double lat = 0, lon = 0;
+            JHGPS.getMidLatLon(ref lat, ref lon);
+            xnactl.centreon(lat, lon);
         }
         private void ToolBox_Event(object sender, myEventArgs e)
         {
