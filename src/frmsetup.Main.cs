@@ -258,7 +258,7 @@ namespace ZALRERIX.GPS
                 txtNetInterval.Text = network.CheckNetworkFilesInterval.ToString();
                 chkAlwaysNetCheck.Checked = network.bCheckNetworkFiles == 1;
                 chkCreateNetfiles.Checked = network.createnetfiles == 1;
-                grpNetwork.Enabled = Setup.Network == 1;
+                grpNetwork.Visible = grpNetwork.Enabled = Setup.Network == 1;
 
                 // Out1: autosteer
                 SelectItem(cmbAutosteerDevice, Setup.AutosteerDevice);

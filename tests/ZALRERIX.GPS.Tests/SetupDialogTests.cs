@@ -91,6 +91,20 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal(15, Setup.Weathercomport);
         }
 
+        // Setup > Advanced shows the Network group with the network option on (issue 22), and hides it without.
+        [Fact]
+        public void NetworkGroupShowsOnlyWithTheNetworkOption()
+        {
+            ShowPage("tabSpecial");
+            Assert.False(Find<GroupBox>("grpNetwork").Visible);
+            Setup.Network = 1;
+            frmsetup setup = Shown(new frmsetup(main));
+            Field<TabControl>(setup, "tabControl1").SelectedTab = Field<TabPage>(setup, "tabSpecial");
+            Application.DoEvents();
+            Assert.True(Field<GroupBox>(setup, "grpNetwork").Visible);
+            setup.Dispose();
+        }
+
         [Fact]
         public void NewImplementWithTwoSectionsIsWrittenToEquipmentFile()
         {
