@@ -59,7 +59,7 @@ namespace ZALRERIX.GPS
         int readState = 0;
 
         /// <summary>
-        /// First-start sequence: folders, settings (written with their defaults when there are none), menu
+        /// First-start sequence: folders, settings (written with their defaults when there are none), the autosteer tuning, menu
         /// settings, the field and equipment lists, captions and layout, weather and autosteer ports, the map,
         /// then the device notifications.
         /// </summary>
@@ -72,6 +72,7 @@ namespace ZALRERIX.GPS
                 SetDirs();
                 ApplyApplicationSettings(LoadApplicationSettings());
                 SetDirs();
+                if (Setup.autosteer == 1) autosteer.init("");
                 updatecmbfield();
                 // Reads equipment.txt into the equipment list and selects the remembered implement.
                 updatecmbequip(-1);

@@ -34,6 +34,7 @@ namespace ZALRERIX.GPS.Tests
             autosteer.AOutputDistSpeed = 0;
             autosteer.AOutputLeftRight = 0;
             autosteer.FreePilotMessage = 0;
+            autosteer.scale = 2.5;
             equipment.autoboomengaged = false;
             equipment.Kit108Input = 0;
             Raven.boom18 = 0;
@@ -91,6 +92,22 @@ namespace ZALRERIX.GPS.Tests
             // receiver, intercept angle, engaged.
             Assert.Matches(@"\$ASDIST,-1\.\d{4},8\.0,90\.00,90\.00,[\d.]+,-1\.\d\d,0\.00,1\r\n", sent);
             Assert.Matches(@"\$ASTEER,\d+,280\r\n", sent);
+        }
+
+        // The tuning that the autosteer test window's Set saves is read back at the next start (issue 24).
+        [Fact]
+        public void AutosteerTuningSavedWithSetIsReadBackAtStart()
+        {
+            Setup.autosteer = 1;
+            form = Shown(new frmmain());
+            frmAutoTesting tuning = Shown(new frmAutoTesting(form));
+            Field<TextBox>(tuning, "txtAuto5").Text = "3.5";
+            Field<Button>(tuning, "btn1").PerformClick();
+            tuning.Close();
+            form.Close();
+            autosteer.scale = 2.5;
+            form = Shown(new frmmain());
+            Assert.Equal(3.5, autosteer.scale);
         }
 
         [Fact]
