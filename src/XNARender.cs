@@ -576,7 +576,7 @@ namespace ZALRERIX.GPS
 
         /// <summary>
         /// Draws a track: where the equipment was on, the coverage at the point's width (equipsize
-        /// in feet) in its colour, split by section (boom18 bits, section widths in inches) when the
+        /// in feet) in its colour, split by section (boom18/boom28 bits, section widths in inches) when the
         /// point's equipment has several; where it was off, a thin line. Steps of 50 m or more and
         /// steps after an "N" (end of stroke) point are not joined. A set oncolor replaces the
         /// point colours (network tracks).
@@ -625,7 +625,7 @@ namespace ZALRERIX.GPS
                 for (int k = 0; k < n; k++)
                 {
                     double w = booms[k] * 0.0254;
-                    if ((b.boom18 & (1 << k)) != 0)
+                    if (((b.boom18 | b.boom28 << 8) & (1 << k)) != 0)
                     {
                         float o = (float)((from - w / 2) * p);
                         using (Pen pen = new Pen(c, Math.Max(1f, (float)(w * p))))

@@ -383,12 +383,14 @@ namespace ZALRERIX.GPS
         {
 
         }
-        /// <summary>Centres the map on the track read, the middle of its extent.</summary>
+        /// <summary>Centres the map on the track read, the middle of its extent, which becomes the home point
+        /// the view returns to without a fix.</summary>
         public void CenterField()
         {
             if (Draw2D.DrawGPSpoint.Count == 0) return;
             double lat = 0, lon = 0;
             JHGPS.getMidLatLon(ref lat, ref lon);
+            xnactl.sethomelatlon(lat, lon, 0, false);
             xnactl.centreon(lat, lon);
         }
         private void ToolBox_Event(object sender, myEventArgs e)

@@ -312,7 +312,7 @@ namespace ZALRERIX.GPS.Tests
         }
 
         [Fact]
-        public void ReadFieldOfALogzAwayFromHomeDrawsItsTrackInTheMiddleOfTheMap()
+        public void ReadFieldOfALogzAwayFromHomeDrawsItsTrackInTheMiddleOfTheMapAndKeepsItThereWhenTurned()
         {
             using (ZipFile zip = new ZipFile(Path.Combine(dir, "Away.logz")))
             {
@@ -331,10 +331,14 @@ namespace ZALRERIX.GPS.Tests
             Item(form.MainMenuStrip.Items, "mnuRead").PerformClick();
 
             XNARender map = Field<XNARender>(form, "xnactl");
-            using (Bitmap bmp = MapTests.SaveAndLoad(map))
+            for (int turn = 0; turn < 2; turn++)
             {
-                int track = Draw2D.getColorbyNo(0).ToArgb();
-                Assert.Contains(Enumerable.Range(-2, 5), dx => Enumerable.Range(-2, 5).Any(dy => bmp.GetPixel(map.Width / 2 + dx, map.Height / 2 + dy).ToArgb() == track));
+                using (Bitmap bmp = MapTests.SaveAndLoad(map))
+                {
+                    int track = Draw2D.getColorbyNo(0).ToArgb();
+                    Assert.Contains(Enumerable.Range(-2, 5), dx => Enumerable.Range(-2, 5).Any(dy => bmp.GetPixel(map.Width / 2 + dx, map.Height / 2 + dy).ToArgb() == track));
+                }
+                Field<ToolStripButton>(form, "tbRotate").PerformClick();
             }
         }
 

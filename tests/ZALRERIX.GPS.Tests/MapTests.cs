@@ -34,7 +34,7 @@ namespace ZALRERIX.GPS.Tests
         }
 
         // Stores a track going east from home, 0..40 m in 5 m steps, equipment on, 30 ft wide.
-        private static void StoreTrackEast(XNARender map, byte boom18, short equipmentID)
+        private static void StoreTrackEast(XNARender map, byte boom18, short equipmentID, byte boom28 = 0)
         {
             for (int m = 0; m <= 40; m += 5)
             {
@@ -44,6 +44,7 @@ namespace ZALRERIX.GPS.Tests
                 p.equiponoff = 1;
                 p.equipsize = 30;
                 p.boom18 = boom18;
+                p.boom28 = boom28;
                 p.equipmentID = equipmentID;
                 p.color = 0;
                 Draw2D.DrawGPSpoint.Add(p);
@@ -87,6 +88,22 @@ namespace ZALRERIX.GPS.Tests
             {
                 Assert.Equal(Draw2D.getColorbyNo(0).ToArgb(), bmp.GetPixel(225, 198).ToArgb());
                 Assert.Equal(map.BackColor.ToArgb(), bmp.GetPixel(225, 202).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void TenthSectionOnDrawsItsStripOnTheRight()
+        {
+            XNARender map = NewMap();
+            // Ten sections of 120 inches (3.05 m); only section 10, the rightmost (south of the eastward track), is on.
+            equipmentstruc eq = new equipmentstruc("test", 100, 100, "spray", 120, 120, 120, 120, 120, 120, 120, 120, 120, 120);
+            eq.nobooms = 10;
+            Draw2D.DrawEquipment.Add(eq);
+            StoreTrackEast(map, 0, 0, 0x02);
+            using (Bitmap bmp = SaveAndLoad(map))
+            {
+                Assert.Equal(Draw2D.getColorbyNo(0).ToArgb(), bmp.GetPixel(225, 214).ToArgb());
+                Assert.Equal(map.BackColor.ToArgb(), bmp.GetPixel(225, 186).ToArgb());
             }
         }
 
