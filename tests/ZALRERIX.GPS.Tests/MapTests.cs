@@ -76,34 +76,20 @@ namespace ZALRERIX.GPS.Tests
         }
 
         [Fact]
-        public void SectionOffLeavesItsStripUncovered()
+        public void SectionsOffLeaveTheirStripsUncoveredAndSectionTenIsDrawn()
         {
             XNARender map = NewMap();
-            // Two sections of 180 inches (4.57 m); only section 1, left of the eastward track (north), is on.
-            equipmentstruc eq = new equipmentstruc("test", 30, 30, "spray", 180, 180, 0, 0, 0, 0, 0, 0, 0, 0);
-            eq.nobooms = 2;
-            Draw2D.DrawEquipment.Add(eq);
-            StoreTrackEast(map, 0x01, 0);
-            using (Bitmap bmp = SaveAndLoad(map))
-            {
-                Assert.Equal(Draw2D.getColorbyNo(0).ToArgb(), bmp.GetPixel(225, 198).ToArgb());
-                Assert.Equal(map.BackColor.ToArgb(), bmp.GetPixel(225, 202).ToArgb());
-            }
-        }
-
-        [Fact]
-        public void TenthSectionOnDrawsItsStripOnTheRight()
-        {
-            XNARender map = NewMap();
-            // Ten sections of 120 inches (3.05 m); only section 10, the rightmost (south of the eastward track), is on.
+            // Ten sections of 120 inches (3.05 m); only section 1, the leftmost (north of the eastward track), and
+            // section 10 (boom28), the rightmost, are on.
             equipmentstruc eq = new equipmentstruc("test", 100, 100, "spray", 120, 120, 120, 120, 120, 120, 120, 120, 120, 120);
             eq.nobooms = 10;
             Draw2D.DrawEquipment.Add(eq);
-            StoreTrackEast(map, 0, 0, 0x02);
+            StoreTrackEast(map, 0x01, 0, 0x02);
             using (Bitmap bmp = SaveAndLoad(map))
             {
+                Assert.Equal(Draw2D.getColorbyNo(0).ToArgb(), bmp.GetPixel(225, 186).ToArgb());
+                Assert.Equal(map.BackColor.ToArgb(), bmp.GetPixel(225, 189).ToArgb());
                 Assert.Equal(Draw2D.getColorbyNo(0).ToArgb(), bmp.GetPixel(225, 214).ToArgb());
-                Assert.Equal(map.BackColor.ToArgb(), bmp.GetPixel(225, 186).ToArgb());
             }
         }
 
