@@ -575,11 +575,10 @@ namespace ZALRERIX.GPS
         }
 
         /// <summary>
-        /// Draws a track: where the equipment was on, the coverage at the point's width (equipsize
-        /// in feet) in its colour, split by section (boom18/boom28 bits, section widths in inches) when the
-        /// point's equipment has several; where it was off, a thin line. Steps of 50 m or more and
-        /// steps after an "N" (end of stroke) point are not joined. A set oncolor replaces the
-        /// point colours (network tracks).
+        /// Draws a track: where the equipment was on, the coverage in its colour, as coverblocks splits
+        /// it (the point's width, or its groups of sections that are on); where it was off, a thin
+        /// line. Steps of 50 m or more and steps after an "N" (end of stroke) point are not joined.
+        /// A set oncolor replaces the point colours (network tracks).
         /// </summary>
         private void drawtrack(Graphics g, ArrayList track, double p, Color oncolor)
         {
@@ -597,41 +596,17 @@ namespace ZALRERIX.GPS
                 }
                 Color c = oncolor.IsEmpty ? Draw2D.getColorbyNo(b.color) : oncolor;
                 if (b.color >= 200) c = Color.FromArgb(100, c);
-                double width = b.equipsize * 0.3048;
                 float dx = s1.X - s0.X;
                 float dy = s1.Y - s0.Y;
                 float len = (float)Math.Sqrt(dx * dx + dy * dy);
-                equipmentstruc eq = new equipmentstruc();
-                bool sections = b.equipmentID >= 0 && b.equipmentID < Draw2D.DrawEquipment.Count && len > 0;
-                if (sections)
-                {
-                    eq = (equipmentstruc)Draw2D.DrawEquipment[b.equipmentID];
-                    sections = eq.nobooms > 1 && eq.boom1 + eq.boom2 > 0;
-                }
-                if (!sections)
-                {
-                    using (Pen pen = new Pen(c, Math.Max(1f, (float)(width * p))))
-                        g.DrawLine(pen, s0, s1);
-                    continue;
-                }
-                float[] booms = new float[] { eq.boom1, eq.boom2, eq.boom3, eq.boom4, eq.boom5, eq.boom6, eq.boom7, eq.boom8, eq.boom9, eq.boom10 };
-                int n = Math.Min((int)eq.nobooms, 10);
-                double total = 0;
-                for (int k = 0; k < n; k++) total += booms[k] * 0.0254;
                 // Unit normal to the left of the direction of travel, in screen coordinates.
-                float lx = dy / len;
-                float ly = -dx / len;
-                double from = total / 2;
-                for (int k = 0; k < n; k++)
+                float lx = len > 0 ? dy / len : 0;
+                float ly = len > 0 ? -dx / len : 0;
+                foreach (double[] block in coverblocks(b))
                 {
-                    double w = booms[k] * 0.0254;
-                    if (((b.boom18 | b.boom28 << 8) & (1 << k)) != 0)
-                    {
-                        float o = (float)((from - w / 2) * p);
-                        using (Pen pen = new Pen(c, Math.Max(1f, (float)(w * p))))
-                            g.DrawLine(pen, s0.X + lx * o, s0.Y + ly * o, s1.X + lx * o, s1.Y + ly * o);
-                    }
-                    from -= w;
+                    float o = (float)(block[0] * p);
+                    using (Pen pen = new Pen(c, Math.Max(1f, (float)(block[1] * p))))
+                        g.DrawLine(pen, s0.X + lx * o, s0.Y + ly * o, s1.X + lx * o, s1.Y + ly * o);
                 }
             }
         }
