@@ -32,6 +32,12 @@ namespace ZALRERIX.GPS.Tests
         private byte FeedAndGetSections(byte[] data, ref byte iEquip)
         {
             Call(form, "ProcessControllerData3", data, data.Length);
+            return GetSections(ref iEquip);
+        }
+
+        // The selected implement's section state (boom18) and, in iEquip, whether it is on.
+        private byte GetSections(ref byte iEquip)
+        {
             byte boom18 = 0, boom28 = 0;
             bool masteroff = false;
             form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
@@ -115,13 +121,12 @@ namespace ZALRERIX.GPS.Tests
             equipment.selequip.wiredmain = 0;
             equipment.selequip.boomonat12Volt = 1;
             equipment.selequip.comport = 17;
-            byte iEquip = 0, boom18 = 0, boom28 = 0;
-            bool masteroff = false;
+            byte iEquip = 0, boom18;
             Environment.SetEnvironmentVariable("PTYIOCTL_LINES", "0x20");
             using (new Pty("COM17"))
             {
                 form.setupportINTERFACE(equipment.selequip.comport, 4800, true);
-                form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
+                boom18 = GetSections(ref iEquip);
                 form.serialPortINTERFACE.Close();
             }
             Environment.SetEnvironmentVariable("PTYIOCTL_LINES", null);
@@ -136,16 +141,14 @@ namespace ZALRERIX.GPS.Tests
             equipment.selequip.nobooms = 3;
             equipment.selequip.wiredmain = 0;
             Setup.EK45Mode = 0;
-            byte iEquip = 0, boom18 = 0, boom28 = 0;
-            bool masteroff = false;
+            byte iEquip = 0;
             // Lines as serialPortCONTROLLER_DataReceived hands them on from the EK-45's port: sections 1 and 3, then none.
             Call(form, "port2_OnRead", "$BS\x05\r\n");
-            form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
-            Assert.Equal(0x05, boom18);
+            Assert.Equal(0x05, GetSections(ref iEquip));
             Assert.Equal(1, iEquip);
 
             Call(form, "port2_OnRead", "$BS\x00\r\n");
-            form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
+            GetSections(ref iEquip);
             Assert.Equal(0, iEquip);
         }
 
