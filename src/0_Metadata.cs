@@ -365,10 +365,9 @@ namespace ZALRERIX.GPS
 																											StartIndor = separator + 1;
 
 																											// Weatherstation and WindGust are read after the
-																											// date field, but that date is never stored. So when
-																											// the date text holds no semicolon, this separator
-																											// finds the end of the date and Weatherstation is
-																											// filled with the date text.
+																											// date field, which is skipped here and never stored.
+																											separator = mdata.IndexOf(";", StartIndor);
+																											if (separator > 0) StartIndor = separator + 1;
 																											separator = mdata.IndexOf(";", StartIndor);
 																											if (separator > 0)
 																											{
