@@ -80,8 +80,8 @@ namespace ZALRERIX.GPS {
             byte b64_EK45BTData = (byte)(bits1_EK45BTData & 0x40);
             bits2_EK45BTData = (byte)(b7_EK45BTData >> 1);
             bits2_EK45BTData |= (byte)(b64_EK45BTData >> 5);
-            // Keeps bits 2 to 6, which hold the keys.
-            inverted_keypresses_EK45BTData &= 0x7C;
+            // Keeps bits 2 to 7, which hold the keys.
+            inverted_keypresses_EK45BTData &= 0xFC;
 
             // Mode 1 swaps the two-section code: 3 turns on section code 2, 2 turns on code 3, and
             // anything else turns all sections off.
