@@ -57,12 +57,12 @@ namespace ZALRERIX.GPS
         private DateTime processTime (byte[] receivedCommand)
             {
          DateTime td=new DateTime(2006,1,1);
-            td.AddMonths(8);
-            td.AddDays((double)receivedCommand[4]);
-            td.AddYears(receivedCommand[5]|receivedCommand[6]<<1);
-            td.AddMinutes((double)receivedCommand[7]);
-            td.AddHours((double)receivedCommand[9]);// Its zulu
-            td.AddSeconds(receivedCommand[10]);
+            td = td.AddMonths(8);
+            td = td.AddDays((double)receivedCommand[4]);
+            td = td.AddYears(receivedCommand[5]|receivedCommand[6]<<1);
+            td = td.AddMinutes((double)receivedCommand[7]);
+            td = td.AddHours((double)receivedCommand[9]);// Its zulu
+            td = td.AddSeconds(receivedCommand[10]);
             return td;            
             }
         }
