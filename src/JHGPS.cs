@@ -392,9 +392,10 @@ namespace ZALRERIX.GPS
                     if (mequip.offsetinlineinmeter > 0)
                     {
                         playback = getlatlonfromDrawGPSpoint(whicharray, Draw2D.DrawGPSarraypos, cpoint.equipmentID, mequip.offsetinlineinmeter, cpoint.latitude, cpoint.longitude);
-                        if (playback > 0 && playback < Draw2D.DrawGPSpoint.Count)
+                        IList playbackarray = (whicharray > 0) ? (IList)network.ngps[whicharray - 1].gpsarray : (IList)Draw2D.DrawGPSpoint;
+                        if (playback > 0 && playback < playbackarray.Count)
                         {
-                            gpspoint jGpspoint = (gpspoint)Draw2D.DrawGPSpoint[playback];
+                            gpspoint jGpspoint = (gpspoint)playbackarray[playback];
                             angle = (double)(jGpspoint.angle) * Math.PI / 180;
                             newlat = jGpspoint.latitude;
                             newlon = jGpspoint.longitude;
@@ -482,7 +483,7 @@ namespace ZALRERIX.GPS
                                     if ((cpoint.boom18 & 1) >= 1) { x1 = db1 + db2; }
                                     else if ((cpoint.boom18 & 2) >= 1) { x1 = db2; }
                                     else if ((cpoint.boom18 & 4) >= 1) { x1 = 0; }
-                                    else if ((cpoint.boom18 & 8) >= 1) { x1 = -db4; }
+                                    else if ((cpoint.boom18 & 8) >= 1) { x1 = -db3; }
 
                                     if ((cpoint.boom18 & 8) >= 1) { x2 = db4 + db3; }
                                     else if ((cpoint.boom18 & 4) >= 1) { x2 = db3; }
@@ -524,7 +525,7 @@ namespace ZALRERIX.GPS
                                     else if ((cpoint.boom18 & 16) >= 1) { x2 = db5 + db4; }
                                     else if ((cpoint.boom18 & 8) >= 1) { x2 = db4; }
                                     else if ((cpoint.boom18 & 4) >= 1) { x2 = 0; }
-                                    else if ((cpoint.boom18 & 2) >= 1) { x2 = -db2; }
+                                    else if ((cpoint.boom18 & 2) >= 1) { x2 = -db3; }
                                     else if ((cpoint.boom18 & 1) >= 1) { x2 = -db3 - db2; }
                                     break;
                                 }
@@ -569,8 +570,8 @@ namespace ZALRERIX.GPS
                                     else if ((cpoint.boom18 & 32) >= 1) { x2 = db6 + db5; }
                                     else if ((cpoint.boom18 & 16) >= 1) { x2 = db5; }
                                     else if ((cpoint.boom18 & 8) >= 1) { x2 = 0; }
-                                    else if ((cpoint.boom18 & 4) >= 1) { x2 = -db3; }
-                                    else if ((cpoint.boom18 & 2) >= 1) { x2 = -db2 - db3; }
+                                    else if ((cpoint.boom18 & 4) >= 1) { x2 = -db4; }
+                                    else if ((cpoint.boom18 & 2) >= 1) { x2 = -db4 - db3; }
                                     else if ((cpoint.boom18 & 1) >= 1) { x2 = -db4 - db3 - db2; }
 
                                     break;
@@ -642,12 +643,12 @@ namespace ZALRERIX.GPS
 
 
                     // A positive in-line offset reuses the point found on the recorded path when
-                    // one was found. Otherwise it projects along the current heading.
+                    // one was found. Otherwise it projects back along the current heading.
                     if (mequip.offsetinline > 0)
                     {
                         if (playback == -1)
                         {
-                            getLatLonbyangle(mequip.offsetinlineinmeter, cpoint.angle, latplusoffset, lonplusoffset, ref latoff, ref lonoff);
+                            getLatLonbyangle(mequip.offsetinlineinmeter, cpoint.angle + 180, latplusoffset, lonplusoffset, ref latoff, ref lonoff);
                         }
                         else
                         {
@@ -659,7 +660,7 @@ namespace ZALRERIX.GPS
                     }
                     else if (mequip.offsetinline < 0)
                     {
-                        getLatLonbyangle(mequip.offsetinlineinmeter, cpoint.angle, latplusoffset, lonplusoffset, ref latoff, ref lonoff);
+                        getLatLonbyangle(mequip.offsetinlineinmeter, cpoint.angle + 180, latplusoffset, lonplusoffset, ref latoff, ref lonoff);
                         latplusoffset = latoff;
                         lonplusoffset = lonoff;
                     }
@@ -1091,7 +1092,7 @@ namespace ZALRERIX.GPS
                     if (playback == -1)
                     {
                         // Here the in-line offset is projected back along the heading (oangle +
-                        // 180). setoutsidelatlon, by contrast, projects along oangle.
+                        // 180).
                         getLatLonbyangle(offsetinlineinmeter, oangle + 180, latplusoffset, lonplusoffset, ref latoff, ref lonoff);
                     }
                     else
@@ -1374,7 +1375,7 @@ namespace ZALRERIX.GPS
                     }
                     else
                     {
-                        double intercept = ((sumy - slope * totaldist) / nloop) - tiltadd;
+                        double intercept = ((sumy - slope * 1000d * totaldist) / nloop) - tiltadd;
                         bestangle = (float)intercept;
                     }
 
