@@ -98,127 +98,127 @@ namespace ZALRERIX.GPS
 							if(last>0) {
 								len = last-start;
 								mid = data.Substring(start, len);
-								total_area1 = System.Convert.ToDouble(mid);
+								total_area1 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 								start = last+1;
 								last = data.IndexOf(";", start);
 								if(last>0) {
 									len = last-start;
 									mid = data.Substring(start, len);
-									total_area2 = System.Convert.ToDouble(mid);
+									total_area2 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 									start = last+1;
 									last = data.IndexOf(";", start);
 									if(last>0) {
 										len = last-start;
 										mid = data.Substring(start, len);
-										total_area3 = System.Convert.ToDouble(mid);
+										total_area3 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 										start = last+1;
 										last = data.IndexOf(";", start);
 										if(last>0) {
 											len = last-start;
 											mid = data.Substring(start, len);
-											total_volume1 = System.Convert.ToDouble(mid);
+											total_volume1 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 											start = last+1;
 											last = data.IndexOf(";", start);
 											if(last>0) {
 												len = last-start;
 												mid = data.Substring(start, len);
-												total_volume2 = System.Convert.ToDouble(mid);
+												total_volume2 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 												start = last+1;
 												last = data.IndexOf(";", start);
 												if(last>0) {
 													len = last-start;
 													mid = data.Substring(start, len);
-													total_volume3 = System.Convert.ToDouble(mid);
+													total_volume3 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 													start = last+1;
 													last = data.IndexOf(";", start);
 													if(last>0) {
 														len = last-start;
 														mid = data.Substring(start, len);
-														field_area1 = System.Convert.ToDouble(mid);
+														field_area1 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 														start = last+1;
 														last = data.IndexOf(";", start);
 														if(last>0) {
 															len = last-start;
 															mid = data.Substring(start, len);
-															field_area2 = System.Convert.ToDouble(mid);
+															field_area2 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 															start = last+1;
 															last = data.IndexOf(";", start);
 															if(last>0) {
 																len = last-start;
 																mid = data.Substring(start, len);
-																field_area3 = System.Convert.ToDouble(mid);
+																field_area3 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																start = last+1;
 																last = data.IndexOf(";", start);
 																if(last>0) {
 																	len = last-start;
 																	mid = data.Substring(start, len);
-																	field_volume1 = System.Convert.ToDouble(mid);
+																	field_volume1 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																	start = last+1;
 																	last = data.IndexOf(";", start);
 																	if(last>0) {
 																		len = last-start;
 																		mid = data.Substring(start, len);
-																		field_volume2 = System.Convert.ToDouble(mid);
+																		field_volume2 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																		start = last+1;
 																		last = data.IndexOf(";", start);
 																		if(last>0) {
 																			len = last-start;
 																			mid = data.Substring(start, len);
-																			field_volume3 = System.Convert.ToDouble(mid);
+																			field_volume3 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																			start = last+1;
 																			last = data.IndexOf(";", start);
 																			if(last>0) {
 																				len = last-start;
 																				mid = data.Substring(start, len);
-																				tank_volume1 = System.Convert.ToDouble(mid);
+																				tank_volume1 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																				start = last+1;
 																				last = data.IndexOf(";", start);
 																				if(last>0) {
 																					len = last-start;
 																					mid = data.Substring(start, len);
-																					tank_volume2 = System.Convert.ToDouble(mid);
+																					tank_volume2 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																					start = last+1;
 																					last = data.IndexOf(";", start);
 																					if(last>0) {
 																						len = last-start;
 																						mid = data.Substring(start, len);
-																						tank_volume3 = System.Convert.ToDouble(mid);
+																						tank_volume3 = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																						start = last+1;
 																						last = data.IndexOf(";", start);
 																						if(last>0) {
 																							len = last-start;
 																							mid = data.Substring(start, len);
-																							rate1_cal = System.Convert.ToDouble(mid);
+																							rate1_cal = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																							start = last+1;
 																							last = data.IndexOf(";", start);
 																							if(last>0) {
 																								len = last-start;
 																								mid = data.Substring(start, len);
-																								rate2_cal = System.Convert.ToDouble(mid);
+																								rate2_cal = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																								start = last+1;
 																								last = data.IndexOf(";", start);
 																								if(last>0) {
 																									len = last-start;
 																									mid = data.Substring(start, len);
-																									rate3_cal = System.Convert.ToDouble(mid);
+																									rate3_cal = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																									start = last+1;
 																									last = data.IndexOf(";", start);
 																									if(last>0) {
 																										len = last-start;
 																										mid = data.Substring(start, len);
-																										meter_cal = System.Convert.ToDouble(mid);
+																										meter_cal = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																										start = last+1;
 																										last = data.IndexOf(";", start);
 																										if(last>0) {
 																											len = last-start;
 																											mid = data.Substring(start, len);
-																											meter2_cal = System.Convert.ToDouble(mid);
+																											meter2_cal = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																											start = last+1;
 																											last = data.IndexOf(";", start);
 																											if(last>0) {
 																												len = last-start;
 																												mid = data.Substring(start, len);
-																												meter3_cal = System.Convert.ToDouble(mid);
+																												meter3_cal = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																												start = last+1;
 																												last = data.IndexOf(";", start);
 																												if(last>0) {
@@ -228,13 +228,13 @@ namespace ZALRERIX.GPS
 																													// truncating cast loses nothing on a record this
 																													// class wrote; a fractional value like 7.9 would
 																													// become 7.
-																													rate = (int)System.Convert.ToDouble(mid);
+																													rate = (int)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																													start = last+1;
 																													last = data.IndexOf(";", start);
 																													if(last>0) {
 																														len = last-start;
 																														mid = data.Substring(start, len);
-																														distance = System.Convert.ToDouble(mid);
+																														distance = System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																														start = last+1;
 																														last = data.IndexOf(";", start);
 																														if(last>0) {
@@ -242,67 +242,67 @@ namespace ZALRERIX.GPS
 																															mid = data.Substring(start, len);
 																															// Goes through byte, so a stored value above 255 or
 																															// below 0 wraps before it lands in the short field.
-																															booms = (byte)System.Convert.ToDouble(mid);
+																															booms = (byte)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																															start = last+1;
 																															last = data.IndexOf(";", start);
 																															if(last>0) {
 																																len = last-start;
 																																mid = data.Substring(start, len);
-																																boom1size = (float)System.Convert.ToDouble(mid);
+																																boom1size = (float)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																																start = last+1;
 																																last = data.IndexOf(";", start);
 																																if(last>0) {
 																																	len = last-start;
 																																	mid = data.Substring(start, len);
-																																	boom2size = (float)System.Convert.ToDouble(mid);
+																																	boom2size = (float)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																																	start = last+1;
 																																	last = data.IndexOf(";", start);
 																																	if(last>0) {
 																																		len = last-start;
 																																		mid = data.Substring(start, len);
-																																		boom3size = (float)System.Convert.ToDouble(mid);
+																																		boom3size = (float)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																																		start = last+1;
 																																		last = data.IndexOf(";", start);
 																																		if(last>0) {
 																																			len = last-start;
 																																			mid = data.Substring(start, len);
-																																			boom4size = (float)System.Convert.ToDouble(mid);
+																																			boom4size = (float)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																																			start = last+1;
 																																			last = data.IndexOf(";", start);
 																																			if(last>0) {
 																																				len = last-start;
 																																				mid = data.Substring(start, len);
-																																				boom5size = (float)System.Convert.ToDouble(mid);
+																																				boom5size = (float)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																																				start = last+1;
 																																				last = data.IndexOf(";", start);
 																																				if(last>0) {
 																																					len = last-start;
 																																					mid = data.Substring(start, len);
-																																					boom6size = (float)System.Convert.ToDouble(mid);
+																																					boom6size = (float)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																																					start = last+1;
 																																					last = data.IndexOf(";", start);
 																																					if(last>0) {
 																																						len = last-start;
 																																						mid = data.Substring(start, len);
-																																						boom7size = (float)System.Convert.ToDouble(mid);
+																																						boom7size = (float)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																																						start = last+1;
 																																						last = data.IndexOf(";", start);
 																																						if(last>0) {
 																																							len = last-start;
 																																							mid = data.Substring(start, len);
-																																							boom8size = (float)System.Convert.ToDouble(mid);
+																																							boom8size = (float)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																																							start = last+1;
 																																							last = data.IndexOf(";", start);
 																																							if(last>0) {
 																																								len = last-start;
 																																								mid = data.Substring(start, len);
-																																								boom9size = (float)System.Convert.ToDouble(mid);
+																																								boom9size = (float)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																																								start = last+1;
 																																								last = data.IndexOf(";", start);
 																																								if(last>0) {
 																																									len = last-start;
 																																									mid = data.Substring(start, len);
-																																									boom10size = (float)System.Convert.ToDouble(mid);
+																																									boom10size = (float)System.Convert.ToDouble(mid, CultureInfo.InvariantCulture);
 																																									start = last+1;
 																																									last = data.IndexOf(";", start);
 																																									if(last>0) {
@@ -614,19 +614,19 @@ namespace ZALRERIX.GPS
 																break;
 															case 0x04:
 																boom3size = value;
-																if(boom3size>0f&&boom4size==0f&&boom5size==0f&&boom6size==0f) booms = 3;
+																if(boom3size>0f&&boom4size==0f&&boom5size==0f&&boom6size==0f&&boom7size==0f&&boom8size==0f) booms = 3;
 																break;
 															case 0x08:
-																boom4size = value; if (boom4size>0f&&boom5size==0f&&boom6size==0f) booms = 4;
+																boom4size = value; if (boom4size>0f&&boom5size==0f&&boom6size==0f&&boom7size==0f&&boom8size==0f) booms = 4;
 																break;
 															case 0x10:
-																boom5size = value; if (boom5size>0f&&boom6size==0f) booms = 5;
+																boom5size = value; if (boom5size>0f&&boom6size==0f&&boom7size==0f&&boom8size==0f) booms = 5;
 																break;
 															case 0x20:
-																boom6size = value; if (boom6size>0f) booms = 6;
+																boom6size = value; if (boom6size>0f&&boom7size==0f&&boom8size==0f) booms = 6;
 																break;
 															case 0x40:
-																boom7size = value; if (boom7size>0f) booms = 7;
+																boom7size = value; if (boom7size>0f&&boom8size==0f) booms = 7;
 																break;
 															case 0x80:
 																boom8size = value; if (boom8size>0f) booms = 8;
