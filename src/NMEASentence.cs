@@ -34,15 +34,16 @@ namespace ZALRERIX.GPS
             t = myDate.Day.ToString("00") +
                 myDate.Month.ToString("00") +
                 myDate.Year.ToString().Substring(2);
+            double lat = Latitude;
             if (Latitude < 0)
             {
                 LatHem = "S";
-                // Latitude is made positive in the field itself, so after this call the object no
-                // longer holds the southern sign; only LatHem records it.
-                Latitude *= -1;
+                // Latitude is made positive in a local copy, so the field keeps its southern sign
+                // and LatHem records it in the sentence.
+                lat *= -1;
             }
             else LatHem = "N";
-            string Lat1 = Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            string Lat1 = lat.ToString(System.Globalization.CultureInfo.InvariantCulture);
             int pos = Lat1.IndexOf(".");
             string sSec = "0";
             string sLat = Lat1;
@@ -62,15 +63,16 @@ namespace ZALRERIX.GPS
             else sLat = Lat1;
 
             Lat = sLat + sSec; // 5327.36781
+            double lon = Longitude;
             if (Longitude < 0)
             {
                 LonHem = "W";
-                // Longitude is likewise left positive here, so a second call writes "E" for a
-                // western position.
-                Longitude *= -1;
+                // Longitude is likewise made positive in a local copy, so the field keeps its
+                // western sign.
+                lon *= -1;
             }
             else LonHem = "E";
-            string Lon1 = Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            string Lon1 = lon.ToString(System.Globalization.CultureInfo.InvariantCulture);
             pos = Lon1.IndexOf(".");
             string sLon = Lon1;
             string sSec1 = "0";
@@ -93,9 +95,9 @@ namespace ZALRERIX.GPS
             // as "010.0".
             double dknots = Speed / 1.85199631;
             heading = GPS.JHGPS.ConvertFromFGPStoCompass(heading, false);
-            // Unlike the other fields this one uses the current culture, so a comma decimal
-            // separator would add an extra field.
-            string heading1 = (heading).ToString("F1").PadLeft(5, '0');
+            // Like the other fields this one uses the invariant culture, so the decimal
+            // separator is always a point.
+            string heading1 = (heading).ToString("F1", System.Globalization.CultureInfo.InvariantCulture).PadLeft(5, '0');
             s = s + dknots.ToString("000.0", System.Globalization.CultureInfo.InvariantCulture) + ",";
             s = s + heading1 + ",";
             // The magnetic variation field is always written as 020.3 E.
@@ -290,7 +292,7 @@ namespace ZALRERIX.GPS
 			int star = s.IndexOf('*');
 			if (star > -1 && s.Length >= star + 2)
 			{
-				// GetChecksum writes one digit below 16, so one or two hex digits are read.
+				// One or two hex digits are read, as older logs hold one digit below 16.
 				int len = s.Length > star + 2 && Uri.IsHexDigit(s[star + 2]) ? 2 : 1;
 				int sum;
 				if (!int.TryParse(s.Substring(star + 1, len), System.Globalization.NumberStyles.HexNumber, null, out sum) || sum != Convert.ToInt32(GetChecksum(s), 16)) startpos = -2;
@@ -310,8 +312,8 @@ namespace ZALRERIX.GPS
 				_Checksum = _Checksum ^ Convert.ToInt32( p_Sentence[ n ] );
 			}
 
-			// "X" gives no leading zero, so a checksum below 16 comes out as one hex digit.
-			return _Checksum.ToString( "X" );
+			// "X2" keeps a leading zero, so the checksum always comes out as two hex digits.
+			return _Checksum.ToString( "X2" );
 		}
 	}
 }
