@@ -71,16 +71,17 @@ namespace ZALRERIX.GPS
             DateTime dt = DateTime.ToUniversalTime ();
             string d = dt.Hour.ToString ("00") + dt.Minute.ToString ("00") + dt.Second.ToString ("00");
             s = "$GPGGA,"+d+",";
-            if (Latitude <0)
+            double lat = Latitude;
+            if (lat <0)
                 {
                 LatHem = "S";
-                Latitude = Latitude * -1;
+                lat = lat * -1;
                 }
             else
                 LatHem = "N";
-            string latS = Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            string latS = lat.ToString(System.Globalization.CultureInfo.InvariantCulture);
             int decpos = latS.IndexOf (".");
-            string latScents = "0";
+            string latScents = "00";
             string lat1 = latS;
             // Whole degrees are kept, and the fraction is turned into minutes and appended. For
             // example, 52.5 gives "52" and 0.5 × 60 = 30, so "5230".
@@ -89,35 +90,36 @@ namespace ZALRERIX.GPS
                 lat1 = latS.Substring (0, decpos);
                 string temp="0."+latS.Substring(decpos+1);
                 double d1 = Convert.ToDouble (temp,System.Globalization.CultureInfo.InvariantCulture) * 60.0;
-                latScents = d1.ToString (System.Globalization.CultureInfo.InvariantCulture);
+                latScents = (d1 < 10 ? "0" : "") + d1.ToString (System.Globalization.CultureInfo.InvariantCulture);
                 }
             else
                 lat1 = latS;
             // 00 35.7117
-            Lat = lat1 + latScents ;
+            Lat = lat1.PadLeft (2, '0') + latScents ;
 
-            if (Longitude < 0)
+            double lon = Longitude;
+            if (lon < 0)
                 {
                 LonHem = "W";
-                Longitude = Longitude * -1;
+                lon = lon * -1;
                 }
             else
                 LonHem = "E";
 
-            string lonS= Longitude.ToString (System.Globalization.CultureInfo.InvariantCulture);
+            string lonS= lon.ToString (System.Globalization.CultureInfo.InvariantCulture);
             decpos = lonS.IndexOf (".");
             string lon1=lonS;
-            string lonScents = "0";
+            string lonScents = "00";
             if (decpos > -1)
                 {
                 lon1 = lonS.Substring (0, decpos);
                 string temp = "0." + lonS.Substring (decpos + 1);
                 double d1 = Convert.ToDouble (temp, System.Globalization.CultureInfo.InvariantCulture) * 60.0;
-                lonScents = d1.ToString (System.Globalization.CultureInfo.InvariantCulture);
+                lonScents = (d1 < 10 ? "0" : "") + d1.ToString (System.Globalization.CultureInfo.InvariantCulture);
                 }
-            Lon = lon1 + lonScents ;
+            Lon = lon1.PadLeft (3, '0') + lonScents ;
 
-            s = s + Lat + "," + LatHem + "," + Lon + "," + LonHem + "," + FixQuality.ToString () + "," + SatellitesInView.ToString () + "," + HorizontalDil.ToString ("0.0") + ",";
+            s = s + Lat + "," + LatHem + "," + Lon + "," + LonHem + "," + FixQuality.ToString () + "," + SatellitesInView.ToString () + "," + HorizontalDil.ToString ("0.0", System.Globalization.CultureInfo.InvariantCulture) + ",";
             // Altitude is padded to four integer digits, so 18.3 gives "0018.3".
             string AltS = Altitude.ToString ("0000.0",System.Globalization.CultureInfo.InvariantCulture);
             s = s + AltS + ",M,46.9,M,,*";
