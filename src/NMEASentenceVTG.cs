@@ -47,13 +47,13 @@ namespace ZALRERIX.GPS
                 string stSpeedKnots = "";
                 string stSpeedKM = "";
 
-                // The search below starts at pos + 2, so a sentence ending right after the first
+                // The search below starts at pos + 1, so a sentence ending right after the first
                 // comma never reaches Substring.
                 if (p_Sentence.Length > pos + 1)
                 {
                     // Message ID = $GPVTG
                     // Track made good
-                    int pos2 = p_Sentence.IndexOf(",T", pos + 2);
+                    int pos2 = p_Sentence.IndexOf(",T", pos + 1);
                     // Each field ends at the next ",T", ",M", ",N" or ",K" marker, so an empty
                     // field gives pos2 == pos and an empty string, not a miss.
                     if (pos2 > -1 && pos2 - pos > 0)
