@@ -213,10 +213,12 @@ namespace ZALRERIX.GPS
                                     JHGPS.navigationmode = 0;
                                 }
                             }
+                            foffset = reader.BaseStream.Position;
                         }
                         while (reader.BaseStream.Position != reader.BaseStream.Length);
                         // If a read throws partway through, control goes to the catch before this
-                        // line, so foffset stays put and the same data is read again next time.
+                        // line, so foffset stays after the last whole record and only unread data
+                        // is read again next time.
                         foffset = reader.BaseStream.Length;
                     }
                     reader.Close();
@@ -309,6 +311,7 @@ namespace ZALRERIX.GPS
             try
             {
                 int c=0;
+                long errorcount = 0;
                 do
                 {
                     try
@@ -318,6 +321,7 @@ namespace ZALRERIX.GPS
                         {
                             shape.shapepoint sh = new shape.shapepoint();
                             Console.WriteLine("Shapepoints written");
+                            int safetyvalue = 10;
                             for (c = 0; c < Draw2D.DrawShapePoints.Count; c++)
                             {
                                 sh = (shape.shapepoint)Draw2D.DrawShapePoints[c];
@@ -326,8 +330,9 @@ namespace ZALRERIX.GPS
                                     if (sh.nbackground == 0)
                                     {
                                         byte[] bytes = JHGPS.getBytesShapepoint(sh);
-                                        // This loop retries a failed write with no limit, so a
-                                        // write that keeps failing stops progress here.
+                                        // This loop retries a failed write; once 10 writes of this
+                                        // file have failed, a failing point is dropped and the loop
+                                        // moves on.
                                         while (true)
                                         {
                                             try
@@ -337,6 +342,11 @@ namespace ZALRERIX.GPS
                                             }
                                             catch (Exception)
                                             {
+                                                safetyvalue--;
+                                                if (safetyvalue < 0)
+                                                {
+                                                    break;
+                                                }
                                             }
                                         }
                                     }
@@ -359,9 +369,10 @@ namespace ZALRERIX.GPS
                     }
                     catch
                     {
+                        errorcount++;
                     }
                 }
-                while (c < Draw2D.DrawShapePoints.Count);
+                while (c < Draw2D.DrawShapePoints.Count && errorcount < 2);
             }
             catch (Exception er)
             {
