@@ -137,147 +137,147 @@ namespace ZALRERIX.GPS
                         {
                             wf = fm - dg;
                             ls = ravendata.Substring(dg, wf);
-                            Raven.total_area1 = Convert.ToDouble(ls);
+                            Raven.total_area1 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                             dg = fm + 1;
                             fm = ravendata.IndexOf(";", dg);
                             if (fm > 0)
                             {
                                 wf = fm - dg;
                                 ls = ravendata.Substring(dg, wf);
-                                Raven.total_area2 = Convert.ToDouble(ls);
+                                Raven.total_area2 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                 dg = fm + 1;
                                 fm = ravendata.IndexOf(";", dg);
                                 if (fm > 0)
                                 {
                                     wf = fm - dg;
                                     ls = ravendata.Substring(dg, wf);
-                                    Raven.total_area3 = Convert.ToDouble(ls);
+                                    Raven.total_area3 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                     dg = fm + 1;
                                     fm = ravendata.IndexOf(";", dg);
                                     if (fm > 0)
                                     {
                                         wf = fm - dg;
                                         ls = ravendata.Substring(dg, wf);
-                                        Raven.total_volume1 = Convert.ToDouble(ls);
+                                        Raven.total_volume1 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                         dg = fm + 1;
                                         fm = ravendata.IndexOf(";", dg);
                                         if (fm > 0)
                                         {
                                             wf = fm - dg;
                                             ls = ravendata.Substring(dg, wf);
-                                            Raven.total_volume2 = Convert.ToDouble(ls);
+                                            Raven.total_volume2 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                             dg = fm + 1;
                                             fm = ravendata.IndexOf(";", dg);
                                             if (fm > 0)
                                             {
                                                 wf = fm - dg;
                                                 ls = ravendata.Substring(dg, wf);
-                                                Raven.total_volume3 = Convert.ToDouble(ls);
+                                                Raven.total_volume3 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                 dg = fm + 1;
                                                 fm = ravendata.IndexOf(";", dg);
                                                 if (fm > 0)
                                                 {
                                                     wf = fm - dg;
                                                     ls = ravendata.Substring(dg, wf);
-                                                    Raven.field_area1 = Convert.ToDouble(ls);
+                                                    Raven.field_area1 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                     dg = fm + 1;
                                                     fm = ravendata.IndexOf(";", dg);
                                                     if (fm > 0)
                                                     {
                                                         wf = fm - dg;
                                                         ls = ravendata.Substring(dg, wf);
-                                                        Raven.field_area2 = Convert.ToDouble(ls);
+                                                        Raven.field_area2 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                         dg = fm + 1;
                                                         fm = ravendata.IndexOf(";", dg);
                                                         if (fm > 0)
                                                         {
                                                             wf = fm - dg;
                                                             ls = ravendata.Substring(dg, wf);
-                                                            Raven.field_area3 = Convert.ToDouble(ls);
+                                                            Raven.field_area3 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                             dg = fm + 1;
                                                             fm = ravendata.IndexOf(";", dg);
                                                             if (fm > 0)
                                                             {
                                                                 wf = fm - dg;
                                                                 ls = ravendata.Substring(dg, wf);
-                                                                Raven.field_volume1 = Convert.ToDouble(ls);
+                                                                Raven.field_volume1 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                 dg = fm + 1;
                                                                 fm = ravendata.IndexOf(";", dg);
                                                                 if (fm > 0)
                                                                 {
                                                                     wf = fm - dg;
                                                                     ls = ravendata.Substring(dg, wf);
-                                                                    Raven.field_volume2 = Convert.ToDouble(ls);
+                                                                    Raven.field_volume2 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                     dg = fm + 1;
                                                                     fm = ravendata.IndexOf(";", dg);
                                                                     if (fm > 0)
                                                                     {
                                                                         wf = fm - dg;
                                                                         ls = ravendata.Substring(dg, wf);
-                                                                        Raven.field_volume3 = Convert.ToDouble(ls);
+                                                                        Raven.field_volume3 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                         dg = fm + 1;
                                                                         fm = ravendata.IndexOf(";", dg);
                                                                         if (fm > 0)
                                                                         {
                                                                             wf = fm - dg;
                                                                             ls = ravendata.Substring(dg, wf);
-                                                                            Raven.tank_volume1 = Convert.ToDouble(ls);
+                                                                            Raven.tank_volume1 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                             dg = fm + 1;
                                                                             fm = ravendata.IndexOf(";", dg);
                                                                             if (fm > 0)
                                                                             {
                                                                                 wf = fm - dg;
                                                                                 ls = ravendata.Substring(dg, wf);
-                                                                                Raven.tank_volume2 = Convert.ToDouble(ls);
+                                                                                Raven.tank_volume2 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                                 dg = fm + 1;
                                                                                 fm = ravendata.IndexOf(";", dg);
                                                                                 if (fm > 0)
                                                                                 {
                                                                                     wf = fm - dg;
                                                                                     ls = ravendata.Substring(dg, wf);
-                                                                                    Raven.tank_volume3 = Convert.ToDouble(ls);
+                                                                                    Raven.tank_volume3 = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                                     dg = fm + 1;
                                                                                     fm = ravendata.IndexOf(";", dg);
                                                                                     if (fm > 0)
                                                                                     {
                                                                                         wf = fm - dg;
                                                                                         ls = ravendata.Substring(dg, wf);
-                                                                                        Raven.rate1_cal = Convert.ToDouble(ls);
+                                                                                        Raven.rate1_cal = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                                         dg = fm + 1;
                                                                                         fm = ravendata.IndexOf(";", dg);
                                                                                         if (fm > 0)
                                                                                         {
                                                                                             wf = fm - dg;
                                                                                             ls = ravendata.Substring(dg, wf);
-                                                                                            Raven.rate2_cal = Convert.ToDouble(ls);
+                                                                                            Raven.rate2_cal = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                                             dg = fm + 1;
                                                                                             fm = ravendata.IndexOf(";", dg);
                                                                                             if (fm > 0)
                                                                                             {
                                                                                                 wf = fm - dg;
                                                                                                 ls = ravendata.Substring(dg, wf);
-                                                                                                Raven.rate3_cal = Convert.ToDouble(ls);
+                                                                                                Raven.rate3_cal = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                                                 dg = fm + 1;
                                                                                                 fm = ravendata.IndexOf(";", dg);
                                                                                                 if (fm > 0)
                                                                                                 {
                                                                                                     wf = fm - dg;
                                                                                                     ls = ravendata.Substring(dg, wf);
-                                                                                                    Raven.meter_cal = Convert.ToDouble(ls);
+                                                                                                    Raven.meter_cal = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                                                     dg = fm + 1;
                                                                                                     fm = ravendata.IndexOf(";", dg);
                                                                                                     if (fm > 0)
                                                                                                     {
                                                                                                         wf = fm - dg;
                                                                                                         ls = ravendata.Substring(dg, wf);
-                                                                                                        Raven.meter2_cal = Convert.ToDouble(ls);
+                                                                                                        Raven.meter2_cal = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                                                         dg = fm + 1;
                                                                                                         fm = ravendata.IndexOf(";", dg);
                                                                                                         if (fm > 0)
                                                                                                         {
                                                                                                             wf = fm - dg;
                                                                                                             ls = ravendata.Substring(dg, wf);
-                                                                                                            Raven.meter3_cal = Convert.ToDouble(ls);
+                                                                                                            Raven.meter3_cal = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                                                             dg = fm + 1;
                                                                                                             fm = ravendata.IndexOf(";", dg);
                                                                                                             if (fm > 0)
@@ -287,14 +287,14 @@ namespace ZALRERIX.GPS
                                                                                                                 // The rate position is parsed as an integer. "1.0"
                                                                                                                 // or an empty field throws here, which ends the
                                                                                                                 // restore at this point.
-                                                                                                                Raven.rate = Convert.ToInt32(ls);
+                                                                                                                Raven.rate = Convert.ToInt32(ls, CultureInfo.InvariantCulture);
                                                                                                                 dg = fm + 1;
                                                                                                                 fm = ravendata.IndexOf(";", dg);
                                                                                                                 if (fm > 0)
                                                                                                                 {
                                                                                                                     wf = fm - dg;
                                                                                                                     ls = ravendata.Substring(dg, wf);
-                                                                                                                    Raven.distance = Convert.ToDouble(ls);
+                                                                                                                    Raven.distance = Convert.ToDouble(ls, CultureInfo.InvariantCulture);
                                                                                                                     dg = fm + 1;
                                                                                                                     fm = ravendata.IndexOf(";", dg);
                                                                                                                     if (fm > 0)
@@ -302,7 +302,7 @@ namespace ZALRERIX.GPS
                                                                                                                         wf = fm - dg;
                                                                                                                         ls = ravendata.Substring(dg, wf);
                                                                                                                         // Parsed as a short to match the booms field type.
-                                                                                                                        Raven.booms = Convert.ToInt16(ls);
+                                                                                                                        Raven.booms = Convert.ToInt16(ls, CultureInfo.InvariantCulture);
                                                                                                                         dg = fm + 1;
                                                                                                                         fm = ravendata.IndexOf(";", dg);
                                                                                                                         if (fm > 0)
@@ -313,70 +313,70 @@ namespace ZALRERIX.GPS
                                                                                                                             // the float width fields. A float keeps about seven
                                                                                                                             // significant digits, so very long values are
                                                                                                                             // rounded.
-                                                                                                                            Raven.boom1size = Convert.ToSingle(Convert.ToDouble(ls));
+                                                                                                                            Raven.boom1size = Convert.ToSingle(Convert.ToDouble(ls, CultureInfo.InvariantCulture));
                                                                                                                             dg = fm + 1;
                                                                                                                             fm = ravendata.IndexOf(";", dg);
                                                                                                                             if (fm > 0)
                                                                                                                             {
                                                                                                                                 wf = fm - dg;
                                                                                                                                 ls = ravendata.Substring(dg, wf);
-                                                                                                                                Raven.boom2size = Convert.ToSingle(Convert.ToDouble(ls));
+                                                                                                                                Raven.boom2size = Convert.ToSingle(Convert.ToDouble(ls, CultureInfo.InvariantCulture));
                                                                                                                                 dg = fm + 1;
                                                                                                                                 fm = ravendata.IndexOf(";", dg);
                                                                                                                                 if (fm > 0)
                                                                                                                                 {
                                                                                                                                     wf = fm - dg;
                                                                                                                                     ls = ravendata.Substring(dg, wf);
-                                                                                                                                    Raven.boom3size = Convert.ToSingle(Convert.ToDouble(ls));
+                                                                                                                                    Raven.boom3size = Convert.ToSingle(Convert.ToDouble(ls, CultureInfo.InvariantCulture));
                                                                                                                                     dg = fm + 1;
                                                                                                                                     fm = ravendata.IndexOf(";", dg);
                                                                                                                                     if (fm > 0)
                                                                                                                                     {
                                                                                                                                         wf = fm - dg;
                                                                                                                                         ls = ravendata.Substring(dg, wf);
-                                                                                                                                        Raven.boom4size = Convert.ToSingle(Convert.ToDouble(ls));
+                                                                                                                                        Raven.boom4size = Convert.ToSingle(Convert.ToDouble(ls, CultureInfo.InvariantCulture));
                                                                                                                                         dg = fm + 1;
                                                                                                                                         fm = ravendata.IndexOf(";", dg);
                                                                                                                                         if (fm > 0)
                                                                                                                                         {
                                                                                                                                             wf = fm - dg;
                                                                                                                                             ls = ravendata.Substring(dg, wf);
-                                                                                                                                            Raven.boom5size = Convert.ToSingle(Convert.ToDouble(ls));
+                                                                                                                                            Raven.boom5size = Convert.ToSingle(Convert.ToDouble(ls, CultureInfo.InvariantCulture));
                                                                                                                                             dg = fm + 1;
                                                                                                                                             fm = ravendata.IndexOf(";", dg);
                                                                                                                                             if (fm > 0)
                                                                                                                                             {
                                                                                                                                                 wf = fm - dg;
                                                                                                                                                 ls = ravendata.Substring(dg, wf);
-                                                                                                                                                Raven.boom6size = Convert.ToSingle(Convert.ToDouble(ls));
+                                                                                                                                                Raven.boom6size = Convert.ToSingle(Convert.ToDouble(ls, CultureInfo.InvariantCulture));
                                                                                                                                                 dg = fm + 1;
                                                                                                                                                 fm = ravendata.IndexOf(";", dg);
                                                                                                                                                 if (fm > 0)
                                                                                                                                                 {
                                                                                                                                                     wf = fm - dg;
                                                                                                                                                     ls = ravendata.Substring(dg, wf);
-                                                                                                                                                    Raven.boom7size = Convert.ToSingle(Convert.ToDouble(ls));
+                                                                                                                                                    Raven.boom7size = Convert.ToSingle(Convert.ToDouble(ls, CultureInfo.InvariantCulture));
                                                                                                                                                     dg = fm + 1;
                                                                                                                                                     fm = ravendata.IndexOf(";", dg);
                                                                                                                                                     if (fm > 0)
                                                                                                                                                     {
                                                                                                                                                         wf = fm - dg;
                                                                                                                                                         ls = ravendata.Substring(dg, wf);
-                                                                                                                                                        Raven.boom8size = Convert.ToSingle(Convert.ToDouble(ls));
+                                                                                                                                                        Raven.boom8size = Convert.ToSingle(Convert.ToDouble(ls, CultureInfo.InvariantCulture));
                                                                                                                                                         dg = fm + 1;
                                                                                                                                                         fm = ravendata.IndexOf(";", dg);
                                                                                                                                                         if (fm > 0)
                                                                                                                                                         {
                                                                                                                                                             wf = fm - dg;
                                                                                                                                                             ls = ravendata.Substring(dg, wf);
-                                                                                                                                                            Raven.boom9size = Convert.ToSingle(Convert.ToDouble(ls));
+                                                                                                                                                            Raven.boom9size = Convert.ToSingle(Convert.ToDouble(ls, CultureInfo.InvariantCulture));
                                                                                                                                                             dg = fm + 1;
                                                                                                                                                             fm = ravendata.IndexOf(";", dg);
                                                                                                                                                             if (fm > 0)
                                                                                                                                                             {
                                                                                                                                                                 wf = fm - dg;
                                                                                                                                                                 ls = ravendata.Substring(dg, wf);
-                                                                                                                                                                Raven.boom10size = Convert.ToSingle(Convert.ToDouble(ls));
+                                                                                                                                                                Raven.boom10size = Convert.ToSingle(Convert.ToDouble(ls, CultureInfo.InvariantCulture));
                                                                                                                                                                 dg = fm + 1;
                                                                                                                                                                 fm = ravendata.IndexOf(";", dg);
                                                                                                                                                                 if (fm > 0)
@@ -386,7 +386,7 @@ namespace ZALRERIX.GPS
                                                                                                                                                                     // Parsed as a short, although the product field is
                                                                                                                                                                     // an int. The writer's value must fit the short
                                                                                                                                                                     // range.
-                                                                                                                                                                    Raven.product = Convert.ToInt16(ls);
+                                                                                                                                                                    Raven.product = Convert.ToInt16(ls, CultureInfo.InvariantCulture);
                                                                                                                                                                     dg = fm + 1;
                                                                                                                                                                     fm = ravendata.IndexOf(";", dg);
                                                                                                                                                                     if (fm > 0)
@@ -914,8 +914,7 @@ namespace ZALRERIX.GPS
 
                                                         // Widths 8..10 are read only while further commas
                                                         // follow. With a 7-section id, widths 8..10 are
-                                                        // neither read nor cleared and keep their earlier
-                                                        // values.
+                                                        // not read and are set to 0.
                                                         if (boomsize > 7)
                                                         {
                                                             if (end_c1_Index > (-1))
@@ -939,6 +938,12 @@ namespace ZALRERIX.GPS
                                                                     }
                                                                 }
                                                             }
+                                                        }
+                                                        else
+                                                        {
+                                                            Raven.boom8size = 0;
+                                                            Raven.boom9size = 0;
+                                                            Raven.boom10size = 0;
                                                         }
                                                     }
                                                     else
