@@ -945,13 +945,13 @@ namespace ZALRERIX.GPS
                             weightsum += ypoint.val3;
                             weightpoints += 1;
                         }
-                        // Remembers the last qualifying point so that the next call resumes from
-                        // there.
-                        LastAvgYieldPoint = n;
+                        // Remembers the point after the last qualifying one so that the next call
+                        // resumes from there.
+                        LastAvgYieldPoint = n + 1;
                     }
                 }
 
-				// Averages and cached sums are updated only after more than five points. Below
+				// Averages are updated only after more than five points. Below
 				// that, the previous averages are kept.
 				if (yieldpoints>5)
 				{
@@ -959,12 +959,11 @@ namespace ZALRERIX.GPS
 					yieldaverage = yieldsum / yieldpoints;
 					moistureaverage = moisturesum / yieldpoints;
 					speedaverage = speedsum / yieldpoints;
-
-                    LastAvgYieldSum1 = yieldsum;
-                    LastAvgYieldSum2 = moisturesum;
-                    LastAvgYieldNoPoints = yieldpoints;
-                    Lastspeedsum = speedsum;
 				}
+                LastAvgYieldSum1 = yieldsum;
+                LastAvgYieldSum2 = moisturesum;
+                LastAvgYieldNoPoints = yieldpoints;
+                Lastspeedsum = speedsum;
                 // Weight is cached independently of the yield point threshold.
                 if (weightpoints > 0)
                 {
@@ -1987,12 +1986,12 @@ namespace ZALRERIX.GPS
 
 							UInt32 J6 = (UInt32)Convert.ToInt16(segments[6]);
 							
-							// A decoded day that differs from the local PC day is replaced with
-							// the PC day. The correction is logged at most once per 30 minutes.
-							if (J5 != DateTime.Now.Day)
+							// A decoded day that differs from the PC's UTC day is replaced with
+							// the PC's UTC day. The correction is logged at most once per 30 minutes.
+							if (J5 != DateTime.UtcNow.Day)
 							{
-								if (tslog.TotalMinutes > 30) error.glog("correcting d5 !! d5=" + J5.ToString() + " -> " + DateTime.Now.Day.ToString() + " segments[5]=" + segments[5], "starfire.log");
-								J5 = DateTime.Now.Day;
+								if (tslog.TotalMinutes > 30) error.glog("correcting d5 !! d5=" + J5.ToString() + " -> " + DateTime.UtcNow.Day.ToString() + " segments[5]=" + segments[5], "starfire.log");
+								J5 = DateTime.UtcNow.Day;
 							}
 							
                             if (tslog.TotalMinutes > 30) error.glog(" l1,l2,l3,l4,l5,l6,d5=" + J4 + "," + J3 + "," + J2 + "," + J1 + "," + J1 + "," + J6 + "," + J5 + "," + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString() +
@@ -2095,6 +2094,7 @@ namespace ZALRERIX.GPS
                         if (!(stsResult == TPCANStatus.PCAN_ERROR_QRCVEMPTY))
                         {
                             strStatus = DateTime.Now.ToShortTimeString() + "- " + stsResult.ToString();
+                            errorcounter++;
                             // An uninitialized channel triggers a re-init with the device of
                             // tempequip. Every such call counts toward the 20-attempt limit.
                             if (stsResult == TPCANStatus.PCAN_ERROR_INITIALIZE)
