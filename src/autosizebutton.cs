@@ -20,6 +20,7 @@ namespace ZALRERIX.GPS
             }
             set
             {
+                if (value == null) { base.Image = null; return; }
                 // A zero-sized button keeps its previous image, because a bitmap cannot have zero
                 // width or height.
                 if (this.Width > 0 && this.Height > 0)
