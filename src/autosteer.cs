@@ -192,6 +192,7 @@ namespace ZALRERIX.GPS
                 AntiWindUpLimit = (double)r["AntiWindUpLimit"];
                 TimeDerivative = (int)r["TimeDerivative"];
                 SpeedN = (double)r["SpeedN"];
+                lookaheadtime = (float)(double)r["lookaheadtime"];
                 // A zero centre value or zero order from the file falls back to 4.6 and order 1.
                 if (m_Tcenter[0] == 0) m_Tcenter[0] = 4.6;
                 if (morder[0] == 0) morder[0] = 1;
@@ -712,11 +713,11 @@ error.log(ex.ToString()+"\r\n"+ex.StackTrace);
                 // into the filter.
                 double e = distAUTOL;
             // The position history is shifted on every call, whatever the PID mode, so modes 1 and
-            // 2 always see the last three samples. It holds the raw distance, including the 5000
-            // value.
+            // 2 always see the last three samples. It holds the raw distance, with the 5000 value
+            // stored as zero.
             PosError[2] = PosError[1];
             PosError[1] = PosError[0];
-            PosError[0] = distAUTOL;
+            PosError[0] = (distAUTOL == 5000) ? 0 : distAUTOL;
             if (PID == 1)
             {
                 if (TimeDerivative == 1)
@@ -727,7 +728,7 @@ error.log(ex.ToString()+"\r\n"+ex.StackTrace);
                 if (distAUTOL == 5000)
                     distAUTOL = 0;
 
-                Derivative = (distAUTOL - PosError[1]) / SamplingInterval * 10 / Velocity;
+                Derivative = (Velocity != 0) ? (distAUTOL - PosError[1]) / SamplingInterval * 10 / Velocity : 0;
                 Proportional = distAUTOL;
                 Integral = Integral + ((distAUTOL * SamplingInterval) * Velocity / 10);
 
@@ -776,9 +777,9 @@ error.log(ex.ToString()+"\r\n"+ex.StackTrace);
                 // The receiver interval stands in for the time step in mode 2.
                 double delay = JHGPS.gpsreceiverinterval;
 
-                double fDeltaPosAverage = Kp*delay/fGewichtsfaktorIN*(PosError[0]-2*PosError[1]+PosError[2]);
+                double fDeltaPosAverage = (delay > 0) ? Kp*fGewichtsfaktorD/delay*(PosError[0]-2*PosError[1]+PosError[2]) : 0;
                 double fPIAverage = Kp*delay/fGewichtsfaktorIN * PosError[0] ;
-                double fPAverage = Kp / fGewichtsfaktorIN * (PosError[0] - PosError[1]);
+                double fPAverage = Kp * (PosError[0] - PosError[1]);
                 e = fPAverage + fPIAverage + fDeltaPosAverage;
 
                 if (Setup.LogAutosteer > 0)
@@ -797,7 +798,7 @@ error.log(ex.ToString()+"\r\n"+ex.StackTrace);
             if (PID == 3)
             {
                 double timestep = 0.2;
-                double offset = distAUTOL;
+                double offset = (distAUTOL == 5000) ? 0 : distAUTOL;
 
                 Integral = Integral + offset * timestep;
 
