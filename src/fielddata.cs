@@ -72,9 +72,9 @@ namespace ZALRERIX.GPS
                                 //GPS speed is bad sometimes. check if actually still.
                                 double dist;
                                   
-                                // dif.Minutes is the minute part of the span (0 to 59), not its
-                                // total minutes. For example, a 1 h 20 min span gives 20.
-                                if (dif.Minutes > Setup.breaktime && xy.speed > 1)
+                                // dif.TotalMinutes is the whole span in minutes. For example, a
+                                // 1 h 20 min span gives 80.
+                                if (dif.TotalMinutes > Setup.breaktime && xy.speed > 1)
                                     {
                                         strBreakmessage += "   " + Setup.Getrmstring("Paused", "Paused at") + "  " + dtstart.ToShortDateString() + " " + dtstart.ToShortTimeString() + "\r\n";
                                         if (dif.Hours == 0)
@@ -2600,10 +2600,9 @@ namespace ZALRERIX.GPS
                                             if (def.def == "#ROW-Time#")
                                                 oCurObj.setString(xy.datetime.ToShortTimeString());
 
-                                            // The format "99.9" has no 0 or # digit placeholders,
-                                            // so for any speed it writes the literal text 99.9.
+                                            // Speed is written as text with one decimal.
                                             if (def.def == "#ROW-Speed#")
-                                                oCurObj.setString(xy.speed.ToString("99.9"));
+                                                oCurObj.setString(xy.speed.ToString("0.0"));
                                             if (def.def == "#ROW-Satinview#")
                                                 oCurCell.setValue(xy.satinview);
                                             if (def.def == "#ROW-Quality#")
@@ -2621,7 +2620,7 @@ namespace ZALRERIX.GPS
                                             if (def.def == "#ROW-Distance#")
                                                 oCurCell.setValue(distance);
                                             //assume only one datestamp
-                                            if ((oldmd.recordref <= i) && ( (oldmd.recordref > i) || (oldmd.recordref == 0) ))
+                                            if (oldmd.recordref <= i)
                                             {
                                                 
                                                 if (def.def == "#ROW-Operator#")
