@@ -321,8 +321,10 @@ namespace ZALRERIX.GPS
         /// </summary>
         private void CreateBpoint()
         {
-            double lata=Convert.ToDouble(txtALat.Text);
-            double lona=Convert.ToDouble(txtALon.Text);
+            try
+            {
+            double lata=ParseCoord(txtALat.Text);
+            double lona=ParseCoord(txtALon.Text);
 
             double latb = 0;
             double lonb = 0;
@@ -358,14 +360,27 @@ namespace ZALRERIX.GPS
                 Draw2D.ABpoints.Add(p);
 
                 String str = gettextstr(Draw2D.ABpoints.Count + tempABpoints.Count, p.name, p.AX, p.AY, p.BX, p.BY);
-                lstAB.Items.Add(str);
-                lstAB.SelectedIndex = lstAB.Items.Count - 1;
+                lstAB.Items.Insert(Draw2D.ABpoints.Count - 1, str);
+                lstAB.SelectedIndex = Draw2D.ABpoints.Count - 1;
 
             }
             else
             {
                 txtBLat.Text = "Invalid angle!";
             }
+            }
+            catch (System.Exception ex)
+            {
+                error.log(ex.ToString() + "\n" + ex.StackTrace);
+            }
+        }
+
+        private static double ParseCoord(string s)
+        {
+            double v;
+            if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+                return v;
+            return Convert.ToDouble(s);
         }
 
         private void btnCancel_Click(object sender, System.EventArgs e)
@@ -553,10 +568,10 @@ namespace ZALRERIX.GPS
                 //
                 if (txtALat.Text.Length > 0)
                 {
-                    double lata = Convert.ToDouble(txtALat.Text);
-                    double lona = Convert.ToDouble(txtALon.Text);
-                    double latb = Convert.ToDouble(txtBLat.Text);
-                    double lonb = Convert.ToDouble(txtBLon.Text);
+                    double lata = ParseCoord(txtALat.Text);
+                    double lona = ParseCoord(txtALon.Text);
+                    double latb = ParseCoord(txtBLat.Text);
+                    double lonb = ParseCoord(txtBLon.Text);
                     bool   LatLonError = false;
                     
                     // The bounds are inclusive: ±90 latitude and ±180 longitude pass. Both checks
@@ -734,10 +749,16 @@ namespace ZALRERIX.GPS
                     openFileDialog1.FileName = ".log-ab";
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    // Lines read from the file are shown through PopulateABLineList, which adds
-                    // rows to the list without clearing it first.
+                    // The list is cleared and refilled through PopulateABLineList, then the
+                    // pending rows are added again after it.
                     equipment.ReadABLines(openFileDialog1.FileName);
+                    lstAB.Items.Clear();
                     PopulateABLineList();
+                    for (int i = 0; i < tempABpoints.Count; i++)
+                    {
+                        Draw2D.ABLATLON p = (Draw2D.ABLATLON)tempABpoints[i];
+                        lstAB.Items.Add(gettextstr(Draw2D.ABpoints.Count + i + 1, p.name, p.AX, p.AY, p.BX, p.BY));
+                    }
                 }
             }
             catch (Exception ex)
@@ -770,11 +791,14 @@ namespace ZALRERIX.GPS
                 if (lstAB.SelectedIndex > -1)
                 {
                     int index = lstAB.SelectedIndex;
-                    // The same index is removed from the list and from ABpoints, which relies on
-                    // the list rows matching ABpoints order. The A fields then fall back to the
+                    // The row is removed from the list, and its line from ABpoints, or from
+                    // tempABpoints for rows past ABpoints.Count. The A fields then fall back to the
                     // active A point, or to the last position when its latitude is 0.
                     lstAB.Items.RemoveAt(index);
-                    Draw2D.ABpoints.RemoveAt(index);
+                    if (index >= Draw2D.ABpoints.Count)
+                        tempABpoints.RemoveAt(index - Draw2D.ABpoints.Count);
+                    else
+                        Draw2D.ABpoints.RemoveAt(index);
 
                     if (Draw2D.AB_pointALat != 0)
                     {
