@@ -347,14 +347,15 @@ namespace ZALRERIX.GPS
 
         private void txtAntiWindUp_TextChanged(object sender, EventArgs e)
         {
-            // Empty text is skipped. Text that does not parse raises FormatException from this
-            // handler.
-            if (txtAntiWindUp.Text.Length > 0) autosteer.AntiWindUpLimit = Convert.ToDouble(txtAntiWindUp.Text);
+            // Empty text is skipped. Text that does not parse is skipped as well.
+            double antiWindUp;
+            if (txtAntiWindUp.Text.Length > 0 && double.TryParse(txtAntiWindUp.Text, out antiWindUp)) autosteer.AntiWindUpLimit = antiWindUp;
         }
 
         private void txtTimeD_TextChanged(object sender, EventArgs e)
         {
-            if (txtTimeD.Text.Length > 0) autosteer.TimeDerivative = (int)Convert.ToDouble(txtTimeD.Text);
+            double timeD;
+            if (txtTimeD.Text.Length > 0 && double.TryParse(txtTimeD.Text, out timeD)) autosteer.TimeDerivative = (int)timeD;
         }
 
 
@@ -371,9 +372,10 @@ namespace ZALRERIX.GPS
                 autosteer.SumReceiverOffsetsCount = 0;
                 autosteer.MaxReceiverError = 0.0;
 
-                // In this branch every field is parsed with Convert.ToInt32, so a decimal like
-                // "2.5" throws. Any parse failure jumps to the empty catch. Nothing after it is
-                // saved or sent, though the sums above are already reset.
+                // In this branch every field but the ATU Starfire pair is parsed with
+                // Convert.ToInt32, so a decimal like "2.5" throws. Any parse failure jumps to the
+                // empty catch. Nothing after it is saved or sent, though the sums above are
+                // already reset.
                 if (Setup.AutosteerDevice.IndexOf("Bridge") > -1 || Setup.AutosteerDevice.IndexOf("ATU") > -1) 
                 {
                     autosteer.AcquireSen = Convert.ToInt32(txtAcquire.Text);
@@ -382,18 +384,18 @@ namespace ZALRERIX.GPS
                     autosteer.LineTrackingSen = Convert.ToInt32(txtAuto2.Text);
              
 
-                    autosteer.HeadingLeadSen = Convert.ToInt32(txtAuto5.Text);
-                    autosteer.SteeringResponse = Convert.ToInt32(txtAveraging.Text);
-
-
-
-                    // Only for Bridge (not ATU): txtAuto5 and txtAveraging are read again as
-                    // floats, and txtATimeBase as SteerSen.
+                    // Bridge (not ATU) reads txtAuto5, txtAveraging and txtATimeBase as integers.
+                    // ATU reads txtAuto5 and txtAveraging as the Starfire floats.
                     if (Setup.AutosteerDevice.IndexOf("ATU") == -1) 
+                    {
+                        autosteer.HeadingLeadSen = Convert.ToInt32(txtAuto5.Text);
+                        autosteer.SteeringResponse = Convert.ToInt32(txtAveraging.Text);
+                        autosteer.SteerSen = Convert.ToInt32(txtATimeBase.Text);
+                    }
+                    else
                     {
                         autosteer.StarfireHeight = (float)Convert.ToDouble(txtAuto5.Text);
                         autosteer.StarfireFA = (float)Convert.ToDouble(txtAveraging.Text);
-                        autosteer.SteerSen = Convert.ToInt32(txtATimeBase.Text);
                     }
                     
                 
@@ -622,7 +624,7 @@ namespace ZALRERIX.GPS
                             BetterDialog.ShowDialog(Setup.Getrmstring("Title", "GPS"), "Port Error!", "COM" + Setup.Autosteercomport + "\r\n" + err, "", "", Setup.Getrmstring("OK", "OK"), MessageBoxIcon.Hand);
                         }
                     }
-                    if (pmainform.serialPortAutosteer != null)
+                    if (pmainform.serialPortAutosteer != null && pmainform.serialPortAutosteer.IsOpen)
                     {
                         pmainform.serialPortAutosteer.Write(autosteer.Steer(mSteerTime, mSteerSpeed));
                     }
@@ -641,7 +643,7 @@ namespace ZALRERIX.GPS
                         string err = "Please check equipment configuration! Integration com-port should point to autosteer port!";
                         BetterDialog.ShowDialog(Setup.Getrmstring("Title", "GPS"), "Port Error!", "COM" + equipment.selequip.comport + "\r\n" + err, "", "", Setup.Getrmstring("OK", "OK"), MessageBoxIcon.Hand);
                     }
-                    if (pmainform.serialPortCONTROLLER != null)
+                    if (pmainform.serialPortCONTROLLER != null && pmainform.serialPortCONTROLLER.IsOpen)
                     {
                         pmainform.serialPortCONTROLLER.Write(autosteer.Steer(mSteerTime, mSteerSpeed));
                     }
