@@ -228,7 +228,7 @@ namespace ZALRERIX.GPS
                         }
                         catch (System.IO.DirectoryNotFoundException ) {
                             error.glog("DirectoryNotFoundException " + destfolder + "\\" + fi.Name, "backup.log");
-                            return 0;
+                            throw;
                         }
                         catch (Exception ex)
                         {
