@@ -238,11 +238,12 @@ namespace ZALRERIX.GPS
                 double counter3 = Draw2D.AcresinArea / 2.4710538;
 
                 // for nb-NO culture, counters are in daa
-                if (Setup.strCulture == "nb-NO")
+                if (Setup.strCulture == "nb-NO" && Setup.area == "acre")
                 {
-                    // 1 ha = 10 daa, so 10 ha shows as 100.00. This applies to nb-NO whichever
-                    // area setting is chosen.
+                    // 1 ha = 10 daa, so 10 ha shows as 100.00. This applies to nb-NO only when
+                    // the acre area setting is chosen.
                     counter1 *= 10;
+                    if (Setup.CreateNoteON == 0) counterSR *= 10;
                     counter2 *= 10;
                     counter3 *= 10;
                     counterQ *= 10;
@@ -270,6 +271,7 @@ namespace ZALRERIX.GPS
                 txtCounterSQ.Text = counterSQ.ToString("0.00");
                 txtCounterSW.Text = counterSW.ToString("0.00");
                 txtCounterSE.Text = counterSE.ToString("0.00");
+                txtCounterSR.Text = (Setup.CreateNoteON == 1) ? counterSR.ToString() : counterSR.ToString("0.00");
                 txtCounterMan1.Text = counterMan1.ToString("0.00");
             }
 
@@ -864,7 +866,7 @@ namespace ZALRERIX.GPS
                 equipment.dAcresSQ = dCsq;
                 equipment.dAcresSW = dCsw;
                 equipment.dAcresSE = dCse;
-                equipment.dAcresSR = dCsr;
+                if (Setup.CreateNoteON == 0) equipment.dAcresSR = dCsr;
                 equipment.dAcresV = dCv;
                 equipment.dacreMAN1 = dCman1;
 
