@@ -294,6 +294,7 @@ namespace ZALRERIX.GPS
             this.radGoogleExistingShape.TabStop = true;
             this.radGoogleExistingShape.Text = "Existing shapes";
             this.radGoogleExistingShape.UseVisualStyleBackColor = true;
+            this.radGoogleExistingShape.CheckedChanged += new System.EventHandler(this.radGoogleShape_CheckedChanged);
             // 
             // frmExportGoogle
             // 
@@ -393,8 +394,8 @@ namespace ZALRERIX.GPS
 
             // Parsed with the invariant culture, so '.' is the decimal separator on any system
             // locale. The sign is flipped before the values reach the writers.
-            lDeltaY = Convert.ToDouble(txtNS.Text, CultureInfo.InvariantCulture) * -1;
-            lDeltaX = Convert.ToDouble(txtEW.Text, CultureInfo.InvariantCulture) * -1;
+            lDeltaY = ParseOffset(txtNS.Text) * -1;
+            lDeltaX = ParseOffset(txtEW.Text) * -1;
             
             Cursor.Current = Cursors.WaitCursor;
 
@@ -505,8 +506,8 @@ namespace ZALRERIX.GPS
         }
 
         /// <summary>
-        /// Boundaries cannot be batched, because the batch loop only writes path polygon or path
-        /// point files.
+        /// Boundaries and existing shapes cannot be batched, because the batch loop only writes
+        /// path polygon or path point files.
         /// </summary>
         private void radGoogleShape_CheckedChanged(object sender, System.EventArgs e)
         {
@@ -516,7 +517,7 @@ namespace ZALRERIX.GPS
                 this.btnBatch.Enabled = false;
             }
             else
-                this.btnBatch.Enabled = true;
+                this.btnBatch.Enabled = !radGoogleExistingShape.Checked;
         }
 
         /// <summary>
@@ -556,6 +557,14 @@ namespace ZALRERIX.GPS
             return;
         }
 
+        private static double ParseOffset(string text)
+        {
+            string t = text.Trim().Replace(',', '.');
+            if (t.Length == 0)
+                return 0.0;
+            return Convert.ToDouble(t, CultureInfo.InvariantCulture);
+        }
+
         /// <summary>
         /// Each chosen log is loaded into the main form and written as a same-named .kmz in the
         /// chosen folder. The type and offsets group boxes are hidden so the progress log can take
@@ -581,9 +590,10 @@ namespace ZALRERIX.GPS
                 DialogResult dr = folderBrowserDialog1.ShowDialog();
                 if (dr == DialogResult.OK)
                 {
-                    // OK is disabled and Cancel hidden while the loop runs, because DoEvents below
+                    // OK and Batch are disabled and Cancel hidden while the loop runs, because DoEvents below
                     // lets clicks through.
                     btnOK.Enabled = false;
+                    btnBatch.Enabled = false;
                     batchprocess = true;
                     btnCancel.Visible = false;
                     string foldername = folderBrowserDialog1.SelectedPath;
@@ -592,8 +602,8 @@ namespace ZALRERIX.GPS
                     {
                         // Lets the log text repaint between files.
                         Application.DoEvents();
-                        double lDeltaY = Convert.ToDouble(txtNS.Text, CultureInfo.InvariantCulture) * -1;
-                        double lDeltaX = Convert.ToDouble(txtEW.Text, CultureInfo.InvariantCulture) * -1;
+                        double lDeltaY = ParseOffset(txtNS.Text) * -1;
+                        double lDeltaX = ParseOffset(txtEW.Text) * -1;
                         
                         Cursor.Current = Cursors.WaitCursor;
                         int position1 = currentfile.LastIndexOf(".");
@@ -638,6 +648,7 @@ namespace ZALRERIX.GPS
                     // Leaves the main form with no loaded data after the run.
                     pmainform.clear();
                     btnOK.Enabled = true;
+                    btnBatch.Enabled = true;
                     Cursor.Current = Cursors.Default;
                 }
             }
