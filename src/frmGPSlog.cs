@@ -48,6 +48,8 @@ namespace ZALRERIX.GPS
 				}
 
 				data = srgps_logfile.ReadLine();
+				if (data == null)
+					return;
 				lineno++;
 				setlabel(data);
 				// One blank line is passed over; the line read in its place is sent but neither
@@ -60,11 +62,12 @@ namespace ZALRERIX.GPS
 					{
 						pmainform.port_OnRead(data);
 					}
-					// A one-character entry is ignored and the previous interval kept;
-					// Convert.ToInt16 throws on text that is not a number within 32767.
-					if (txtTimer.Text.Length>1)
+					// A one-character entry, and text that is not a number from 1 to 32767, is
+					// ignored and the previous interval kept.
+					short interval;
+					if (txtTimer.Text.Length>1 && short.TryParse(txtTimer.Text, out interval) && interval > 0)
 					{
-						timer1.Interval = (int) Convert.ToInt16(txtTimer.Text);
+						timer1.Interval = interval;
 					}
 					timer1.Enabled = true;
 				}
@@ -113,6 +116,8 @@ namespace ZALRERIX.GPS
 			string data;
 
 			data = srgps_logfile.ReadLine();
+			if (data == null)
+				return;
 			lineno++;
 
 			pmainform.port_OnRead(data);
@@ -166,7 +171,9 @@ namespace ZALRERIX.GPS
 			data = srgps_logfile.ReadLine();
 
 			pmainform.port_OnRead(data);
-			timer1.Interval = (int) Convert.ToInt16(txtTimer.Text);
+			short interval;
+			if (short.TryParse(txtTimer.Text, out interval) && interval > 0)
+				timer1.Interval = (int) interval;
 			timer1.Enabled = true;
 			btnReadTimer.Text = "Stop";
 		}
