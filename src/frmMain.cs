@@ -116,9 +116,12 @@ namespace ZALRERIX.GPS
             }
             catch (Exception err)
             {
-                // Any exception drops the rest of this read but leaves the buffers and flags as
-                // they were.
+                // Any exception drops the rest of this read and clears the line buffer and
+                // flags so the next line begins empty.
                 error.log("ProcessControllerData3" + err.Message + err.StackTrace);
+                ControllerMsg.Length = 0;
+                ControllerSequenceStart = false;
+                ControllerSequenceEnd = false;
             }
         }
 
