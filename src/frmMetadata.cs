@@ -690,6 +690,11 @@ namespace ZALRERIX.GPS
                             {
                                 tagName = r.Name;
                             }
+                            // Each Address element holds one entry, empty until its text is read.
+                            if (tagName == "metadata/Customer/Address")
+                            {
+                                mAddress.Add("");
+                            }
                             // Attributes are passed over; only element text is used.
                             while (r.MoveToNextAttribute()) // Read the attributes.
                             {
@@ -911,16 +916,15 @@ namespace ZALRERIX.GPS
                                 }
                                 if (r.Value == metadata.lastmetadata.Customer)
                                 {
-                                    cmbCustomer.SelectedIndex = cmbCustomer.Items.Count - 1;
+                                    cmbCustomer.SelectedIndex = cmbCustomer.Items.IndexOf(r.Value);
                                 }
                             }
-                            // Addresses are paired with customers only by position. An element
-                            // written as <Address></Address> yields no Text node and adds nothing
-                            // here, so every later address shifts down one index relative to its
-                            // customer.
+                            // Addresses are paired with customers only by position. The entry
+                            // added when the Address element opened takes its text here, so an
+                            // element written as <Address></Address> keeps an empty entry.
                             if (tagName == "metadata/Customer/Address")
                             {
-                                mAddress.Add(r.Value);
+                                mAddress[mAddress.Count - 1] = r.Value;
                             }
                             if (tagName == "metadata/TargetDensity/Name")
                             {
@@ -1038,15 +1042,15 @@ namespace ZALRERIX.GPS
                     cmbTarget.Items.Add(metadata.lastmetadata.Target);
                     cmbTarget.SelectedIndex = cmbTarget.Items.Count - 1;
                 }
-                // A saved customer not in the file is appended. Its address is added to mAddress
-                // only when non-empty.
+                // A saved customer not in the file is appended, with its address, also an empty
+                // one, so addresses stay paired with customers.
                 if (cmbCustomer.SelectedIndex == -1 && metadata.lastmetadata.Customer.Length > 0)
                 {
                     cmbCustomer.Items.Add(metadata.lastmetadata.Customer);
                     cmbCustomer.SelectedIndex = cmbCustomer.Items.Count - 1;
+                    mAddress.Add(metadata.lastmetadata.Address);
                     if (metadata.lastmetadata.Address.Length > 0)
                     {
-                        mAddress.Add(metadata.lastmetadata.Address);
                         txtAddress.Text = metadata.lastmetadata.Address;
                     }
                 }
