@@ -537,6 +537,7 @@ namespace ZALRERIX.GPS
             if(openFileDialog1.ShowDialog()==DialogResult.OK)
             {
                 txtFilename.Text = openFileDialog1.FileName;
+                allfiles[0] = openFileDialog1.FileName;
                 FillFieldNames(txtFilename.Text);
                 if(chkPrescription.Checked) {
                     for(int i=0;i<cmbFieldnames.Items.Count;i++) {
@@ -589,6 +590,7 @@ namespace ZALRERIX.GPS
                         cmbFieldnames.SelectedIndex=cmbFieldnames.Items.Count-1;
                     }
                 }
+                MapTools.ShapeLib.DBFClose(hDBFHandle);
                 cmbFieldnames.Enabled=true;
                 }
             else {
@@ -602,8 +604,12 @@ namespace ZALRERIX.GPS
 
         private void btnRead_Click(object sender, System.EventArgs e)
         {
-            // Shapes are cleared before the zone is parsed, so a failed parse still leaves them
-            // cleared.
+            // Shapes are cleared only after the zone text has been checked.
+            short parsedzone;
+            if(!radWGS84.Checked && !Int16.TryParse(txtZone.Text, out parsedzone)) {
+                MessageBox.Show(this, txtZone.Text + " " + Setup.Getrmstring("invalidzone", " is an invalid zone"), Setup.Getrmstring("Error","Error"));
+                return;
+            }
             if(chkClearShape.Checked) {
                 Draw2D.DrawShapes.Clear();
                 Draw2D.DrawShapePoints.Clear();
@@ -612,7 +618,7 @@ namespace ZALRERIX.GPS
             bool southhemi = false;
             Setup.LastShapeType = "WGS84";
             if(!radWGS84.Checked) {
-                // The zone text must be a whole number or Convert throws. The key filter still
+                // The zone text was checked above as a whole number. The key filter still
                 // lets '.' and ',' through.
                 zone = Convert.ToInt16(txtZone.Text);
                 // The check is case-sensitive, so any text other than exactly "N" counts as
