@@ -700,7 +700,8 @@ namespace ZALRERIX.GPS
                         RadioButtones[0].Focus();
                 }
                 // Sizes are shown in inches, or in centimetres when unitpref is 1: 20 inch becomes
-                // 50.8 and prints as "51 cm". Only six size fields are read, in cases 0 to 5.
+                // 50.8 and prints as "51 cm". Eight size fields are read, in cases 0 to 7; later
+                // labels show 0. The MAIN label is not given a size.
                 if (microtrak)
                 {
                     this.Text = MicroTrak.data;
@@ -708,9 +709,10 @@ namespace ZALRERIX.GPS
                     {
                         double bsize = 0.0;
                         Int16 uk = 0;
-                        for (int i3 = 0; i3 < BoomLabels.Count; i3++)
+                        int firstboomlabel = equipment.tempequip.wiredmain == 1 ? 1 : 0;
+                        for (int i3 = firstboomlabel; i3 < BoomLabels.Count; i3++)
                         {
-                            switch (i3)
+                            switch (i3 - firstboomlabel)
                             {
                                 case 0: { bsize = MicroTrak.boom1size; break; }
                                 case 1: { bsize = MicroTrak.boom2size; break; }
@@ -718,6 +720,9 @@ namespace ZALRERIX.GPS
                                 case 3: { bsize = MicroTrak.boom4size; break; }
                                 case 4: { bsize = MicroTrak.boom5size; break; }
                                 case 5: { bsize = MicroTrak.boom6size; break; }
+                                case 6: { bsize = MicroTrak.boom7size; break; }
+                                case 7: { bsize = MicroTrak.boom8size; break; }
+                                default: { bsize = 0.0; break; }
                             }
                             string inch = " inch";
                             if (Setup.unitpref == 1)
