@@ -502,6 +502,11 @@ namespace ZALRERIX.GPS
                 grpYieldMoisture.Left=10;
                 grpYieldMoisture.Top=10;
                 lblWorkpos.Text="Workpos";
+                lblFan.Text="Fan speed";
+                lblFan.Visible=true;
+                txtSerialno.Visible=true;
+                label1.Visible=true;
+                txtReelSpeed.Visible=true;
 
                 txtWorkPos2.Visible=true;
                
