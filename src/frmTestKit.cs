@@ -389,7 +389,7 @@ namespace ZALRERIX.GPS
                 }
             }
 
-            if (pdevice == "KTA223BT")
+            else if (pdevice == "KTA223BT")
             {
                 grpAutoCal.Visible = false;
                 s = equipment.Kit108Data;
@@ -407,8 +407,8 @@ namespace ZALRERIX.GPS
             else
             {
 
-            // The else pairs only with the KTA223BT test, so this block runs on every tick for
-            // Kit-108 as well as for AUTO-CALII.
+            // This block runs on every tick for AUTO-CALII and for any device other than
+            // Kit-108 or KTA223BT.
             byte typeONOFF = 0;
             byte setONOFFWidth = 0;
             byte setONOFFBoom = 0;
@@ -557,7 +557,7 @@ namespace ZALRERIX.GPS
             // setIOstatus reads whatever Kit108Input holds at this moment, which may predate the
             // reply to this "I0" request. timer1 refreshes the labels for Kit-108 every 500 ms.
             pmainform.serialPortSEND1lastcommand = "I0\r\n";
-            if (pmainform.serialPortSEND1 != null)
+            if (pmainform.serialPortSEND1 != null && pmainform.serialPortSEND1.IsOpen)
             {
                 pmainform.serialPortSEND1.Write("I0\r\n");
                 setIOstatus();
