@@ -408,7 +408,7 @@ namespace ZALRERIX.GPS
           // is converted.
           if (txtLat.Text.Length > 0)
           {
-            double dlat = Convert.ToDouble(txtLat.Text, CultureInfo.InvariantCulture);
+            double dlat = Convert.ToDouble(txtLat.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             string tlat = "";
             string tlatmin = "";
             string tlatsec = "";
@@ -426,7 +426,7 @@ namespace ZALRERIX.GPS
               cmbNS.SelectedIndex = 1;
 
             // lon
-            dlat = Convert.ToDouble(txtLon.Text, CultureInfo.InvariantCulture);
+            dlat = Convert.ToDouble(txtLon.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             // The latitude strings have already been copied out, so the same ref variables are
             // reused for longitude.
             string convertstring2 = JHGPS.convertGPSDecimaltoDegMinSec(dlat, JHGPS.CoordinateType.longitude, ref tlat, ref tlatmin, ref tlatsec, ref tns);
@@ -527,8 +527,8 @@ namespace ZALRERIX.GPS
           }
           else // load in degrees
           {
-            dlat = Convert.ToDouble(txtLat.Text, CultureInfo.InvariantCulture);
-            dlon = Convert.ToDouble(txtLon.Text, CultureInfo.InvariantCulture);
+            dlat = Convert.ToDouble(txtLat.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+            dlon = Convert.ToDouble(txtLon.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
 
           }
           // Both coordinates must be inside the inclusive ranges -90..90 and -180..180, and an
