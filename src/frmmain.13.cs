@@ -460,19 +460,18 @@ namespace ZALRERIX.GPS
                 if ((mequip.device == 17 || mequip.device == 18) && equipment.disableEquipReading == 0)  //CombineM
                 {
                     // The input byte is inverted first. The 12 V polarity flags then invert it
-                    // again when needed. With a wired main, only bit 0 survives, and inverting it
-                    // for mainonat12Volt sets all upper bits, so every section reads as on.
+                    // again when needed. With a wired main, only bit 0 survives, and for
+                    // mainonat12Volt a main that is on sets all bits, so every section reads as on.
                     boom18 = (byte)(~equipment.EIBTboom18);
                     if (mequip.wiredmain == 1)  //Master is actually ON so set all booms as on
                     {
                         boom18 = (byte)(boom18 & 0x01);
-                        if (mequip.mainonat12Volt == 1) boom18 = (byte)(~boom18); ;
+                        if (mequip.mainonat12Volt == 1) boom18 = (byte)(boom18 == 0 ? 0xff : 0); ;
                     }
                     else
                     {
                         if (mequip.boomonat12Volt == 1) boom18 = (byte)(~boom18); ;
                     }
-                    if (boom18 > 0) iEquip = 1;
                     if (mequip.nobooms == 1) boom18 = (byte)(boom18 & 0x01);
                     if (mequip.nobooms == 2) boom18 = (byte)(boom18 & 0x03);
                     if (mequip.nobooms == 3) boom18 = (byte)(boom18 & 0x07);
@@ -481,6 +480,7 @@ namespace ZALRERIX.GPS
                     if (mequip.nobooms == 6) boom18 = (byte)(boom18 & 0x3f);
                     if (mequip.nobooms == 7) boom18 = (byte)(boom18 & 0x7f);
                     if (mequip.nobooms == 8) boom18 = (byte)(boom18 & 0xff);
+                    if (boom18 > 0) iEquip = 1;
                 }
                 if ((mequip.device == 2 || mequip.device == 20) && equipment.disableEquipReading == 0)  //raven
                 {
