@@ -138,11 +138,11 @@ namespace ZALRERIX.GPS
                         {
                             // Converts the ha/h figure into ac/h (1 ha = 247.105381467/100 ac
                             // after the later scaling is skipped); with the nb-NO culture it is
-                            // scaled by a further 10.
+                            // turned into decares (1 daa = 0.2471 ac).
                             perfo = perfo * 247.105381467;
                             if (Setup.strCulture == "nb-NO")  
                             {
-                                perfo = perfo * 10;
+                                perfo = perfo / 0.2471;
                             }
                         }
                         else
@@ -472,7 +472,7 @@ namespace ZALRERIX.GPS
                                     {
                                         string field2 = Setup.logspath + "\\" + equipment.selfield.name;
                                         DateTime datez = File.GetLastWriteTime(zip1);
-                                        String zip2 = @field2 + " -" + datez.ToLongDateString() + "-" + DateTime.Now.Millisecond.ToString().Trim() + ".logz";
+                                        String zip2 = @field2 + " -" + datez.ToLongDateString() + "-" + ((long)DateTime.Now.TimeOfDay.TotalMilliseconds).ToString().Trim() + ".logz";
                                         try
                                         {
                                             File.Copy(zip1, zip2, true);
