@@ -545,10 +545,12 @@ namespace ZALRERIX.GPS
 
         private void btnGPSNext_Click(object sender, EventArgs e)
         {
+            if (srgps_logfile == null) return;
             String line = srgps_logfile.ReadLine();
             // A single empty line is skipped before the line is passed on. A second empty line in
             // a row is still passed on.
-            if (line.Length == 0) line = srgps_logfile.ReadLine();
+            if (line != null && line.Length == 0) line = srgps_logfile.ReadLine();
+            if (line == null) return;
             port_OnRead(line);
         }
 
@@ -714,7 +716,7 @@ namespace ZALRERIX.GPS
             String filename = equipment.selfield.name;
             // When the field has no name, the selected combo entry is used instead. This needs a
             // selection.
-            if (filename.Length == 0) filename = (String)cmbField1.Items[cmbField1.SelectedIndex];
+            if (filename.Length == 0 && cmbField1.SelectedIndex > -1) filename = (String)cmbField1.Items[cmbField1.SelectedIndex];
             saveFileDialog1.DefaultExt = "jpg";
             saveFileDialog1.Filter = "jpg files (*.jpg)|*.jpg";
             saveFileDialog1.FileName = filename;
@@ -735,7 +737,7 @@ namespace ZALRERIX.GPS
             if (Draw2D.DrawGPSpoint.Count>0)
             {
                 String filename = equipment.selfield.name;
-                if (filename.Length == 0) filename = (String)cmbField1.Items[cmbField1.SelectedIndex];
+                if (filename.Length == 0 && cmbField1.SelectedIndex > -1) filename = (String)cmbField1.Items[cmbField1.SelectedIndex];
                 saveFileDialog1.DefaultExt = "kmz";
                 saveFileDialog1.Filter = "kmz files (*.kmz)|*.kmz|kml files (*.kml)|*.kml";
                 saveFileDialog1.FileName = filename;
