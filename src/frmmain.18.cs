@@ -287,13 +287,20 @@ namespace ZALRERIX.GPS
                 }
                 else
                 {
-                    // In the other mode the box is overwritten with "600 g/l" before it is read.
-                    // So this branch always yields 600, because the number is cut one character
-                    // before "g", which drops the space.
-                    CMtxtWeight.Text = "600 g/l";
+                    // In the other mode an empty box is filled with "600 g/l" before it is read.
+                    // The number is read up to "g"; a space before it is allowed.
+                    if (CMtxtWeight.Text.Length == 0)
+                        CMtxtWeight.Text = "600 g/l";
                     iindex = CMtxtWeight.Text.IndexOf("g");
-                    if (iindex > 0)
-                        weight = Convert.ToDouble(CMtxtWeight.Text.Substring(0, iindex - 1));
+                    try
+                    {
+                        if (iindex > 0)
+                            weight = Convert.ToDouble(CMtxtWeight.Text.Substring(0, iindex));
+                    }
+                    catch
+                    {
+
+                    }
                 }
                 gpspoint gps = new gpspoint();
                 for (int i = 0; i < Draw2D.DrawGPSpoint.Count; i++)
@@ -432,10 +439,9 @@ namespace ZALRERIX.GPS
         {
             try
             {
-                // When the selected field has no name, the combo entry is used instead. That needs
-                // a selected index; -1 throws and is only logged.
+                // When the selected field has no name, the selected combo entry is used instead.
                 string filename = equipment.selfield.name;
-                if (filename.Length == 0)
+                if (filename.Length == 0 && cmbField1.SelectedIndex > -1)
                     filename = (string)cmbField1.Items[cmbField1.SelectedIndex];
 
 
@@ -756,10 +762,10 @@ namespace ZALRERIX.GPS
         }
         private void displaysize(string ssize)
         {
-            // The value is parsed with the invariant culture because Tag.ToString() uses the
-            // current culture. In a comma-decimal culture, "0,5" would then parse as 5, not 0.5.
+            // The value is parsed with the current culture because Tag.ToString() uses the
+            // current culture. In a comma-decimal culture, "0,5" then parses as 0.5.
             // Example: 0.5 gives 5.0', or 1.5 m in metric mode.
-            double dbl = 10 * Convert.ToDouble(ssize, CultureInfo.InvariantCulture);
+            double dbl = 10 * Convert.ToDouble(ssize, CultureInfo.CurrentCulture);
             string sm = "'";
             if (Setup.squares == 1)
             {
