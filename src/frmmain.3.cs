@@ -45,10 +45,10 @@ namespace ZALRERIX.GPS
                     // it is taken as unset and the PC clock is used.
                     if (JHGPS.pvt_datetime.Year > 2004)
                         dt = JHGPS.pvt_datetime;
-                    // Backup name carries the long date and the current millisecond, so a backup
+                    // Backup name carries the long date and the current millisecond of the day, so a backup
                     // taken in the same millisecond of the same day overwrites the earlier one
                     // (Copy is called with overwrite true).
-                    String newfilename = filename + " -" + dt.ToLongDateString() + "-W" + dt.Millisecond.ToString().Trim() + ".log";
+                    String newfilename = filename + " -" + dt.ToLongDateString() + "-W" + ((long)dt.TimeOfDay.TotalMilliseconds).ToString().Trim() + ".log";
 
                     error.log("writeposdata File.Copy" + filename + "," + newfilename);
                     System.IO.File.Copy(filename, newfilename, true);
@@ -64,7 +64,7 @@ namespace ZALRERIX.GPS
                     // Slot 0 is the local track; slots 1..n map to network.ngps[0..n-1].
                     int networkarraysize = 1;
                     if (addnetworkdata)
-                        networkarraysize = network.ngps.Length;
+                        networkarraysize = network.ngps.Length + 1;
 
                     gpspoint mgps = new gpspoint(0d, 0d);
                     gpspoint LastmGps = new gpspoint(0d, 0d);
