@@ -1446,7 +1446,7 @@ namespace ZALRERIX.GPS
                                             }                                        
                                             else
                                             {
-                                                Draw2D.AcresinArea = equipment.selfield.area;
+                                                Draw2D.AcresinArea = equipment.selfieldindex != -1 ? equipment.selfield.area : ac;
                                             }
                                             if (Draw2D.AcresinArea == 0)
                                             {
