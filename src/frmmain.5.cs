@@ -209,7 +209,7 @@ namespace ZALRERIX.GPS
                         altitude = (float)Convert.ToDouble(line.Substring(start, sep - start), inv);
                     }
                     start = sep + 1;
-                    sep = line.IndexOf(";", start + 1);
+                    sep = line.IndexOf(";", start);
                     len = sep - start;
                     // An empty date field keeps the previous dateText, so the point inherits the
                     // last time read.
@@ -223,7 +223,7 @@ namespace ZALRERIX.GPS
                         {
                             // The day/month swap is decided by the first date that fails. After
                             // that, every date is reordered from dd/MM to MM/dd before parsing.
-                            if (swapDayMonth)
+                            if (swapDayMonth && len > 0 && dateText.Length > 10)
                             {
                                 dateText = dateText.Substring(3, 2) + "/" + dateText.Substring(0, 2) + "/" + dateText.Substring(6);
                             }
@@ -282,7 +282,7 @@ namespace ZALRERIX.GPS
                         if (!stopParsing)
                         {
                             start = sep + 1;
-                            sep = line.IndexOf(";", start + 1);
+                            sep = line.IndexOf(";", start);
                             len = sep - start;
                             if (len > 0)
                             {
