@@ -550,8 +550,8 @@ namespace ZALRERIX.GPS
                                             // Once a file has been found to be day-first, every
                                             // date is turned into month-first before parsing. For
                                             // example, "13/05/2010 08:00:00" becomes "05/13/2010
-                                            // 08:00:00".
-                                            if (swapdaymonth)
+                                            // 08:00:00". A time-only text keeps its order.
+                                            if (swapdaymonth && datetext.Length > 12)
                                             {
                                                 string firstpart = datetext.Substring(0, 2);
                                                 string secondpart = datetext.Substring(3, 2);
@@ -672,6 +672,12 @@ namespace ZALRERIX.GPS
                                                 string secondpart = datetext.Substring(3, 2);
                                                 datetext = string.Concat(new string[] { secondpart, "/", firstpart, "/", datetext.Substring(6) });
                                                 dtime = Convert.ToDateTime(datetext, CultureInfo.InvariantCulture);
+                                                year = dtime.Year;
+                                                month = dtime.Month;
+                                                day = dtime.Day;
+                                                hour = dtime.Hour;
+                                                minute = dtime.Minute;
+                                                second = dtime.Second;
                                                 swapdaymonth = true;
                                             }
                                             catch (Exception exswap)
