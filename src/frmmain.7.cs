@@ -528,9 +528,9 @@ namespace ZALRERIX.GPS
 			{
 				if (ex.Message.IndexOf("is denied") > 0)
 				{
-					// PortName is read from serialPortKEYBOARD here. If the exception came before
-					// that object was created, this line would itself throw inside the catch.
-					this.checkforSerialPortConflict("KEYBOARD", this.serialPortKEYBOARD.PortName, "Keyboard");
+					// The port name is built from comport here, so it is available even if the
+					// exception came before serialPortKEYBOARD was created.
+					this.checkforSerialPortConflict("KEYBOARD", "COM" + comport, "Keyboard");
 				}
 				result = -1;
 				this.pnlStatus.Visible = false;
@@ -655,7 +655,7 @@ namespace ZALRERIX.GPS
 				// denied" also triggers the conflict check.
 				if (ex.Message.IndexOf("is denied") > -1)
 				{
-					this.checkforSerialPortConflict("AUTO", this.serialPortAutosteer.PortName, "Out1");
+					this.checkforSerialPortConflict("AUTO", "COM" + comport, "Out1");
 					text = "Please restart Windows! (Access was denied)";
 				}
 				if (ex.Message.IndexOf("The system cannot find the file") > -1)
