@@ -449,11 +449,10 @@ namespace ZALRERIX.GPS
                             // Any previous TCP client is closed and unhooked before a new one is
                             // created, so the old client's read handler cannot keep feeding data.
                             if (tcpipGPS != null)
-                                if (tcpipGPS.Connected)
-                                {
-                                    tcpipGPS.CloseClient();
-                                    tcpipGPS.OnRead -= tcpipGPS_OnRead;
-                                }
+                            {
+                                tcpipGPS.OnRead -= tcpipGPS_OnRead;
+                                tcpipGPS.CloseClient();
+                            }
                             tcpipGPS = null;
                             tcpipGPS = new tcpip();
                             tcpipGPS.OnRead += new EventHandler<TcpIpDataReceivedEventArgs>(tcpipGPS_OnRead);
