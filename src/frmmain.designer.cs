@@ -376,6 +376,7 @@ namespace ZALRERIX.GPS
                 else
                 {
                     lblWeather.Visible = false;
+                    lblWeather.Text = "";
                 }
                 if (Setup.DisplayTemperature == 1)
                 {
