@@ -194,7 +194,7 @@ namespace ZALRERIX.GPS
                                                       {
                                                         error.glog("  xnactl.clearNetdata()", network.netlogfile);
                                                       }
-                                                      xnactl.clearNetdata();
+                                                      xnactl.Invoke((MethodInvoker)delegate { xnactl.clearNetdata(); });
                                                       NextFreeNetworkNo = 0;
                                                       return;
                                                     }
@@ -387,11 +387,12 @@ namespace ZALRERIX.GPS
                                    if (xnactl.homelat == 53.474133)
                                    {
                                        gpspoint gp = ((gpspoint)network.ngps[npos].gpsarray[network.ngps[npos].gpsarray.Count - 1]);
-                                       xnactl.sethomelatlon(gp.latitude, gp.longitude, gp.altitude, false);
+                                       xnactl.Invoke((MethodInvoker)delegate { xnactl.sethomelatlon(gp.latitude, gp.longitude, gp.altitude, false); });
                                    }
                                   // Sends only the points added since aoffset to the map. aoffset
                                   // then moves to the last index, so each point is drawn once.
-                                  xnactl.updateBATCHNetcontent(npos, (int)network.ngps[npos].aoffset, network.ngps[npos].gpsarray.Count - 1, bLogToFile);
+                                  int from = (int)network.ngps[npos].aoffset, to = network.ngps[npos].gpsarray.Count - 1;
+                                  xnactl.Invoke((MethodInvoker)delegate { xnactl.updateBATCHNetcontent(npos, from, to, bLogToFile); });
                                   network.ngps[npos].aoffset = network.ngps[npos].gpsarray.Count -1;
                                }
                             }
@@ -405,8 +406,11 @@ namespace ZALRERIX.GPS
              if (somethingplotted)
              {
                  // Redraws once after all folders are done, not once for each file.
-                 xnactl.MaptoVideocard(false);
-                 xnactl.Invalidate(); // Tell video engine to redraw
+                 xnactl.Invoke((MethodInvoker)delegate
+                 {
+                    xnactl.MaptoVideocard(false);
+                    xnactl.Invalidate(); // Tell video engine to redraw
+                 });
              }
           }
           catch (Exception w)
