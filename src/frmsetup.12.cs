@@ -410,7 +410,7 @@ namespace ZALRERIX.GPS
                         cmbDeviceEquip.Enabled = false;
                         Setup.comportEquip = -99;
                     }
-                    if (sel.IndexOf("Bluetooth") > -1) Setup.comport = -10;
+                    if (sel.IndexOf("Bluetooth") > -1) Setup.comportEquip = -10;
                     // A stored name shorter than 2 characters counts as no Bluetooth device set.
                     if (Setup.BTGPSAddressNameEquip.Length < 2)
                     {
