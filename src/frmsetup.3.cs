@@ -601,10 +601,18 @@ namespace ZALRERIX.GPS
 				// Equipment and entries are saved before the main form refreshes, so the UI reads
 				// the new values.
 				saveequipfields();
-				saveentries();
-				autosteer.Steeraxle = Convert.ToDouble(txtSteerAxle.Text);
-				autosteer.MaxAngle = Convert.ToDouble(txtMaxAngle.Text);
-				autosteer.ZeroOffset = Convert.ToDouble(txtZeroOffset.Text);
+				try {
+					saveentries();
+				} catch (Exception ex) {
+					error.log(ex.ToString() + "\n" + ex.StackTrace);
+				}
+				try {
+					autosteer.Steeraxle = Convert.ToDouble(txtSteerAxle.Text);
+					autosteer.MaxAngle = Convert.ToDouble(txtMaxAngle.Text);
+					autosteer.ZeroOffset = Convert.ToDouble(txtZeroOffset.Text);
+				} catch (Exception ex) {
+					error.log(ex.ToString() + "\n" + ex.StackTrace);
+				}
 				pmainform.UpdateUI();
 				aequipment.Clear();
 				for (int i = 0; i < lstEquipment.Items.Count; i++) {
@@ -618,11 +626,15 @@ namespace ZALRERIX.GPS
 				}
 				Setup.writefields(equipment.allfields);
 				pmainform.updatecmbfield();
-				Setup.touchwidthinpercent = Convert.ToInt16(txttouchpercent.Text);
-				int a = Convert.ToInt16(txtArrowPixel.Text);
-				// Arrow sizes of 100 or more fall back to 30 pixels.
-				if (a < 100)
-					Setup.arrowsizeinpixel = a; else Setup.arrowsizeinpixel = 30;
+				try {
+					Setup.touchwidthinpercent = Convert.ToInt16(txttouchpercent.Text);
+					int a = Convert.ToInt16(txtArrowPixel.Text);
+					// Arrow sizes of 100 or more fall back to 30 pixels.
+					if (a < 100)
+						Setup.arrowsizeinpixel = a; else Setup.arrowsizeinpixel = 30;
+				} catch (Exception ex) {
+					error.log(ex.ToString() + "\n" + ex.StackTrace);
+				}
 				//Save settings
 				
 				pmainform.SaveApplicationSettings(false);
@@ -646,9 +658,9 @@ namespace ZALRERIX.GPS
 				Setup.Nudgedistance = Convert.ToDouble(txtNudge.Text) / 100;
 			} else {
 				double centimeter = Convert.ToDouble(txtnavbarsteps.Text);
-				Setup.navbarsteps = centimeter / 25.4;
+				Setup.navbarsteps = centimeter * 0.0254;
 				centimeter = Convert.ToDouble(txtNudge.Text);
-				Setup.Nudgedistance = centimeter / 25.4;
+				Setup.Nudgedistance = centimeter * 0.0254;
 			}
 			if (Setup.unitpref == 0) {
 				Setup.TiltHeight = Convert.ToDouble(txtTiltHeight.Text);
