@@ -30,11 +30,11 @@ namespace ZALRERIX.GPS
 			}
 			else
 			{
-				double tval = Setup.navbarsteps * 25.4;
+				double tval = Setup.navbarsteps / 0.0254;
 				txtnavbarsteps.Text = tval.ToString("0.00");
 				lblunit.Text = Setup.Getrmstring("inch","inch");
 				
-				tval = 25.4*Setup.Nudgedistance;
+				tval = Setup.Nudgedistance / 0.0254;
 				txtNudge.Text = tval.ToString("0.0");
 				lblunit2.Text = Setup.Getrmstring("inch","inch");
 				
