@@ -137,7 +137,9 @@ namespace ZALRERIX.GPS
 
         private void EFocusOver(object sender, EventArgs e)
         {
-            this.lstEquipment.Items[this.itemSelected] = (object)this.txtequipEdit.Text;
+            equipmentstruc item = (equipmentstruc)this.lstEquipment.Items[this.itemSelected];
+            item.name = this.txtequipEdit.Text;
+            this.lstEquipment.Items[this.itemSelected] = (object)item;
             this.txtequipEdit.Hide();
         }
 
@@ -434,7 +436,7 @@ namespace ZALRERIX.GPS
             if (Setup.device.CompareTo("i.Trek M7") == 0 || Setup.device.CompareTo("WS5012") == 0)
             {
                 Setup.baudrate = 38400;
-                this.cmbBaudrate.SelectedIndex = 7;
+                this.cmbBaudrate.SelectedIndex = 5;
                 Setup.autobaudrate = 0;
             }
             if (Setup.device.CompareTo("Garmin 18PC 5Hz") != 0)
