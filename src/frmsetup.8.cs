@@ -23,21 +23,21 @@ namespace ZALRERIX.GPS
 					string strout = "";
 					strout = SelectDevice(myequipstruc.device,true);
                     
-					// For HeliGPS, a write device of 1 or 9 maps to the second entry and 0 to the
-					// first. The range check below then sets the index again from deviceWrite, or
-					// to 0 when it is past the end of the list.
-					if(Setup.appname == "HeliGPS")
-					{
-                        if (myequipstruc.deviceWrite == 1 || myequipstruc.deviceWrite == 9) cmbInterfaceWrite.SelectedIndex = 1; 
-                        if (myequipstruc.deviceWrite == 0) cmbInterfaceWrite.SelectedIndex = 0;
-                    }
-
 					if(myequipstruc.deviceWrite < cmbInterfaceWrite.Items.Count)
 					{
 						((ComboBox)cmbInterfaceWrite).SelectedIndex = myequipstruc.deviceWrite;
 					}
 					else
 						((ComboBox)cmbInterfaceWrite).SelectedIndex = 0;
+
+					// For HeliGPS, a write device of 1 or 9 maps to the second entry and 0 to the
+					// first. This runs after the range check above, which sets the index from
+					// deviceWrite, or to 0 when it is past the end of the list.
+					if(Setup.appname == "HeliGPS")
+					{
+                        if (myequipstruc.deviceWrite == 1 || myequipstruc.deviceWrite == 9) cmbInterfaceWrite.SelectedIndex = 1; 
+                        if (myequipstruc.deviceWrite == 0) cmbInterfaceWrite.SelectedIndex = 0;
+                    }
 
 					double tmp;
 					double tem;
@@ -755,10 +755,11 @@ namespace ZALRERIX.GPS
 				try
 				{
 					tmpf = (fieldstruc)lstFields.Items[i];
-					// SortedList.Add throws on a duplicate name, and the empty catch then drops
-					// that field from the list. Items that are not fieldstruc are dropped the same
-					// way.
-					sl.Add(tmpf.name,tmpf);
+					// Fields that share a name are kept together under one key. Items that are not
+					// fieldstruc are dropped by the empty catch.
+					if(!sl.ContainsKey(tmpf.name))
+						sl.Add(tmpf.name,new ArrayList());
+					((ArrayList)sl[tmpf.name]).Add(tmpf);
 					if(i == index)
 						name = tmpf.name;
                    
@@ -771,11 +772,14 @@ namespace ZALRERIX.GPS
 			{
 				// SortedList orders its keys with the default comparer, so the order follows
 				// string comparison in the current culture.
-				tmpf = (fieldstruc)sl.GetByIndex(i);
-				lstFields.Items.Add(tmpf);
-				// With duplicates removed, a name matches at most one item.
-				if(tmpf.name == name)
-					lstFields.SelectedIndex = lstFields.Items.Count - 1;
+				foreach(object o in (ArrayList)sl.GetByIndex(i))
+				{
+					tmpf = (fieldstruc)o;
+					lstFields.Items.Add(tmpf);
+					// When several items share the name, the last of them is selected.
+					if(tmpf.name == name)
+						lstFields.SelectedIndex = lstFields.Items.Count - 1;
+				}
 				
 				
 			}
