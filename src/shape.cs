@@ -192,6 +192,7 @@ namespace ZALRERIX.GPS {
 							prevshape.LineColor = wtype.LineColor;
 							prevshape.LineThickness = wtype.Linethickness;
 							prevshape.DisplayFieldname= wtype.Displayfieldname;
+							Draw2D.DrawShapes[k] = prevshape;
 							notfound = false;
 						}
 
@@ -272,6 +273,7 @@ namespace ZALRERIX.GPS {
 							{
 							    //read LAT
 							    idx = 0;
+							    dataerror = false;
 							    int end = Buffer.IndexOf(",", idx);
 							    if (end > -1)
 								{
@@ -1049,6 +1051,12 @@ namespace ZALRERIX.GPS {
 								{
 									if (firsttime)
 									{
+										for (int ac=contentslist.Count-1;ac>=0;ac--)
+										{
+											buffer = (string)contentslist[ac];
+											error.writetogenlog (buffer);
+										}
+										contentslist.Clear();
 										contents=endPolyPlacemark(currentonoff, poly);
 										error.writetogenlog (contents);
 										string tnote="";
@@ -1876,6 +1884,22 @@ namespace ZALRERIX.GPS {
 							contents=endPolyPlacemark(currentonoff, false);
 							error.writetogenlog (contents);
 							polyopen=false;
+						}
+						if (firstbooms && bpoly.BPoly!=null && bpoly.BPoly.Length>0)
+						{
+							error.writetogenlog(bpoly.BPoly);
+							error.writetogenlog(bpoly.BBackPoly);
+							error.writetogenlog(endPolyPlacemark(bpoly.BLastOnOff, poly));
+						}
+						for (int c=0;c< screenboomlatlons.Count;c++)
+						{
+							boompoly=(Boompoly)screenboomlatlons[c];
+							if (boompoly.BPoly!=null && boompoly.BPoly.Length>0)
+							{
+								error.writetogenlog(boompoly.BPoly);
+								error.writetogenlog(boompoly.BBackPoly);
+								error.writetogenlog(endPolyPlacemark(boompoly.BLastOnOff, poly));
+							}
 						}
 
 						//added waypoints from path
@@ -3372,6 +3396,10 @@ namespace ZALRERIX.GPS {
 							{
 								key = reader.ReadElementContentAsString();
 							}
+							if (reader.Name == "Placemark" && reader.NodeType == System.Xml.XmlNodeType.Element)
+							{
+								pstyleURL = "";
+							}
 							if (reader.Name == "styleUrl")
 							{
 								pstyleURL = reader.ReadElementContentAsString();
@@ -3656,7 +3684,7 @@ namespace ZALRERIX.GPS {
 								// The placemark's styleUrl is resolved first through a StyleMap,
 								// then directly against a Style. Ids are compared without the
 								// leading '#'.
-								for ( int i=0; i < stylemaplist.Count; i++)
+								for ( int i=0; i < stylemaplist.Count && pstyleURL.Length>0; i++)
 								{
 									GoogleStyleMap mgoStyleMap = (GoogleStyleMap)stylemaplist[i];
 									string substr = pstyleURL.Substring(1); 
@@ -3678,7 +3706,7 @@ namespace ZALRERIX.GPS {
 										break;
 									}
 								}
-								if (!foundColor)
+								if (!foundColor && pstyleURL.Length>0)
 								{
 									for (int j=0; j < stylelist.Count; j++)
 									{
