@@ -315,7 +315,7 @@ namespace ZALRERIX.GPS
 
                 // One empty line is skipped. A second empty line in a row is ignored for this
                 // tick.
-                if (s.Length == 0) s = srgps_logfile.ReadLine();
+                if (s != null && s.Length == 0) s = srgps_logfile.ReadLine();
 
                 // The last line of the file is never replayed, because EndOfStream is already true
                 // after reading it.
@@ -520,7 +520,7 @@ namespace ZALRERIX.GPS
             drawgps.lonoffset = 0;
 
             // The colour index comes from pnColorSel.Tag, and the size from pnSizeSel.Tag, which
-            // is parsed with the invariant culture. A non-numeric tag throws.
+            // is parsed with the current culture that Tag.ToString() writes. A non-numeric tag throws.
             drawgps.color = System.Convert.ToByte(pnColorSel.Tag.ToString());
 
            
@@ -532,7 +532,7 @@ namespace ZALRERIX.GPS
             double lat3 = 0.0;
             double lon3 = 0.0;
             equipmentstruc hwequip = new equipmentstruc("Hand-Wand1", 5, 5, "Hand-wanding", 1, 1, 1, 1, 1, 1, 1, 1, 1, 1);
-            double dbl1 = System.Convert.ToDouble(pnSizeSel.Tag.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            double dbl1 = System.Convert.ToDouble(pnSizeSel.Tag.ToString(), System.Globalization.CultureInfo.CurrentCulture);
             // The wand width is 10 times the selected size, and equipsizeinmeter treats that value
             // as feet: size 1 gives 10 ft, or 3.048 m.
             hwequip.equipsize = (float)(10*dbl1);
