@@ -302,12 +302,11 @@ namespace ZALRERIX.GPS
                                         if (System.IO.File.Exists(readfname) == true)
                                         {
                                             // The archive name adds the file date and the current
-                                            // millisecond, e.g. "North -Monday, 3 June ...
-                                            // -417.logz", so repeated archives on one day rarely
-                                            // overwrite each other, though a collision is still
-                                            // overwritten because Copy is called with overwrite
-                                            // true.
-                                            string readfnameold = logspath + "\\" + equipment.selfield.name + " -" + filedate.ToLongDateString() + "-" + System.DateTime.Now.Millisecond.ToString().Trim();
+                                            // millisecond of the day, e.g. "North -Monday, 3 June ...
+                                            // -36000417.logz", so only an archive made in the same
+                                            // millisecond overwrites another, because Copy is called
+                                            // with overwrite true.
+                                            string readfnameold = logspath + "\\" + equipment.selfield.name + " -" + filedate.ToLongDateString() + "-" + ((long)System.DateTime.Now.TimeOfDay.TotalMilliseconds).ToString().Trim();
                                             if (islocallogz == true) readfnameold = readfnameold+".logz"; else readfnameold = readfnameold+".log";
                                             try
                                             {
@@ -336,7 +335,7 @@ namespace ZALRERIX.GPS
                                                     if (System.IO.File.Exists(readnfname) == true)
                                                     {
                                                         filedate = System.IO.File.GetLastWriteTime(readnfname);
-                                                        readfnameold = logspath + "\\" + equipment.selfield.name + " -" + filedate.ToLongDateString() + "-" + System.DateTime.Now.Millisecond.ToString().Trim();
+                                                        readfnameold = logspath + "\\" + equipment.selfield.name + " -" + filedate.ToLongDateString() + "-" + ((long)System.DateTime.Now.TimeOfDay.TotalMilliseconds).ToString().Trim();
                                                         readfnameold += readnfname.Substring(inl);
                                                         try
                                                         {
