@@ -120,6 +120,20 @@ namespace ZALRERIX.GPS.Tests
             Assert.Contains(read, p => Math.Abs(p.dlon - 5.00044) < 1e-9 && Math.Abs(p.dlat - 52.0) < 1e-9);
         }
 
+        // A track that ends with the implement still on ends its worked polygon with the last fix.
+        [Fact]
+        public void TrackEndingWithTheImplementOnExportsItsWorkedPolygon()
+        {
+            Draw2D.DrawEquipment.Clear();
+            Draw2D.DrawEquipment.Add(new equipmentstruc("Sprayer", 30f, 30f, "Spraying", 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f));
+            equipment.PanelBoom18 = 255;
+            Field<ToolStripItem>(form, "toolStripStatusONOFF").Text = Setup.Getrmstring("ON", "ON");
+            Track(12);
+            string kml = Path.Combine(dir, "track.kml");
+            shape.createKMLPathPolygon2(kml, "track", true, 0, 0, false);
+            Assert.Contains("<Polygon>", File.ReadAllText(kml));
+        }
+
         // The save dialog under Mono answers a rooted path (/tmp/.../Notes<field>.txt): the notes are written to that file.
         [Fact]
         public void NotesExportedToTheRootedPathTheDialogAnswers()
@@ -225,6 +239,35 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal("north corner", settings.Tables[0].Rows[0]["Notes"]);
         }
 
+        // A record as the log's <METADATA> block holds it: the date between the water source and the weather station is passed over.
+        [Fact]
+        public void MetadataRecordIsReadBackWithItsWeatherStationAndGust()
+        {
+            MetadataManual md = new MetadataManual("");
+            md.Watersource = "well";
+            md.Weatherstation = "Davis";
+            md.WindGust = "12";
+            byte[] record = System.Text.Encoding.UTF8.GetBytes(metadata.createmetadatastring(md) + "\r\n</METADATA>\r\n");
+            metadata.readmetadata(new StreamReader(new MemoryStream(record)));
+            Assert.Equal("well", metadata.lastmetadata.Watersource);
+            Assert.Equal("Davis", metadata.lastmetadata.Weatherstation);
+            Assert.Equal("12", metadata.lastmetadata.WindGust);
+        }
+
+        // Counters shown in hectares (also for nb-NO) are stored back as the same acres by OK.
+        [Fact]
+        public void CountersInHectaresAreKeptByOK()
+        {
+            Setup.area = "ha";
+            Setup.strCulture = "nb-NO";
+            equipment.dAcres = 24.710538;
+            form.mnuCounter_Click(form, EventArgs.Empty);
+            Form counter = form.OwnedForms.Single(f => f is frmCounter);
+            Application.DoEvents();
+            Field<Button>(counter, "btnOK").PerformClick();
+            Assert.Equal(24.71, equipment.dAcres, 2);
+        }
+
         [Fact]
         public void WaypointReadFromACsvIsPaintedWithoutALabel()
         {
@@ -236,6 +279,19 @@ namespace ZALRERIX.GPS.Tests
 
             Assert.Single(Draw2D.DrawShapePoints);
             MapTests.SaveAndLoad(Field<XNARender>(form, "xnactl")).Dispose();
+        }
+
+        [Fact]
+        public void WaypointFileWithABadLineKeepsTheLinesAfterIt()
+        {
+            Setup.LastCVSfile = Path.Combine(dir, "points.csv");
+            File.WriteAllText(Setup.LastCVSfile, "52.1,5.2,gate\r\nx,5.3,ditch\r\n52.3,5.4,barn\r\n");
+            frmWaypoints add = Shown(new frmWaypoints());
+            Field<Button>(add, "btnBrowse").PerformClick();
+            add.Close();
+
+            Assert.Equal(2, Draw2D.DrawShapePoints.Count);
+            Assert.Equal(5.4, ((shape.shapepoint)Draw2D.DrawShapePoints[1]).dlon, 9);
         }
 
         [Fact]

@@ -368,7 +368,8 @@ namespace ZALRERIX.GPS.Tests
             File.WriteAllText(file, "GPS-log Version 2.0\r\n"
                 + "lat;long;altitude;datetime;speed;equipmentonoff;line;note;color;\r\n"
                 + "52.00000;5.00000;10.0;05/06/2024 10:00:00;5.0;ON;L;;0;\r\n"
-                + "52.00000;5.00010;10.0;05/06/2024 10:00:02;5.0;ON;L;;0;\r\n");
+                + "52.00000;5.00010;10.0;05/06/2024 10:00:02;5.0;ON;L;;0;\r\n"
+                + "52.00000;5.00020;10.0;;6.0;ON;L;;0;\r\n");
 
             form.readposdatafromfile(file, false, 0, true);
 
@@ -376,6 +377,10 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal(5.0001, p.longitude, 9);
             Assert.Equal(1, p.equiponoff);
             Assert.Equal("L", p.line);
+            // An empty date keeps the fields after it in place.
+            p = (gpspoint)Draw2D.DrawGPSpoint[2];
+            Assert.Equal(6.0, p.speed, 3);
+            Assert.Equal(1, p.equiponoff);
         }
     }
 }

@@ -23,6 +23,7 @@ namespace ZALRERIX.GPS.Tests
             form.Dispose();
             equipment.selequip = savedequip;
             equipment.autoboomengaged = false;
+            equipment.EIBTboom18 = 0;
             JHGPS.currentlat = 0;
             JHGPS.currentlon = 0;
             base.Dispose();
@@ -132,6 +133,30 @@ namespace ZALRERIX.GPS.Tests
             Environment.SetEnvironmentVariable("PTYIOCTL_LINES", null);
             Assert.Equal(0x01, boom18);
             Assert.Equal(1, iEquip);
+        }
+
+        // A CombineM box's input lines: a main wired at 12 V switches every section with its own line, and without a
+        // wired main the unused upper lines don't switch the implement on.
+        [Fact]
+        public void CombineMLinesSwitchTheSectionsAndTheMain()
+        {
+            equipment.selequip.device = 17;
+            equipment.selequip.nobooms = 2;
+            equipment.selequip.wiredmain = 1;
+            equipment.selequip.mainonat12Volt = 1;
+            byte iEquip = 0;
+            Assert.Equal(0, GetSections(ref iEquip));
+            Assert.Equal(0, iEquip);
+            equipment.EIBTboom18 = 1;
+            Assert.Equal(0x03, GetSections(ref iEquip));
+            Assert.Equal(1, iEquip);
+
+            equipment.selequip.wiredmain = 0;
+            equipment.selequip.boomonat12Volt = 0;
+            equipment.EIBTboom18 = 0x03;
+            iEquip = 0;
+            Assert.Equal(0, GetSections(ref iEquip));
+            Assert.Equal(0, iEquip);
         }
 
         [Fact]

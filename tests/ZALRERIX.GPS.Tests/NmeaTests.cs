@@ -49,6 +49,9 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal(54.7, vtg.TrackMadeGood, 3);
             Assert.Equal(5.5, vtg.SpeedKnots, 3);
             Assert.Equal(10.2, vtg.SpeedKM, 3);
+            // A receiver without a heading leaves the track empty; the speeds are still read.
+            vtg = new NMEASentenceVTG("$GPVTG,,T,,M,005.5,N,010.2,K*4D");
+            Assert.Equal(10.2, vtg.SpeedKM, 3);
         }
 
         [Fact]

@@ -125,6 +125,22 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal(2, eq.nobooms);
         }
 
+        // In inches the nudge distance is shown and kept as inches of its metres: 10 in is 0.254 m.
+        [Fact]
+        public void NudgeDistanceInInchesIsShownAndKeptInMetres()
+        {
+            Setup.unitpref = 0;
+            Setup.Nudgedistance = 0.254;
+            frmsetup setup = Shown(new frmsetup(main));
+            TextBox nudge = Field<TextBox>(setup, "txtNudge");
+            Assert.Equal(10.0.ToString("0.0"), nudge.Text);
+            nudge.Text = 20.ToString();
+            Field<Button>(setup, "btnclose").PerformClick();
+            Application.DoEvents();
+            setup.Dispose();
+            Assert.Equal(0.508, Setup.Nudgedistance, 6);
+        }
+
         [Fact]
         public void NewFieldIsWrittenToFieldsFile()
         {
