@@ -29,7 +29,7 @@ namespace ZALRERIX.GPS
         const int DBT_DEVNODES_CHANGED = 0x0007;
         const int MS_RLSD_ON = 0x0080;
 
-        // Used only to report the type of a port that failed to open (frmmain.designer.cs).
+        // Used only to report the type of a port that failed to open (frmmain.PortEquip.cs).
         [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Auto)]
         static extern IntPtr CreateFile(string lpFileName, int dwDesiredAccess, int dwShareMode, IntPtr lpSecurityAttributes, int dwCreationDisposition, int dwFlagsAndAttributes, IntPtr hTemplateFile);
 
@@ -91,7 +91,7 @@ namespace ZALRERIX.GPS
         }
 
         /// <summary>
-        /// Hooks the window's handlers (frmmain.designer.cs) to exceptions that nothing else catches.
+        /// Hooks the window's handlers (frmmain.PortEquip.cs) to exceptions that nothing else catches.
         /// </summary>
         public void SetExceptionHandlers()
         {

@@ -1,5 +1,5 @@
 // Stand-in for PEAK's PCAN-Basic API (Peak.Can.Basic.PCANBasic, TPCANStatus): no CAN adapter is present here, so Initialize answers that no hardware was found.
-// Its signatures use the PCAN types declared in src/Class1.cs, so this file is compiled into the program (linked from src/ZALRERIX.GPS.csproj), not into Stubs.dll.
+// Its signatures use the PCAN types declared in src/error.cs, so this file is compiled into the program (linked from src/ZALRERIX.GPS.csproj), not into Stubs.dll.
 namespace Peak.Can.Basic
 {
     public enum TPCANStatus : uint
