@@ -252,13 +252,13 @@ namespace ZALRERIX.GPS
                     string s2 = equipment.getequipmentdevicename(equipment.selequip.device);
                     if (pmainform.serialPortCONTROLLER == null)
                     {
-                        retval = pmainform.setupport2(s2, equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
+                        retval = pmainform.setupportCONTROLLER(s2, equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
                     }
                     else
                     {
                         if (!pmainform.serialPortCONTROLLER.IsOpen)
                         {
-                            retval = pmainform.setupport2(s2, equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
+                            retval = pmainform.setupportCONTROLLER(s2, equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
                         }
                         else
                             retval = 0;
@@ -321,13 +321,13 @@ namespace ZALRERIX.GPS
                     {
                         if (pmainform.serialPortCONTROLLER == null)
                         {
-                            retval = pmainform.setupport2("Raven", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
+                            retval = pmainform.setupportCONTROLLER("Raven", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
                         }
                         else
                         {
                             if (!pmainform.serialPortCONTROLLER.IsOpen)
                             {
-                                retval = pmainform.setupport2("Raven", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
+                                retval = pmainform.setupportCONTROLLER("Raven", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
                             }
                             else
                                 retval = 0;
@@ -366,13 +366,13 @@ namespace ZALRERIX.GPS
                     {
                         if (pmainform.serialPortCONTROLLER == null)
                         {
-                            retval = pmainform.setupport2("MicroTrak", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
+                            retval = pmainform.setupportCONTROLLER("MicroTrak", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
                         }
                         else
                         {
                             if (!pmainform.serialPortCONTROLLER.IsOpen)
                             {
-                                retval = pmainform.setupport2("MicroTrak", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
+                                retval = pmainform.setupportCONTROLLER("MicroTrak", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
                             }
                             else
                                 retval = 0;
@@ -405,13 +405,13 @@ namespace ZALRERIX.GPS
                         this.Height = 300;
                     if (pmainform.serialPortCONTROLLER == null)
                     {
-                        retval = pmainform.setupport2("LH5000", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
+                        retval = pmainform.setupportCONTROLLER("LH5000", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
                     }
                     else
                     {
                         if (!pmainform.serialPortCONTROLLER.IsOpen)
                         {
-                            retval = pmainform.setupport2("LH5000", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
+                            retval = pmainform.setupportCONTROLLER("LH5000", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
                         }
                         else
                             retval = 0;
@@ -431,13 +431,13 @@ namespace ZALRERIX.GPS
                 {
                     if (pmainform.serialPortCONTROLLER == null)
                     {
-                        retval = pmainform.setupport2("EC-Surveyor", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
+                        retval = pmainform.setupportCONTROLLER("EC-Surveyor", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
                     }
                     else
                     {
                         if (!pmainform.serialPortCONTROLLER.IsOpen)
                         {
-                            retval = pmainform.setupport2("Surveyor", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
+                            retval = pmainform.setupportCONTROLLER("Surveyor", equipment.tempequip.comport, equipment.tempequip.baudrate, equipment.tempequip.name, false);
                         }
                         else
                             retval = 0;
@@ -547,7 +547,7 @@ namespace ZALRERIX.GPS
                 // Fills boom1 with the main switch state (1 means on), and boom2 and boom3 with
                 // per-boom bitmasks, as they are read below. All three start at zero, so a row
                 // shows OFF when nothing sets its bit.
-                pmainform.setONOFFsize2(equipment.tempequip, ref boom1, ref boom2, ref boom3, 0, ref hardwaredefault);
+                pmainform.setONOFFsize(equipment.tempequip, ref boom1, ref boom2, ref boom3, 0, ref hardwaredefault);
                 if (txtKey.Visible)
                 {
                     // autocal.rawdata may be null. It is set to an empty string so the Length test

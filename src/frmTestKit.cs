@@ -139,10 +139,10 @@ namespace ZALRERIX.GPS
                         // The port is set up again when it is missing, when it names a different
                         // COM number than comportWrite, or when it is closed. A comportWrite of 0
                         // skips setup. serialPortSEND1 is read again afterwards, so the check
-                        // below sees whatever setupport3 left there.
+                        // below sees whatever setupportSEND1 left there.
                         if (pmainform.serialPortSEND1 == null && equipment.tempequip.comportWrite != 0)
                         {
-                            pmainform.setupport3(pdevice, equipment.tempequip.comportWrite, equipment.tempequip.baudrateWrite, equipment.tempequip.name + "\r\n" + pdevice);
+                            pmainform.setupportSEND1(pdevice, equipment.tempequip.comportWrite, equipment.tempequip.baudrateWrite, equipment.tempequip.name + "\r\n" + pdevice);
 
                         }
                         if (pmainform.serialPortSEND1 != null)
@@ -151,11 +151,11 @@ namespace ZALRERIX.GPS
                             {
                                 error.log("   frmTestKit  - close serialPortSEND1 port " + pmainform.serialPortSEND1.PortName);
                                 pmainform.serialPortSEND1.Close();
-                                pmainform.setupport3(pdevice, equipment.tempequip.comportWrite, equipment.tempequip.baudrateWrite, equipment.tempequip.name + "\r\n" + pdevice);
+                                pmainform.setupportSEND1(pdevice, equipment.tempequip.comportWrite, equipment.tempequip.baudrateWrite, equipment.tempequip.name + "\r\n" + pdevice);
                             }
                             if (pmainform.serialPortSEND1.IsOpen == false)
                             {
-                                if (equipment.tempequip.comportWrite != 0) pmainform.setupport3(pdevice, equipment.tempequip.comportWrite, equipment.tempequip.baudrateWrite, equipment.tempequip.name + "\r\n" + pdevice);
+                                if (equipment.tempequip.comportWrite != 0) pmainform.setupportSEND1(pdevice, equipment.tempequip.comportWrite, equipment.tempequip.baudrateWrite, equipment.tempequip.name + "\r\n" + pdevice);
                             }
 
                             grpAutoCal.Visible = false;
@@ -272,10 +272,10 @@ namespace ZALRERIX.GPS
             }
             else
             {
-                // With no port object the current frame is not sent. setupport3 is only asked to
+                // With no port object the current frame is not sent. setupportSEND1 is only asked to
                 // open the port, so the relay state goes out on the next change.
                 string device = "Kit-108";
-                if (equipment.tempequip.comportWrite != 0) pmainform.setupport3(device, equipment.tempequip.comportWrite, equipment.tempequip.baudrateWrite, equipment.tempequip.name + "\r\n" + device);
+                if (equipment.tempequip.comportWrite != 0) pmainform.setupportSEND1(device, equipment.tempequip.comportWrite, equipment.tempequip.baudrateWrite, equipment.tempequip.name + "\r\n" + device);
 
             }
         }
@@ -413,7 +413,7 @@ namespace ZALRERIX.GPS
             byte setONOFFWidth = 0;
             byte setONOFFBoom = 0;
             Boolean setONOFFextendBoom = false;
-            pmainform.setONOFFsize2(equipment.tempequip, ref typeONOFF, ref setONOFFWidth, ref setONOFFBoom, 0.0, ref setONOFFextendBoom);
+            pmainform.setONOFFsize(equipment.tempequip, ref typeONOFF, ref setONOFFWidth, ref setONOFFBoom, 0.0, ref setONOFFextendBoom);
 
             if (autocal.AutoCalSystemType == 1)
             {

@@ -16,7 +16,7 @@ namespace ZALRERIX.GPS
         /// for comport 0 or less, or on any exception. Only the first call creates the SerialPort
         /// and hooks its events, so later calls reuse the same handlers.
         /// </summary>
-        public int setupport3(string device, int comport, int baudrate, string reason)
+        public int setupportSEND1(string device, int comport, int baudrate, string reason)
         {
             int iError = 1; //0=success 1=failed
             string emsg;
@@ -38,7 +38,7 @@ namespace ZALRERIX.GPS
                     {
                         if (serialPortSEND1 == null)
                         {
-                            error.log("setupport3(" + device + ",... - Problems opening COM" + comport.ToString());
+                            error.log("setupportSEND1(" + device + ",... - Problems opening COM" + comport.ToString());
                         }
                         else
                         {
@@ -89,7 +89,7 @@ namespace ZALRERIX.GPS
                                 serialPortSEND1.WriteTimeout = 2000;
                                 serialPortSEND1.RtsEnable = true;
                                 serialPortSEND1.DtrEnable = true;
-                                error.log("setupport3 attempting to open COM" + comport.ToString() + "," + baudrate + " , " + device);
+                                error.log("setupportSEND1 attempting to open COM" + comport.ToString() + "," + baudrate + " , " + device);
                                 serialPortSEND1.Open();
                                 startMonoReader(serialPortSEND1, serialPortSEND1_DataReceived);
                                 // Half-second pause after opening before checking IsOpen and
@@ -97,7 +97,7 @@ namespace ZALRERIX.GPS
                                 Thread.Sleep(500);
                                 if (serialPortSEND1.IsOpen)
                                 {
-                                    error.log("setupport3 COM" + comport.ToString() + " opened successfully! " + device);
+                                    error.log("setupportSEND1 COM" + comport.ToString() + " opened successfully! " + device);
                                 }
                                 if ((device == "Kit-108") && (serialPortSEND1.IsOpen))
                                 {

@@ -6,7 +6,7 @@ namespace ZALRERIX.GPS
 {
     public partial class frmmain : Form
     {
-        private void ProcessControllerData3(byte[] bytes, int numBytes)
+        private void ProcessControllerData(byte[] bytes, int numBytes)
         {
             try
             {
@@ -118,7 +118,7 @@ namespace ZALRERIX.GPS
             {
                 // Any exception drops the rest of this read and clears the line buffer and
                 // flags so the next line begins empty.
-                error.log("ProcessControllerData3" + err.Message + err.StackTrace);
+                error.log("ProcessControllerData" + err.Message + err.StackTrace);
                 ControllerMsg.Length = 0;
                 ControllerSequenceStart = false;
                 ControllerSequenceEnd = false;

@@ -193,7 +193,7 @@ namespace ZALRERIX.GPS
                         // without limit. The first message logged also writes the equipment line
                         // as a header.
                         if (Setup.LogEK45msg > 5000) Setup.LogEK45 = false;
-                        if (Setup.debug > 0 || Setup.tempdebug > 0) error.writedebug("port2_OnRead EK45 " + Data + "\r\n" + msg);
+                        if (Setup.debug > 0 || Setup.tempdebug > 0) error.writedebug("portCONTROLLER_OnRead EK45 " + Data + "\r\n" + msg);
                     }
                     // This firmware gets a shorter watchdog, so a lost link is noticed sooner.
                     if (EK45.EK45version.IndexOf("V1.4") > -1)

@@ -274,8 +274,8 @@ namespace ZALRERIX.GPS
         }
 
         /// <summary>
-        /// The devices that ProcessControllerData3 frames itself (Raven, MicroTrak, LH5000, EK45SERIAL, 16) get the
-        /// bytes; the others (EK-45, EC-Surveyor, ...) get whole lines, from their start trigger, through port2_OnRead.
+        /// The devices that ProcessControllerData frames itself (Raven, MicroTrak, LH5000, EK45SERIAL, 16) get the
+        /// bytes; the others (EK-45, EC-Surveyor, ...) get whole lines, from their start trigger, through portCONTROLLER_OnRead.
         /// </summary>
         public void serialPortCONTROLLER_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -287,7 +287,7 @@ namespace ZALRERIX.GPS
                 int device = equipment.selequip.device;
                 if (device == 2 || device == 5 || device == 12 || device == 16 || device == 22)
                 {
-                    BeginInvoke(new Action<byte[], int>(ProcessControllerData3), bytes, n);
+                    BeginInvoke(new Action<byte[], int>(ProcessControllerData), bytes, n);
                 }
                 else
                 {
@@ -295,7 +295,7 @@ namespace ZALRERIX.GPS
                     if (serialPortCONTROLLERStartTrigger > 13) start = ((char)serialPortCONTROLLERStartTrigger).ToString();
                     foreach (string line in getlines(stController, port.Encoding.GetString(bytes, 0, n), start, "\n"))
                     {
-                        BeginInvoke(new Action<string>(port2_OnRead), line);
+                        BeginInvoke(new Action<string>(portCONTROLLER_OnRead), line);
                     }
                 }
             }
@@ -322,7 +322,7 @@ namespace ZALRERIX.GPS
 
         /// <summary>
         /// Relay box / rate sensor port: text from the start trigger on is collected, and once the end trigger has
-        /// come and nothing more is waiting the whole reply goes to port3_OnRead (the Kit-108 replies carry their
+        /// come and nothing more is waiting the whole reply goes to portSEND1_OnRead (the Kit-108 replies carry their
         /// value on the line after the command).
         /// </summary>
         public void serialPortSEND1_DataReceived(object sender, SerialDataReceivedEventArgs e)
@@ -337,7 +337,7 @@ namespace ZALRERIX.GPS
                 }
                 if (PortSEND1received.ToString().IndexOf((char)serialPortSEND1EndTrigger) > 0 && port.BytesToRead == 0)
                 {
-                    BeginInvoke(new Action<string>(port3_OnRead), PortSEND1received.ToString());
+                    BeginInvoke(new Action<string>(portSEND1_OnRead), PortSEND1received.ToString());
                     PortSEND1received.Length = 0;
                 }
                 if (PortSEND1received.Length > 4000) PortSEND1received.Length = 0;
@@ -523,14 +523,14 @@ namespace ZALRERIX.GPS
                 }
                 Draw2D.equipmentwidthinmeter = equipment.selequip.equipsizeinmeter;
                 // The implement's own port, opened as the test window opens it: the interface box or the
-                // rate controller (EC-Surveyor and the USB boxes are opened by setONOFFsize2).
+                // rate controller (EC-Surveyor and the USB boxes are opened by setONOFFsize).
                 equipmentstruc q = equipment.selequip;
                 if (q.device == 1 && !q.interfaceboxsameport && (serialPortINTERFACE == null || !serialPortINTERFACE.IsOpen))
                     setupportINTERFACE(q.comport, q.baudrate, true);
                 string controller = q.device == 2 ? "Raven" : q.device == 5 ? "MicroTrak" : q.device == 12 ? "LH5000"
                     : (q.device == 7 || q.device == 22 || (q.device == 13 && Setup.yieldenabled == 1)) ? equipment.getequipmentdevicename(q.device) : "";
                 if (controller.Length > 0 && (serialPortCONTROLLER == null || !serialPortCONTROLLER.IsOpen))
-                    setupport2(controller, q.comport, q.baudrate, q.name, true);
+                    setupportCONTROLLER(controller, q.comport, q.baudrate, q.name, true);
                 // The Lexion's PCAN adapter, polled by timerRaven as the CAN test window polls it.
                 if (q.device == 4 && Setup.yieldenabled == 1 && !Yield.InitCAN)
                 {
@@ -541,7 +541,7 @@ namespace ZALRERIX.GPS
                 }
                 // The Kit-108 relay box of boom control (serial write device), switched by auto-boom.
                 if (q.deviceWrite == 2 && Setup.autoboom == 1 && (serialPortSEND1 == null || !serialPortSEND1.IsOpen))
-                    setupport3("Kit-108", q.comportWrite, q.baudrateWrite, q.name);
+                    setupportSEND1("Kit-108", q.comportWrite, q.baudrateWrite, q.name);
                 pnBooms.Invalidate();
                 xnactl.Invalidate();
             }
@@ -580,7 +580,7 @@ namespace ZALRERIX.GPS
         /// The per-fix step (port_OnRead, the CAN/JD bridge readers; the AB-line dialog stores its A, B, C points
         /// with dir "N"). dir is the point's line type: "L" continues the track, "N" starts a new piece and only
         /// marks a place, leaving the current position alone. The point gets the selected implement's state
-        /// (setONOFFsize2), width, heading, swath edges, colour and GPS quality and the pending note (snote), goes
+        /// (setONOFFsize), width, heading, swath edges, colour and GPS quality and the pending note (snote), goes
         /// into Draw2D.DrawGPSpoint (thinned as the log readers thin: under 0.5 m from the last point with the
         /// implement on, under 1 m off) and, while log is set, into the log buffer in the readers' line format.
         /// Then the distance and area counters, the automatic field area, strip-till, the displays, the AB guidance
@@ -602,7 +602,7 @@ namespace ZALRERIX.GPS
                 byte boom18 = 0;
                 byte boom28 = 0;
                 bool masteroff = false;
-                setONOFFsize2(mequip, ref iEquip, ref boom18, ref boom28, speed, ref masteroff);
+                setONOFFsize(mequip, ref iEquip, ref boom18, ref boom28, speed, ref masteroff);
                 if (iEquip == 0)
                 {
                     boom18 = 0;

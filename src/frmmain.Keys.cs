@@ -726,7 +726,7 @@ namespace ZALRERIX.GPS
             }
         }
 
-        // The controller warning window; port2_OnRead closes it when lines arrive again.
+        // The controller warning window; portCONTROLLER_OnRead closes it when lines arrive again.
         public void showWarning(string text)
         {
             Form frm = new Form();
@@ -764,7 +764,7 @@ namespace ZALRERIX.GPS
         }
 
         /// <summary>
-        /// Kit-108 relay box (serial write device): port3_OnRead stops the timer on each reply, so a tick
+        /// Kit-108 relay box (serial write device): portSEND1_OnRead stops the timer on each reply, so a tick
         /// comes when the box is due again. A queued command goes first; with auto-boom on and the
         /// master input on, a changed section state is sent as a relay frame; otherwise the input is
         /// polled with "I0".

@@ -27,7 +27,7 @@ namespace ZALRERIX.GPS
         const int DBT_DEVICEARRIVAL = 0x8000;
         const int DBT_DEVICEREMOVECOMPLETE = 0x8004;
         const int DBT_DEVNODES_CHANGED = 0x0007;
-        const int MS_RLSD_ON = 0x0080;
+        const int FILE_ATTRIBUTE_NORMAL = 0x0080;
 
         // Used only to report the type of a port that failed to open (frmmain.PortEquip.cs).
         [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Auto)]
@@ -96,7 +96,7 @@ namespace ZALRERIX.GPS
         public void SetExceptionHandlers()
         {
             Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(OnThreadException);
-            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(MyHandler);
+            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(OnUnhandledException);
         }
 
         public void tbStart1_Click(object sender, EventArgs e)

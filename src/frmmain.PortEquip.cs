@@ -92,7 +92,7 @@ namespace ZALRERIX.GPS
                         System.Diagnostics.Debug.WriteLine("error=" + e1.ToString());
                         if (e1.Message.IndexOf("does not exist")>0)
                         {
-                            IntPtr handle = CreateFile(serialPortGPSEquip.PortName, 0, 0, IntPtr.Zero, 3, MS_RLSD_ON, IntPtr.Zero);
+                            IntPtr handle = CreateFile(serialPortGPSEquip.PortName, 0, 0, IntPtr.Zero, 3, FILE_ATTRIBUTE_NORMAL, IntPtr.Zero);
                             FileType filetype = GetFileType(handle);
                             error.log(e1.ToString() + "\r\n" + e1.StackTrace + "\r\nFile " + serialPortGPSEquip.PortName + " reports its type as: " + filetype);
                             
@@ -256,7 +256,7 @@ namespace ZALRERIX.GPS
             MessageBox.Show(s);
         }
 
-        private void MyHandler(object sender, UnhandledExceptionEventArgs args)
+        private void OnUnhandledException(object sender, UnhandledExceptionEventArgs args)
         {
             try
             {
@@ -284,7 +284,7 @@ namespace ZALRERIX.GPS
                         try
                         {
                             serialPortCONTROLLER.Close();
-                            error.log("     - close serialPortCONTROLLER MyHandler port " + serialPortCONTROLLER.PortName);
+                            error.log("     - close serialPortCONTROLLER OnUnhandledException port " + serialPortCONTROLLER.PortName);
                             Thread.Sleep(200);
                         }
                         catch
@@ -295,11 +295,11 @@ namespace ZALRERIX.GPS
                 }
 
 
-                error.log("MyHandler caught : " + e.Message);
+                error.log("OnUnhandledException caught : " + e.Message);
             }
             catch (Exception e1)
             {
-                error.log("MyHandler exception : " + e1.Message + e1.StackTrace);
+                error.log("OnUnhandledException exception : " + e1.Message + e1.StackTrace);
             }
         }
 

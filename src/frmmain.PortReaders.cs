@@ -125,14 +125,14 @@ namespace ZALRERIX.GPS
             }
         }
 
-        private void port2_OnRead(string Data)
+        private void portCONTROLLER_OnRead(string Data)
         {
             try
             {
 
                 if (Data == null)
                 {
-                    error.log("TimeOut on port2_OnRead()!");
+                    error.log("TimeOut on portCONTROLLER_OnRead()!");
                 }
                 else
                 {
@@ -309,13 +309,13 @@ namespace ZALRERIX.GPS
         }
 
 
-        private void port3_OnRead(string Data)
+        private void portSEND1_OnRead(string Data)
         {
             try
             {
                 if (Data == null)
                 {
-                    error.log("TimeOut on port3_OnRead()!");
+                    error.log("TimeOut on portSEND1_OnRead()!");
                 }
                 else
                 {
@@ -402,7 +402,7 @@ namespace ZALRERIX.GPS
             }
             catch (Exception err)
             {
-                error.log("port3_OnRead(" + Data + "\r\n" + err.ToString() + "\r\n" + err.StackTrace);
+                error.log("portSEND1_OnRead(" + Data + "\r\n" + err.ToString() + "\r\n" + err.StackTrace);
             }
         }
 

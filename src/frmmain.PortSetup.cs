@@ -71,7 +71,7 @@ namespace ZALRERIX.GPS
 		/// exception. On an exception it tears the port object down so the next call builds a fresh
 		/// one.
 		/// </summary>
-		public int setupport2(string device, int comport, int baudrate, string reason, bool silent)
+		public int setupportCONTROLLER(string device, int comport, int baudrate, string reason, bool silent)
 		{
 			int result = 1;
 			try
@@ -82,7 +82,7 @@ namespace ZALRERIX.GPS
 					{
 						error.writedebug(string.Concat(new object[]
 						{
-							"setupport2 device=",
+							"setupportCONTROLLER device=",
 							device,
 							" comport=",
 							comport,
@@ -133,7 +133,7 @@ namespace ZALRERIX.GPS
 								openedNow = true;
 								error.log(string.Concat(new object[]
 								{
-									"setupport2 attempting to open COM",
+									"setupportCONTROLLER attempting to open COM",
 									comport.ToString(),
 									",",
 									baudrate,
@@ -144,7 +144,7 @@ namespace ZALRERIX.GPS
 								{
 									error.writedebug(string.Concat(new object[]
 									{
-										"setupport2 COM",
+										"setupportCONTROLLER COM",
 										comport.ToString(),
 										",",
 										baudrate,
@@ -267,7 +267,7 @@ namespace ZALRERIX.GPS
 							}
 							else if (this.serialPortCONTROLLER.IsOpen)
 							{
-								error.log("setupport2 COM" + comport.ToString() + " already open " + device);
+								error.log("setupportCONTROLLER COM" + comport.ToString() + " already open " + device);
 							}
 							// The result comes from the final port state rather than from the open
 							// attempt. A port that was already open also returns 0.
@@ -275,13 +275,13 @@ namespace ZALRERIX.GPS
 							{
 								if (openedNow)
 								{
-									error.log("setupport2 COM" + comport.ToString() + " opened successfully! " + device);
+									error.log("setupportCONTROLLER COM" + comport.ToString() + " opened successfully! " + device);
 								}
 								result = 0;
 							}
 							else
 							{
-								error.log("setupport2 " + comport.ToString() + " could NOT open port!" + device);
+								error.log("setupportCONTROLLER " + comport.ToString() + " could NOT open port!" + device);
 							}
 						}
 					}
@@ -309,7 +309,7 @@ namespace ZALRERIX.GPS
 				error.log(string.Concat(new object[]
 				{
 					ex.Message,
-					"  setupport2 COM",
+					"  setupportCONTROLLER COM",
 					comport.ToString(),
 					" REMOVING serialPortCONTROLLER!!! ",
 					device

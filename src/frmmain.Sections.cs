@@ -18,7 +18,7 @@ namespace ZALRERIX.GPS
         /// exception sets tempDisableDelcom and resets the selected device to 0, so later calls
         /// fall back to the on-screen ON/OFF state.
         /// </summary>
-        public void setONOFFsize2(equipmentstruc mequip, ref byte iEquip, ref byte boom18, ref byte boom28, double speedinkmh, ref bool masteroff)
+        public void setONOFFsize(equipmentstruc mequip, ref byte iEquip, ref byte boom18, ref byte boom28, double speedinkmh, ref bool masteroff)
         {
             //iEquip  is actual on/off indication of equipment
             //BOOM18 out stop/start primary Each machine is different
@@ -28,7 +28,7 @@ namespace ZALRERIX.GPS
                 boom18 = 0;
                 boom28 = 0;
                 // The debug line always shows boom18=0 because the value has just been reset.
-                if (Setup.debug > 0 || Setup.tempdebug > 0) error.writedebug("setONOFFsize2( device=" + mequip.device + " boom18=" + boom18);
+                if (Setup.debug > 0 || Setup.tempdebug > 0) error.writedebug("setONOFFsize( device=" + mequip.device + " boom18=" + boom18);
 
                 iEquip = 0;
 
@@ -451,7 +451,7 @@ namespace ZALRERIX.GPS
                 {
                     if (serialPortCONTROLLER == null)
                     {
-                        setupport2("ECSurveyor", equipment.selequip.comport, equipment.selequip.baudrate, "", true);
+                        setupportCONTROLLER("ECSurveyor", equipment.selequip.comport, equipment.selequip.baudrate, "", true);
                     }
                     else
                     {
@@ -925,7 +925,7 @@ namespace ZALRERIX.GPS
                     {
                         Setup.tempDisableDelcom = 1;
                         equipment.selequip.device = 0;
-                        error.log("setONOFFsize2 device=5 " + e.ToString() + "\r\n" + e.StackTrace);
+                        error.log("setONOFFsize device=5 " + e.ToString() + "\r\n" + e.StackTrace);
                     }
                 }
                 if (Setup.appname == "HeliGPS")
@@ -1049,7 +1049,7 @@ namespace ZALRERIX.GPS
             {
                 Setup.tempDisableDelcom = 1;
                 equipment.selequip.device = 0;
-                error.log("setONOFFsize2 " + mequip.name + "\r\n" + e.ToString() + "\r\n" + e.StackTrace);
+                error.log("setONOFFsize " + mequip.name + "\r\n" + e.ToString() + "\r\n" + e.StackTrace);
             }
         }
         #endregion

@@ -838,7 +838,7 @@ namespace ZALRERIX.GPS
             string serialportname = (string)LostUSBPorts[i];
             if (serialportname == "serialPortCONTROLLER")
             {
-               if (setupport2(equipment.getequipmentdevicename(equipment.selequip.device), equipment.selequip.comport, equipment.selequip.baudrate, equipment.selequip.name, true) == 0)
+               if (setupportCONTROLLER(equipment.getequipmentdevicename(equipment.selequip.device), equipment.selequip.comport, equipment.selequip.baudrate, equipment.selequip.name, true) == 0)
                {
                   LostUSBPorts.RemoveAt(i);
                }

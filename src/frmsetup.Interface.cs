@@ -765,7 +765,7 @@ namespace ZALRERIX.GPS
 
                         // The second port always opens at 9600 baud, named after the group box
                         // caption.
-                        int ret = pmainform.setupport2(grpRaven.Text, comport2, 9600, "Connect2", false);
+                        int ret = pmainform.setupportCONTROLLER(grpRaven.Text, comport2, 9600, "Connect2", false);
                         // A return of 0 counts as success and enables the test and size buttons;
                         // any other value disables them.
                         if (ret == 0)

@@ -571,11 +571,11 @@ namespace ZALRERIX.GPS
                 // program edition.
                 if (Setup.appname == "HeliGPS")
                 {
-                    serport3 = pmainform.setupport3("AUTO-CALII", comport, 9600,"Setup");
+                    serport3 = pmainform.setupportSEND1("AUTO-CALII", comport, 9600,"Setup");
                 }
                 else
                 {
-                    serport3 = pmainform.setupport3("OPTIMA", comport, 9600,"Setup");
+                    serport3 = pmainform.setupportSEND1("OPTIMA", comport, 9600,"Setup");
                 }
                 if (serport3 == 0)
                 {

@@ -166,7 +166,7 @@ namespace ZALRERIX.GPS
 			try
 			{
 				//operator
-				int StartIndor =0;
+				int startIndex =0;
 				int separator =0;
 				int length=0;
 				string tmpStr ="";
@@ -178,209 +178,209 @@ namespace ZALRERIX.GPS
 				separator =mdata.IndexOf(";");
 				if (separator > -1)
 				{
-						length = separator - StartIndor;
-						tmpStr= mdata.Substring(StartIndor, length);
+						length = separator - startIndex;
+						tmpStr= mdata.Substring(startIndex, length);
 						lastmetadata.Operator  = tmpStr;
-						StartIndor = separator + 1;
+						startIndex = separator + 1;
 					
 						//Product1
-						separator = mdata.IndexOf(";", StartIndor);
+						separator = mdata.IndexOf(";", startIndex);
 						// The test uses > 0 here but > -1 for Operator. For any field after the
 						// first, a found separator can never sit at index 0, so both tests accept
 						// the same cases.
 						if (separator > 0)
 						{
-							length = separator - StartIndor;
-							tmpStr = mdata.Substring(StartIndor, length);
+							length = separator - startIndex;
+							tmpStr = mdata.Substring(startIndex, length);
 							lastmetadata.Product1 = tmpStr;
-							StartIndor = separator + 1;
+							startIndex = separator + 1;
 
 							//Product1Rate
-							separator = mdata.IndexOf(";", StartIndor);
+							separator = mdata.IndexOf(";", startIndex);
 							if (separator > 0)
 							{
-								length = separator - StartIndor;
-								tmpStr = mdata.Substring(StartIndor, length);
+								length = separator - startIndex;
+								tmpStr = mdata.Substring(startIndex, length);
 								lastmetadata.Product1Rate = tmpStr;
-								StartIndor = separator + 1;
+								startIndex = separator + 1;
 
 								//Product2
-								separator = mdata.IndexOf(";", StartIndor);
+								separator = mdata.IndexOf(";", startIndex);
 								if (separator > 0)
 								{
-									length = separator - StartIndor;
-									tmpStr= mdata.Substring(StartIndor, length);
+									length = separator - startIndex;
+									tmpStr= mdata.Substring(startIndex, length);
 									lastmetadata.Product2  = tmpStr;
-									StartIndor = separator + 1;
+									startIndex = separator + 1;
 
 									//Product2Rate
-									separator = mdata.IndexOf(";", StartIndor);
+									separator = mdata.IndexOf(";", startIndex);
 									if (separator > 0)
 										{
-											length = separator - StartIndor;
-											tmpStr = mdata.Substring(StartIndor, length);
+											length = separator - startIndex;
+											tmpStr = mdata.Substring(startIndex, length);
 											lastmetadata.Product2Rate = tmpStr;
-											StartIndor = separator + 1;
+											startIndex = separator + 1;
 
 											//Product3
-											separator = mdata.IndexOf(";", StartIndor);
+											separator = mdata.IndexOf(";", startIndex);
 											if (separator > 0)
 											{
-												length = separator - StartIndor;
-												tmpStr = mdata.Substring(StartIndor, length);
+												length = separator - startIndex;
+												tmpStr = mdata.Substring(startIndex, length);
 												lastmetadata.Product3 = tmpStr;
-												StartIndor = separator + 1;
+												startIndex = separator + 1;
 
 												//Product3Rate
-												separator = mdata.IndexOf(";", StartIndor); 
+												separator = mdata.IndexOf(";", startIndex); 
 												if (separator > 0)
 												{
-													length = separator - StartIndor;
-													tmpStr = mdata.Substring(StartIndor, length);
+													length = separator - startIndex;
+													tmpStr = mdata.Substring(startIndex, length);
 													lastmetadata.Product3Rate = tmpStr;
-													StartIndor = separator + 1;
+													startIndex = separator + 1;
 												
 													//Target
-													separator = mdata.IndexOf(";", StartIndor);
+													separator = mdata.IndexOf(";", startIndex);
 													if (separator > 0)
 													{
-														length = separator - StartIndor;
-														tmpStr = mdata.Substring(StartIndor, length);
+														length = separator - startIndex;
+														tmpStr = mdata.Substring(startIndex, length);
 														lastmetadata.Target = tmpStr;
-														StartIndor = separator + 1;
+														startIndex = separator + 1;
 
 														//Temperature
-														separator = mdata.IndexOf(";", StartIndor);
+														separator = mdata.IndexOf(";", startIndex);
 														if (separator > 0)
 														{
-															length = separator - StartIndor;
-															tmpStr = mdata.Substring(StartIndor, length);
+															length = separator - startIndex;
+															tmpStr = mdata.Substring(startIndex, length);
 															lastmetadata.Temperature = tmpStr;
-															StartIndor = separator + 1;
+															startIndex = separator + 1;
 
 															//Humidity
-															separator = mdata.IndexOf(";", StartIndor);
+															separator = mdata.IndexOf(";", startIndex);
 															if (separator > 0)
 															{
-																length = separator - StartIndor;
-																tmpStr = mdata.Substring(StartIndor, length);
+																length = separator - startIndex;
+																tmpStr = mdata.Substring(startIndex, length);
 																lastmetadata.Humidity = tmpStr;
-																StartIndor = separator + 1;
+																startIndex = separator + 1;
 
 																//Wind
-																separator = mdata.IndexOf(";", StartIndor);
+																separator = mdata.IndexOf(";", startIndex);
 																if (separator > 0)
 																{
-																	length = separator - StartIndor;
-																	tmpStr = mdata.Substring(StartIndor, length);
+																	length = separator - startIndex;
+																	tmpStr = mdata.Substring(startIndex, length);
 																	lastmetadata.Wind = tmpStr;
-																	StartIndor = separator + 1;
+																	startIndex = separator + 1;
 																
 																	//Weathernotes
-																	separator = mdata.IndexOf(";", StartIndor);
+																	separator = mdata.IndexOf(";", startIndex);
 																	if (separator > 0)
 																	{
-																		length = separator - StartIndor;
-																		tmpStr = mdata.Substring(StartIndor, length);
+																		length = separator - startIndex;
+																		tmpStr = mdata.Substring(startIndex, length);
 																		lastmetadata.Weathernotes = tmpStr;
-																		StartIndor = separator + 1;
+																		startIndex = separator + 1;
 
 																		//Moisture
-																		separator = mdata.IndexOf(";", StartIndor);
+																		separator = mdata.IndexOf(";", startIndex);
 																		if (separator > 0)
 																		{
-																			length = separator - StartIndor;
-																			tmpStr = mdata.Substring(StartIndor, length);
+																			length = separator - startIndex;
+																			tmpStr = mdata.Substring(startIndex, length);
 																			lastmetadata.Moisture = tmpStr;
-																			StartIndor = separator + 1;
+																			startIndex = separator + 1;
 
 																			//Precipitation
-																			separator = mdata.IndexOf(";", StartIndor);
+																			separator = mdata.IndexOf(";", startIndex);
 																			if (separator > 0)
 																			{
-																				length = separator - StartIndor;
-																				tmpStr = mdata.Substring(StartIndor, length);
+																				length = separator - startIndex;
+																				tmpStr = mdata.Substring(startIndex, length);
 																				lastmetadata.Precipitation = tmpStr;
-																				StartIndor = separator + 1;
+																				startIndex = separator + 1;
 
 																				//Notes
-																				separator = mdata.IndexOf(";", StartIndor);
+																				separator = mdata.IndexOf(";", startIndex);
 																				if (separator > 0)
 																				{
-																					length = separator - StartIndor;
-																					tmpStr = mdata.Substring(StartIndor, length);
+																					length = separator - startIndex;
+																					tmpStr = mdata.Substring(startIndex, length);
 																					lastmetadata.Notes = tmpStr;
-																					StartIndor = separator + 1;
+																					startIndex = separator + 1;
 
 																					//Customer
-																					separator = mdata.IndexOf(";", StartIndor);
+																					separator = mdata.IndexOf(";", startIndex);
 																					if (separator > 0)
 																					{
-																						length = separator - StartIndor;
-																						tmpStr = mdata.Substring(StartIndor, length);
+																						length = separator - startIndex;
+																						tmpStr = mdata.Substring(startIndex, length);
 																						lastmetadata.Customer  = tmpStr;
-																						StartIndor = separator + 1;
+																						startIndex = separator + 1;
 
-																						separator = mdata.IndexOf(";", StartIndor);
+																						separator = mdata.IndexOf(";", startIndex);
 																						if (separator > 0)
 																						{
-																							length = separator - StartIndor;
-																							tmpStr = mdata.Substring(StartIndor, length);
+																							length = separator - startIndex;
+																							tmpStr = mdata.Substring(startIndex, length);
 																							lastmetadata.Address = tmpStr;
-																							StartIndor = separator + 1;
+																							startIndex = separator + 1;
 
-																							separator = mdata.IndexOf(";", StartIndor);
+																							separator = mdata.IndexOf(";", startIndex);
 																							if (separator > 0)
 																							{
-																								length = separator - StartIndor;
-																								tmpStr = mdata.Substring(StartIndor, length);
+																								length = separator - startIndex;
+																								tmpStr = mdata.Substring(startIndex, length);
 																								lastmetadata.TargetDensity  = tmpStr;
-																								StartIndor = separator + 1;
+																								startIndex = separator + 1;
 
 
-																								separator = mdata.IndexOf(";", StartIndor);
+																								separator = mdata.IndexOf(";", startIndex);
 																								if (separator > 0)
 																								{
-																									length = separator - StartIndor;
-																									tmpStr = mdata.Substring(StartIndor, length);
+																									length = separator - startIndex;
+																									tmpStr = mdata.Substring(startIndex, length);
 																									lastmetadata.TargetStage  = tmpStr;
-																									StartIndor = separator + 1;
+																									startIndex = separator + 1;
 
 
 
-																									separator = mdata.IndexOf(";", StartIndor);
+																									separator = mdata.IndexOf(";", startIndex);
 																									if (separator > 0)
 																									{
-																										length = separator - StartIndor;
-																										tmpStr = mdata.Substring(StartIndor, length);
+																										length = separator - startIndex;
+																										tmpStr = mdata.Substring(startIndex, length);
 																										lastmetadata.Soiltype   = tmpStr;
-																										StartIndor = separator + 1;
+																										startIndex = separator + 1;
 
-																										separator = mdata.IndexOf(";", StartIndor);
+																										separator = mdata.IndexOf(";", startIndex);
 																										if (separator > 0)
 																										{
-																											length = separator - StartIndor;
-																											tmpStr = mdata.Substring(StartIndor, length);
+																											length = separator - startIndex;
+																											tmpStr = mdata.Substring(startIndex, length);
 																											lastmetadata.Watersource   = tmpStr;
-																											StartIndor = separator + 1;
+																											startIndex = separator + 1;
 
 																											// Weatherstation and WindGust are read after the
 																											// date field, which is skipped here and never stored.
-																											separator = mdata.IndexOf(";", StartIndor);
-																											if (separator > 0) StartIndor = separator + 1;
-																											separator = mdata.IndexOf(";", StartIndor);
+																											separator = mdata.IndexOf(";", startIndex);
+																											if (separator > 0) startIndex = separator + 1;
+																											separator = mdata.IndexOf(";", startIndex);
 																											if (separator > 0)
 																											{
-																												length = separator - StartIndor;
-																												tmpStr = mdata.Substring(StartIndor, length);
+																												length = separator - startIndex;
+																												tmpStr = mdata.Substring(startIndex, length);
 																												lastmetadata.Weatherstation = tmpStr;
-																												StartIndor = separator + 1;
+																												startIndex = separator + 1;
 
-																												separator = mdata.IndexOf(";", StartIndor);
+																												separator = mdata.IndexOf(";", startIndex);
 																												if (separator > 0)
 																												{
-																													length = separator - StartIndor;
-																													tmpStr = mdata.Substring(StartIndor, length);
+																													length = separator - startIndex;
+																													tmpStr = mdata.Substring(startIndex, length);
 																													lastmetadata.WindGust  = tmpStr;
 																												}
 																											}

@@ -32,7 +32,7 @@ namespace ZALRERIX.GPS.Tests
         // Feeds controller bytes as the controller port's handler does, then asks for the section state.
         private byte FeedAndGetSections(byte[] data, ref byte iEquip)
         {
-            Call(form, "ProcessControllerData3", data, data.Length);
+            Call(form, "ProcessControllerData", data, data.Length);
             return GetSections(ref iEquip);
         }
 
@@ -41,7 +41,7 @@ namespace ZALRERIX.GPS.Tests
         {
             byte boom18 = 0, boom28 = 0;
             bool masteroff = false;
-            form.setONOFFsize2(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
+            form.setONOFFsize(equipment.selequip, ref iEquip, ref boom18, ref boom28, 5.0, ref masteroff);
             return boom18;
         }
 
@@ -168,11 +168,11 @@ namespace ZALRERIX.GPS.Tests
             Setup.EK45Mode = 0;
             byte iEquip = 0;
             // Lines as serialPortCONTROLLER_DataReceived hands them on from the EK-45's port: sections 1 and 3, then none.
-            Call(form, "port2_OnRead", "$BS\x05\r\n");
+            Call(form, "portCONTROLLER_OnRead", "$BS\x05\r\n");
             Assert.Equal(0x05, GetSections(ref iEquip));
             Assert.Equal(1, iEquip);
 
-            Call(form, "port2_OnRead", "$BS\x00\r\n");
+            Call(form, "portCONTROLLER_OnRead", "$BS\x00\r\n");
             GetSections(ref iEquip);
             Assert.Equal(0, iEquip);
         }
@@ -181,7 +181,7 @@ namespace ZALRERIX.GPS.Tests
         public void CanBridgeLinesOnItsPortGiveTheYield()
         {
             equipment.selequip.device = 13;
-            Call(form, "port2_OnRead", "$HVST,9000,1400\r\n");
+            Call(form, "portCONTROLLER_OnRead", "$HVST,9000,1400\r\n");
             Assert.Equal(9000, Yield.yield);
             Assert.Equal(14, Yield.moisture, 6);
         }

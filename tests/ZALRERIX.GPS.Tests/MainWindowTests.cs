@@ -60,7 +60,7 @@ namespace ZALRERIX.GPS.Tests
             {
                 closer.Dispose();
                 Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), form, "OnThreadException");
-                AppDomain.CurrentDomain.UnhandledException -= (UnhandledExceptionEventHandler)Delegate.CreateDelegate(typeof(UnhandledExceptionEventHandler), form, "MyHandler");
+                AppDomain.CurrentDomain.UnhandledException -= (UnhandledExceptionEventHandler)Delegate.CreateDelegate(typeof(UnhandledExceptionEventHandler), form, "OnUnhandledException");
                 form.Close();
             }
             error.closeerrorlog();
