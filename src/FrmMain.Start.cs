@@ -78,7 +78,7 @@ namespace ZALRERIX.GPS
                         if (cmbField1.SelectedIndex > -1 || fname.Length>2)
                         {
                             counterTitleupdate = 500;
-                            if (countNORMCread > PBT_APMPOWERSTATUSCHANGE)
+                            if (countNORMCread > 10)
                             {
                                 string str= "countNORMCread=" + countNORMCread.ToString();
                                 str += " " + Setup.device + " ";
@@ -715,7 +715,7 @@ namespace ZALRERIX.GPS
                                 if (autostarted == true)
                                 {
                                     network.DisplaybCheckNetworkFiles = 0;
-                                    tbStatusNetwork.Image = this.imageList1.Images[PBT_APMPOWERSTATUSCHANGE];
+                                    tbStatusNetwork.Image = this.imageList1.Images[10];
                                     timerNetwork.Enabled = false;
                                 }
                                 else

@@ -862,7 +862,7 @@ namespace ZALRERIX.GPS
                 }
 
 
-                double angle = (double)(oangle) * Math.PI / 180;
+                double angle = oangle * Math.PI / 180;
                 double latplusoffset = olatitude;
                 double lonplusoffset = olongitude;
 
@@ -883,7 +883,7 @@ namespace ZALRERIX.GPS
                     // degrees. It is turned into this code's form, where east is 0 and degrees run
                     // counter-clockwise.
                     equipmentangle = ConvertFromCompasstoFGPS(pvt_HeadingEquip);
-                    angle = (double)(equipmentangle) * Math.PI / 180;
+                    angle = equipmentangle * Math.PI / 180;
                 }
                 else
                     if (offsetinlineinmeter > 0 && Arrayoffsetpos > -1)

@@ -123,8 +123,8 @@ namespace ZALRERIX.GPS
         bool dodilutiontext = true;
         bool Started = false;
         bool Stopped = false;
-        byte lastboom18 = (byte)(85);
-        byte lastboom28 = (byte)(85);
+        byte lastboom18 = 85;
+        byte lastboom28 = 85;
         float lastequipmentsize = -1;
         string unitspeed = "km/h";
         string unitarea = "ac";

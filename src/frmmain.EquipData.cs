@@ -477,10 +477,9 @@ namespace ZALRERIX.GPS
                 this.timerRaven.Tag = "Raven-BT";
                 this.timerRaven.Enabled = true;
             }
-            // PBT_APMRESUMEAUTOMATIC is used here as the device code, the same one scanbluetooth
-            // gives to "EI-8BT". In this branch only the interval and the tag are changed, and the
-            // timer is not enabled.
-            if(equipment.selequip.device == PBT_APMRESUMEAUTOMATIC)
+            // Device 18 is the code scanbluetooth gives to "EI-8BT". In this branch only the
+            // interval and the tag are changed, and the timer is not enabled.
+            if(equipment.selequip.device == 18)
             {
                 this.timerRaven.Interval = 15000;
                 this.timerRaven.Tag = "EI8-BT";
@@ -646,7 +645,7 @@ namespace ZALRERIX.GPS
                         int iType = -1;
                         if (d.DeviceName.IndexOf("EK45BT") > -1) iType = 15;
                         if (d.DeviceName.IndexOf("EI-4BT") > -1) iType = 17;
-                        if (d.DeviceName.IndexOf("EI-8BT") > -1) iType = PBT_APMRESUMEAUTOMATIC;
+                        if (d.DeviceName.IndexOf("EI-8BT") > -1) iType = 18;
                         if (d.DeviceName.IndexOf("MR96BT") > -1) iType = 19;
                         // Only known equipment names get a type. BTEquipdeviceInfo ends up as the
                         // last match, and every match is collected so the user can pick one when

@@ -166,7 +166,7 @@ namespace ZALRERIX.GPS
                 }
                 else
                 {
-                    shape.ReadShapeLayerfile(Setup.logspath + "\\ShapeLayer.txt", false);
+                    shape.ReadShapeLayerfile(Setup.logspath + shape.ShapeLayerFile, false);
                     shape.loadshapebackground();
                 }
                 xnactl.DrawShapes();

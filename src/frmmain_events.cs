@@ -533,7 +533,7 @@ namespace ZALRERIX.GPS
           {
               error.log("backgroundWorker4 network.DisplaybCheckNetworkFiles=" + network.DisplaybCheckNetworkFiles.ToString());
               timerNetwork.Enabled = false;
-              tbStatusNetwork.Image = imageList1.Images[PBT_APMPOWERSTATUSCHANGE];
+              tbStatusNetwork.Image = imageList1.Images[10];
           }
       }
 
@@ -916,7 +916,7 @@ namespace ZALRERIX.GPS
                }
                else
                {
-                  tbStatusNetwork.Image = imageList1.Images[PBT_APMPOWERSTATUSCHANGE];
+                  tbStatusNetwork.Image = imageList1.Images[10];
                   network.DisplaybCheckNetworkFiles = 0;
                   DotNetPerls.BetterDialog.ShowDialog(Setup.Getrmstring("MsgWarning", "Warning!"), "Please configure network settings first!", "Check Options/Setup/Advanced for the network configuration.", "", "", "Ok", MessageBoxIcon.Warning);
                }
