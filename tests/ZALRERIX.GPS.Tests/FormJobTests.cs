@@ -1,5 +1,5 @@
-// Tests of the secondary forms the main window's menu opens (issue 12), the KMZ/zip path through DotNetZip (issue 3)
-// and the main window's map (issue 16).
+// Tests of the secondary forms the main window's menu opens, the KMZ/zip path through DotNetZip
+// and the main window's map.
 using System;
 using System.Collections;
 using System.Collections.Generic;

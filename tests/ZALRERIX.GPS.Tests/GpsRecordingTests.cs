@@ -1,5 +1,5 @@
 // Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs, yield and network files;
-// the joins of issue 18 on the fixes and the session: the status strip's position, Start without a field, the touch Start/Stop button, the accuracy window and notes in the live log.
+// the joins on the fixes and the session: the status strip's position, Start without a field, the touch Start/Stop button, the accuracy window and notes in the live log.
 using System;
 using System.Collections;
 using System.Collections.Generic;

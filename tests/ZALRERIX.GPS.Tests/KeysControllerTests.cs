@@ -1,4 +1,4 @@
-// Tests of the keys and controllers (frmmain.Keys.cs, issue 10): AB keys, auto-boom, Raven, MicroTrak, EK-45, CAN Bridge and Lexion input, zoom.
+// Tests of the keys and controllers (frmmain.Keys.cs): AB keys, auto-boom, Raven, MicroTrak, EK-45, CAN Bridge and Lexion input, zoom.
 using System;
 using System.Text;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Tests of the main window (issue 8): created and loaded as Program starts it, the first start with an empty data folder, and Menu.xml applied (issue 18).
+// Tests of the main window: created and loaded as Program starts it, the first start with an empty data folder, and Menu.xml applied.
 using System;
 using System.Collections;
 using System.IO;

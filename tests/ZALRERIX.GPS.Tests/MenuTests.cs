@@ -1,4 +1,4 @@
-// Tests of the main window's menu handlers of issue 12 that run without a modal dialog.
+// Tests of the main window's menu handlers that run without a modal dialog.
 using System;
 using System.IO;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Tests of the licensed options' devices (issue 17): each option set in the test's own call, the program started with it,
+// Tests of the licensed options' devices: each option set in the test's own call, the program started with it,
 // and a socat pseudo-terminal pair standing in for the device's serial port.
 using System;
 using System.IO;
@@ -94,7 +94,7 @@ namespace ZALRERIX.GPS.Tests
             Assert.Matches(@"\$ASTEER,\d+,280\r\n", sent);
         }
 
-        // The tuning that the autosteer test window's Set saves is read back at the next start (issue 24).
+        // The tuning that the autosteer test window's Set saves is read back at the next start.
         [Fact]
         public void AutosteerTuningSavedWithSetIsReadBackAtStart()
         {

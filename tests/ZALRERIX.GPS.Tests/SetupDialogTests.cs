@@ -1,4 +1,4 @@
-// Tests of the setup dialog (issue 11), opened with the main window as Options > Setup opens it; closing with OK keeps the changes.
+// Tests of the setup dialog, opened with the main window as Options > Setup opens it; closing with OK keeps the changes.
 using System;
 using System.Collections;
 using System.Data;
@@ -91,7 +91,7 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal(15, Setup.Weathercomport);
         }
 
-        // Setup > Advanced shows the Network group with the network option on (issue 22), and hides it without.
+        // Setup > Advanced shows the Network group with the network option on, and hides it without.
         [Fact]
         public void NetworkGroupShowsOnlyWithTheNetworkOption()
         {
