@@ -1269,8 +1269,7 @@ namespace ZALRERIX.GPS
         {
             ydis = (69.09 * (lat2 - lat1)) * -1609.344; ;
             xdis = (69.09 * (lon2 - lon1) * Math.Cos(lat1 / 57.295779513d)) * 1609.344; ;
-            double xydis = Math.Sqrt((xdis * xdis) + (ydis * ydis));
-            return xydis;
+            return Math.Sqrt((xdis * xdis) + (ydis * ydis));
         }
 
         public static double ConvertFromCompasstoFGPS(double dtxt)

@@ -2224,8 +2224,7 @@ namespace ZALRERIX.GPS
 		/// </summary>
 		public static double convertgltolbbu(double graml)
 		{
-			double dRet = 0.0022046 * graml / 0.0283775918;
-			return dRet;
+			return 0.0022046 * graml / 0.0283775918;
 		}
 
 		/// <summary>
@@ -2233,8 +2232,7 @@ namespace ZALRERIX.GPS
 		/// </summary>
 		public static double convertlbbutogl(double lbbu)
 		{
-			double dRet = 0.0283775918 * lbbu / 0.0022046;
-			return dRet;
+			return 0.0283775918 * lbbu / 0.0022046;
 		}
 
 		#endregion

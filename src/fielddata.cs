@@ -1023,8 +1023,7 @@ namespace ZALRERIX.GPS
         }
         public static string getAreacount1()
         {
-            string strdAcres = getFormattedArea(equipment.dAcres);
-            return strdAcres;
+            return getFormattedArea(equipment.dAcres);
         }
         /// <summary>
         /// Numeric twin of getAreacount1 for spreadsheet cells. It is converted like
@@ -1268,42 +1267,32 @@ namespace ZALRERIX.GPS
 
         public static string getAreacountQ()
         {
-            string strdAcres = getFormattedArea(equipment.dAcresQ);
-
-            return strdAcres;
+            return getFormattedArea(equipment.dAcresQ);
         }
         public static string getAreacountW()
         {
-            string strdAcres = getFormattedArea(equipment.dAcresW);
-            return strdAcres;
+            return getFormattedArea(equipment.dAcresW);
         }
         public static string getAreacountE()
         {
-            string strdAcres = getFormattedArea(equipment.dAcresE);
-            return strdAcres;
+            return getFormattedArea(equipment.dAcresE);
         }
         public static string getAreacountR()
         {
-            string strdAcres = getFormattedArea(equipment.dAcresR);
-
-            return strdAcres;
+            return getFormattedArea(equipment.dAcresR);
         }
         public static string getAreacountG()
         {
-            string strdAcres = getFormattedArea(equipment.dAcresG);
-
-            return strdAcres;
+            return getFormattedArea(equipment.dAcresG);
         }
         public static string getAreacountV()
         {
-            string strdAcres = getFormattedArea(equipment.dAcresV);
-            return strdAcres;
+            return getFormattedArea(equipment.dAcresV);
         }
 
         public static string getAreacount2()
         {
-            string strdAcres = getFormattedArea(equipment.dAcres2);
-            return strdAcres;
+            return getFormattedArea(equipment.dAcres2);
         }
         public static double getNAreacount2()
         {

@@ -575,8 +575,7 @@ namespace ZALRERIX.GPS
                 | (asByte[1] & 0xFF) << 8
                 | (asByte[0] & 0xFF);
             byte[] bytes = BitConverter.GetBytes(asInt);
-            float result = BitConverter.ToSingle(bytes,0);
-            return result; 
+            return BitConverter.ToSingle(bytes,0);
         }
         public void quatConjugate() 
         { 

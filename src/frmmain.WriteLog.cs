@@ -20,8 +20,7 @@ namespace ZALRERIX.GPS
             if(srgps_logfile == null)
                 srgps_logfile = new StreamReader(Setup.logspath + "\\gps.log");
 
-            String mstring = srgps_logfile.ReadLine();
-            port_OnRead(mstring);
+            port_OnRead(srgps_logfile.ReadLine());
 		}
 
 		/// <summary>
