@@ -381,18 +381,21 @@ namespace ZALRERIX.GPS
                                }
                                if (network.ngps[npos].gpsarray.Count > 0)
                                {
+                                  // The map is changed on the UI thread, which draws it.
+                                  xnactl.Invoke((MethodInvoker)delegate
+                                  {
                                    // This exact latitude is compared as a "home not yet set"
                                    // marker. When it matches, home is moved to the newest network
                                    // point.
                                    if (xnactl.homelat == 53.474133)
                                    {
                                        gpspoint gp = ((gpspoint)network.ngps[npos].gpsarray[network.ngps[npos].gpsarray.Count - 1]);
-                                       xnactl.Invoke((MethodInvoker)delegate { xnactl.sethomelatlon(gp.latitude, gp.longitude, gp.altitude, false); });
+                                       xnactl.sethomelatlon(gp.latitude, gp.longitude, gp.altitude, false);
                                    }
                                   // Sends only the points added since aoffset to the map. aoffset
                                   // then moves to the last index, so each point is drawn once.
-                                  int from = (int)network.ngps[npos].aoffset, to = network.ngps[npos].gpsarray.Count - 1;
-                                  xnactl.Invoke((MethodInvoker)delegate { xnactl.updateBATCHNetcontent(npos, from, to, bLogToFile); });
+                                  xnactl.updateBATCHNetcontent(npos, (int)network.ngps[npos].aoffset, network.ngps[npos].gpsarray.Count - 1, bLogToFile);
+                                  });
                                   network.ngps[npos].aoffset = network.ngps[npos].gpsarray.Count -1;
                                }
                             }
