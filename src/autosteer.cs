@@ -798,7 +798,7 @@ error.log(ex.ToString()+"\r\n"+ex.StackTrace);
             if (PID == 3)
             {
                 double timestep = 0.2;
-                double offset = (distAUTOL == 5000) ? 0 : distAUTOL;
+                double offset = PosError[0];   // the distance, with the 5000 no-line value as zero
 
                 Integral = Integral + offset * timestep;
 
