@@ -173,7 +173,7 @@ namespace ZALRERIX.GPS
 			pmainform.port_OnRead(data);
 			short interval;
 			if (short.TryParse(txtTimer.Text, out interval) && interval > 0)
-				timer1.Interval = (int) interval;
+				timer1.Interval = interval;
 			timer1.Enabled = true;
 			btnReadTimer.Text = "Stop";
 		}
