@@ -556,6 +556,7 @@ namespace ZALRERIX.GPS
         /// Opening here replaces any writer already in debugfile. log and hlog use this for
         /// errorERR.log, which takes over the debugfile slot.
         /// </summary>
+        private static bool debugopenfailing = false;
         public static void opendebug(string filename)
         {
             try
@@ -572,7 +573,14 @@ namespace ZALRERIX.GPS
             catch (Exception e)
             {
                 // A failed open leaves debugfile unchanged, and the failure goes to the error log.
-                error.log(e.Message + "\n" + e.StackTrace);
+                // While that report is being written, a failed open is not reported again: log's
+                // own failure opens errorERR.log, which would call log again without end.
+                if (!debugopenfailing)
+                {
+                    debugopenfailing = true;
+                    error.log(e.Message + "\n" + e.StackTrace);
+                    debugopenfailing = false;
+                }
             }
         }
         #endregion
