@@ -38,10 +38,17 @@ namespace ZALRERIX.GPS
             saveFileDialog1.Filter = "shp files (*.shp)|*.shp";
             saveFileDialog1.InitialDirectory = Setup.logspath;
             saveFileDialog1.FileName = logfilename;
-            // Both interval values are saved before any export runs. Non-numeric or empty text
-            // makes Convert throw a FormatException here, before any file dialog opens.
-            Setup.ExportShapeIntTimeVal = Convert.ToInt16(txtIntTime.Text);
-            Setup.ExportShapeIntDistVal = Convert.ToDouble(txtIntmeter.Text);
+            // Both interval values are saved before any export runs. Non-numeric or empty text is
+            // logged and keeps the interval saved before.
+            try
+            {
+                Setup.ExportShapeIntTimeVal = Convert.ToInt16(txtIntTime.Text);
+                Setup.ExportShapeIntDistVal = Convert.ToDouble(txtIntmeter.Text);
+            }
+            catch (Exception ex)
+            {
+                error.log("Export interval:" + txtIntTime.Text + " " + txtIntmeter.Text + " " + ex.Message);
+            }
             // CreateShape runs before completeautoshapefile, which reads Draw2D.DrawShapes.
             // DoEvents lets the wait cursor show before the blocking work.
             if (radPolygonBoundary.Checked)
