@@ -155,7 +155,7 @@ namespace ZALRERIX.GPS
                     }
                     catch (System.Exception Exp)
                     {
-                        error.log(Data + "\r\n" + Data.Substring(found + 8) + Exp.Message + Exp.StackTrace);
+                        error.log(Data + "\r\n" + Exp.Message + Exp.StackTrace);
                     }
                 }
                 else
@@ -329,14 +329,13 @@ namespace ZALRERIX.GPS
                     string[] values = data.Split(new char[] { ',' });
                     string msg = "$MAGDATA";
                     int v;
-                    // Each value is written as a sign and at least four digits. Any non-zero value
-                    // is written with "+", because Abs has already removed its sign, so only 0
-                    // gets "-"; for example, "-12" becomes "+0012".
+                    // Each value is written as its sign and at least four digits; for example,
+                    // "-12" becomes "-0012" and "0" becomes "+0000".
                     for (int i = 1; i < values.Length; i++)
                     {
-                        v = System.Math.Abs(System.Convert.ToInt32(values[i]));
-                        if (v > 0) msg = msg + ",+" + v.ToString().PadLeft(4, '0');
-                        else msg = msg + ",-" + v.ToString().PadLeft(4, '0');
+                        v = System.Convert.ToInt32(values[i]);
+                        if (v >= 0) msg = msg + ",+" + v.ToString().PadLeft(4, '0');
+                        else msg = msg + ",-" + System.Math.Abs(v).ToString().PadLeft(4, '0');
                     }
                     this._calibdata = msg;
                 }
@@ -383,19 +382,20 @@ namespace ZALRERIX.GPS
                 else if (data.IndexOf("$STEERDATA") > -1)
                 {
                     int found = data.IndexOf("dist=");
-                    // Reads the five characters after "dist=". A NaN value is skipped and a parse
-                    // failure is ignored, so the last distance error is kept.
-                    string s = data.Substring(found + 5, 5);
-                    if (s.IndexOf("nan") > -1)
-                    {
-                    }
-                    else
-                    {
-                        try {
+                    // Reads the five characters after "dist=". A NaN value is skipped, and a
+                    // missing or short value or a parse failure is ignored, so the last distance
+                    // error is kept.
+                    try {
+                        string s = data.Substring(found + 5, 5);
+                        if (s.IndexOf("nan") > -1)
+                        {
+                        }
+                        else
+                        {
                             autosteer._dDistErr = System.Convert.ToDouble(s);
                         }
-                        catch{
-                        }
+                    }
+                    catch{
                     }
                 }
                 else if (data.IndexOf("$DEBUG") > -1)
