@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -337,19 +338,29 @@ namespace ZALRERIX.GPS
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // An empty box keeps the previous rate.
-            if (txtRate1.Text.Length > 0)
+            // An empty box keeps the previous rate. A comma is read as the decimal separator,
+            // as the boxes allow either; a rate that does not parse keeps the dialog open.
+            try
             {
-                equipment.desiredRate1 = Convert.ToDouble(txtRate1.Text);
+                if (txtRate1.Text.Length > 0)
+                {
+                    equipment.desiredRate1 = Convert.ToDouble(txtRate1.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                }
+                if (txtRate2.Text.Length > 0)
+                {
+                    equipment.desiredRate2 = Convert.ToDouble(txtRate2.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                }
+                if (txtRate3.Text.Length > 0)
+                {
+                    equipment.desiredRate3 = Convert.ToDouble(txtRate3.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                }
             }
-            if (txtRate2.Text.Length > 0)
+            catch (FormatException)
             {
-                equipment.desiredRate2 = Convert.ToDouble(txtRate2.Text);
+                return;
             }
-            if (txtRate3.Text.Length > 0)
-            {
-                equipment.desiredRate3 = Convert.ToDouble(txtRate3.Text);
-            }
+            if (radAuto.Checked)
+                equipment.desiredRateActive = 0;
 
             Close();
         }
