@@ -444,6 +444,20 @@ namespace ZALRERIX.GPS
                     lblNoBooms.Visible = true;
                     numBooms.Maximum = 4;
                     chkBoom12V.Visible = true;
+                    if (Setup.appname == "HeliGPS")
+                    {
+                        if (Setup.EK45Mode == 1)
+                        {
+                            grpBox.Text += "  Mode:"+Setup.EK45Mode;
+                            numBooms.Maximum = 2;
+                            chkWiredMain.Visible = false;
+                            chkmain12V.Visible = false;
+                            chkBoom12V.Visible = false;
+                            // chkWiredMain is cleared before the check below, so the boom controls
+                            // are shown for this mode.
+                            chkWiredMain.Checked = false;
+                        }
+                    }
                     if (chkWiredMain.Checked)
                     {
                         // With a wired main switch the section count is reset to 0 as well as
@@ -454,19 +468,6 @@ namespace ZALRERIX.GPS
                         btnBoomsizes.Enabled = false;
                         chkBoomsInSequence.Enabled = false;
                         chkBoom12V.Visible = false;
-                    }
-
-                    if (Setup.appname == "HeliGPS")
-                    {
-                        if (Setup.EK45Mode == 1)
-                        {
-                            grpBox.Text += "  Mode:"+Setup.EK45Mode;
-                            numBooms.Maximum = 2;
-                            chkWiredMain.Visible = false;
-                            chkmain12V.Visible = false;
-                            chkBoom12V.Visible = false;
-                            chkWiredMain.Checked = false;
-                        }
                     }
                     break;
                 case 9: //AATIPS24
