@@ -180,6 +180,8 @@ namespace ZALRERIX.GPS
                 double pbheight2= 55;
                 step = pbheight2 / cnt;
                 double progr2 = 40 + step; 
+                // Files that could not be copied are named to the user after the loop.
+                string copyerrors = "";
                 for (int i = 0; i < cnt; i++)
                 {
                     progr2 += step;
@@ -233,9 +235,12 @@ namespace ZALRERIX.GPS
                         catch (Exception ex)
                         {
                             error.glog("Copy ERROR " + fi.FullName + " to " + destfolder + "\\" + fi.Name + " \r\n" + ex.Message, "backup.log");
+                            copyerrors += fi.Name + ": " + ex.Message + "\r\n";
                         }
                     }
                 }
+                if (copyerrors.Length > 0)
+                    DotNetPerls.BetterDialog.ShowDialog(Setup.Getrmstring("Title", "GPS"), "Error in backup!", copyerrors, "", "", Setup.Getrmstring("OK", "OK"), MessageBoxIcon.Error);
             }
             catch (Exception e)
             {
