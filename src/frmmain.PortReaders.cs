@@ -27,7 +27,7 @@ namespace ZALRERIX.GPS
                     }
                     else
                     {
-                        if (serialPortGPS != null)
+                        if (serialPortGPS != null && serialPortGPS.IsOpen)
                         {
                             lblCTS.Text = "CTS=" + serialPortGPS.CtsHolding;
                             lblDCD.Text = "DCD=" + serialPortGPS.CDHolding;
@@ -119,9 +119,11 @@ namespace ZALRERIX.GPS
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                // The failure is logged and the timer runs again, so the connect retries go on.
+                error.log("timer1_Elapsed " + ex.Message + ex.StackTrace);
+                timer1.Enabled = true;
             }
         }
 
