@@ -678,16 +678,15 @@ namespace ZALRERIX.GPS
                         if (gpspt.notenumber > 0)
                         {
                             shape.shapepoint s = new shape.shapepoint(0, 0);
-                            // Notes that start with "note" and contain ':' are split. The first
-                            // five characters become the image name and everything from index 6
-                            // becomes the info. For example, "note3:gate" gives "note3" and
-                            // "gate". This relies on the colon being at index 5.
+                            // Notes that start with "note" and contain ':' are split at the colon.
+                            // The text before it becomes the image name and the text after it
+                            // the info. For example, "note3:gate" gives "note3" and "gate".
                             if (gpspt.note.IndexOf("note")==0)
                             {
                                 if (gpspt.note.IndexOf(":") > 0)
                                 {
-                                    s.imagename = gpspt.note.Substring(0, 5);
-                                    s.Info = gpspt.note.Substring(6);
+                                    s.imagename = gpspt.note.Substring(0, gpspt.note.IndexOf(":"));
+                                    s.Info = gpspt.note.Substring(gpspt.note.IndexOf(":") + 1);
 
                                 }
                                 else { s.imagename = gpspt.note; s.Info = ""; }
