@@ -383,10 +383,10 @@ namespace ZALRERIX.GPS
                                         equipment.selfield.lat1 = JHGPS.currentlat;
                                         equipment.selfield.lon1 = JHGPS.currentlon;
                                         // The field's reference position is reset to the current
-                                        // GPS fix and stored back into the field list;
-                                        // selfieldindex must be a valid index here or the
-                                        // assignment throws.
-                                        equipment.allfields[equipment.selfieldindex] = equipment.selfield;
+                                        // GPS fix and stored back into the field list when the
+                                        // field is one of the list's.
+                                        if (equipment.selfieldindex != -1)
+                                            equipment.allfields[equipment.selfieldindex] = equipment.selfield;
                                         Draw2D.AcresinArea = equipment.selfield.area;
                                         Setup.StripTillCounter = 1;
                                     }
