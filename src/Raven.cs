@@ -1214,7 +1214,8 @@ namespace ZALRERIX.GPS
                                                 // An '@' in the second field marks a sentence
                                                 // without the extra totals. Then totals 2 and 3 and
                                                 // the skipped fields are not read, and the second
-                                                // field itself is used as field area 1.
+                                                // field itself, without its '@', is used as field
+                                                // area 1.
                                                 if (FieldArea1.IndexOf('@') == (-1))
                                                 {
                                                     if (FieldArea1.Length > 0)
@@ -1259,7 +1260,7 @@ namespace ZALRERIX.GPS
                                             // All three field areas are assigned together. On a
                                             // single-product id, field areas 2 and 3 are always
                                             // set back to 0.
-                                            Raven.field_area1 = Convert.ToDouble(FieldArea2);
+                                            Raven.field_area1 = Convert.ToDouble(FieldArea2.Replace("@", ""));
                                             Raven.field_area2 = Convert.ToDouble(FieldArea3);
                                             Raven.field_area3 = Convert.ToDouble(FieldArea4);
                                         }
