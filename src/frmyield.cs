@@ -395,11 +395,11 @@ namespace ZALRERIX.GPS
 		/// Copies the form into Yield.YieldLegend and Yield.MoistureLegend, then writes the same
 		/// values into the first row of the crop's legend file. Nothing happens until picking a
 		/// crop has set Setup.LastYieldLegendFile. Both lists must already hold six entries, as
-		/// loaded by SetYieldMoistureLegends. Any exception is only logged. If parsing fails
-		/// partway, the ranges before the failure are already updated in memory and the file is not
-		/// written.
+		/// loaded by SetYieldMoistureLegends. Any exception is logged and shown, and false is
+		/// returned. If parsing fails partway, the ranges before the failure are already updated in
+		/// memory and the file is not written.
 		/// </summary>
-		private void saveyieldsettings()
+		private bool saveyieldsettings()
 		{
 			try
 			{
@@ -633,7 +633,10 @@ namespace ZALRERIX.GPS
 			catch(Exception exp)
 			{
 				error.log(exp.Message + exp.StackTrace);
+				DotNetPerls.BetterDialog.ShowDialog(Setup.Getrmstring("Title","GPS"), Setup.Getrmstring("Error", "Error"), exp.Message, "", "", Setup.Getrmstring("OK","OK"), MessageBoxIcon.Error);
+				return false;
 			}
+			return true;
 		}
 
 		/// <summary>
@@ -1686,12 +1689,13 @@ namespace ZALRERIX.GPS
 		#endregion
 
 		/// <summary>
-		/// Close always saves first, so closing keeps edits. Cancel is the only way out without
-		/// writing the legend file.
+		/// Close always saves first, so closing keeps edits; a failed save keeps the dialog open.
+		/// Cancel is the only way out without writing the legend file.
 		/// </summary>
 		private void btnClose_Click(object sender, System.EventArgs e)
 		{
-			saveyieldsettings();
+			if (!saveyieldsettings())
+				return;
 			//if in VCS or PST refresh map
 			if(Setup.opmode==2 || Setup.opmode==3)
 			{
