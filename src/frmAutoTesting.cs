@@ -374,8 +374,8 @@ namespace ZALRERIX.GPS
 
                 // In this branch every field but the ATU Starfire pair is parsed with
                 // Convert.ToInt32, so a decimal like "2.5" throws. Any parse failure jumps to the
-                // empty catch. Nothing after it is saved or sent, though the sums above are
-                // already reset.
+                // catch, which logs and shows it. Nothing after it is saved or sent, though the
+                // sums above are already reset.
                 if (Setup.AutosteerDevice.IndexOf("Bridge") > -1 || Setup.AutosteerDevice.IndexOf("ATU") > -1) 
                 {
                     autosteer.AcquireSen = Convert.ToInt32(txtAcquire.Text);
@@ -480,8 +480,10 @@ namespace ZALRERIX.GPS
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                error.log(ex.Message + ex.StackTrace);
+                BetterDialog.ShowDialog(Setup.Getrmstring("Title", "GPS"), Setup.Getrmstring("Error", "Error"), ex.Message, "", "", Setup.Getrmstring("OK", "OK"), MessageBoxIcon.Error);
             }
         }
 
