@@ -1136,8 +1136,8 @@ namespace ZALRERIX.GPS
 		/// <summary>
 		/// Loads both legends from the first row of a legend file, creating a preset-1 default file
 		/// first if the given file does not exist. Existing legend entries are cleared only once
-		/// the file has been read. If the read throws, the old legends remain and defaults are
-		/// written again under the current cropname.
+		/// the file has been read. If the read throws, the old legends remain and defaults for
+		/// name are written again over the file that failed.
 		/// </summary>
 		public static void SetYieldMoistureLegends(string strFileName,string name)
 		{
@@ -1485,9 +1485,12 @@ namespace ZALRERIX.GPS
 			}
 			catch(Exception ex) 
 			{
-				claasno = 0;
+				// The file that failed is written again with its crop's defaults.
+				double cropbucalc = 0, cropdrymoisture = 0;
+				claasno = getCropNoFromName(name);
 				cweight = 0; 
-                YMsetdefaults(claasno, bucalc, drymoisture, "YM-" + cropname + ".xml", cweight, 1);
+				getCropNameWeight(claasno, ref cweight, ref cropbucalc, ref cropdrymoisture);
+                YMsetdefaults(claasno, cropbucalc, cropdrymoisture, Path.GetFileName(strFileName), cweight, 1);
                 error.log(ex.Message + ex.StackTrace);
 			}
 		}
