@@ -148,11 +148,12 @@ namespace ZALRERIX.GPS
                 {
                     int versionpos = line.IndexOf("Version ");
                     // A "Version " header near the start of a line is skipped together with the
-                    // line after it. The second line read is the one processed.
+                    // line after it. The second line read is the one processed, and both count.
                     if (versionpos > -1 && versionpos < 10)
                     {
                         line = sr_logfile.ReadLine();
                         line = sr_logfile.ReadLine();
+                        linecount += 2;
                     }
                     isdata = true;
                     // Only lines beginning with '<' can be block tags. Each block reader takes
@@ -214,9 +215,11 @@ namespace ZALRERIX.GPS
                                 else
                                 {
                                     string skipline = sr_logfile.ReadLine();
+                                    linecount++;
                                     while (skipline.IndexOf("CONTROLLER>") == -1)
                                     {
                                         skipline = sr_logfile.ReadLine();
+                                        linecount++;
                                     }
                                 }
                                 isdata = false;
@@ -299,6 +302,7 @@ namespace ZALRERIX.GPS
                                     while (line.IndexOf("</METADATA>") == -1)
                                     {
                                         line = sr_logfile.ReadLine();
+                                        linecount++;
                                     }
                                 }
                                 isdata = false;
