@@ -911,10 +911,11 @@ namespace ZALRERIX.GPS
                     if (result1 == DialogResult.Yes)
                     {
                         // Yes also copies the new area into the selected field and writes that
-                        // field back into allfields at its index.
+                        // field back into allfields at its index, when it is one of the list's.
                         Draw2D.AcresinArea = dCm1;
                         equipment.selfield.area = Draw2D.AcresinArea;
-                        equipment.allfields[equipment.selfieldindex] = equipment.selfield;
+                        if (equipment.selfieldindex != -1)
+                            equipment.allfields[equipment.selfieldindex] = equipment.selfield;
                     }
                 }
 
