@@ -26,6 +26,12 @@ namespace ZALRERIX.GPS.Tests
             equipment.EIBTboom18 = 0;
             JHGPS.currentlat = 0;
             JHGPS.currentlon = 0;
+            Raven.iProducts = 0;
+            Raven.field_area1 = 0;
+            Raven.field_area2 = 0;
+            Raven.field_area3 = 0;
+            Raven.total_area1 = 0;
+            autosteer._dDistErr = 0;
             base.Dispose();
         }
 
@@ -93,6 +99,50 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal(0x05, sections);
             Assert.Equal(1, iEquip);
             Assert.Equal("AR=" + 12.5.ToString("0.0"), Field<ToolStripStatusLabel>(form, "toolStripStatusRATE").Text);
+        }
+
+        // A three-product Raven's D1 line whose second field carries the '@' marker gives that field, without it, as field area 1.
+        [Fact]
+        public void RavenThreeProductAreaLineWithMarkerGivesFieldArea1()
+        {
+            equipment.selequip.device = 2;
+            Raven.field_area1 = 0;
+            byte iEquip = 0;
+            FeedAndGetSections(Encoding.ASCII.GetBytes("$R114,D1,100,@25,3,4,\r\n"), ref iEquip);
+            Assert.Equal(100, Raven.total_area1);
+            Assert.Equal(25, Raven.field_area1);
+            Assert.Equal(3, Raven.field_area2);
+            Assert.Equal(4, Raven.field_area3);
+        }
+
+        // Switch and tank messages too short to hold their value are logged, and the handler returns.
+        [Fact]
+        public void ShortSwitchAndTankMessagesAreLogged()
+        {
+            form.UpdateEquipData("TANK1", 20);
+            form.UpdateEquipData("MSWITCH", 20);
+            string log = System.IO.File.ReadAllText(dir + "/error.log");
+            Assert.Contains("TANK1\r\n", log);
+            Assert.Contains("MSWITCH\r\n", log);
+        }
+
+        // A steer line whose distance is shorter than five characters keeps the last distance error.
+        [Fact]
+        public void SteerDataWithAShortDistanceKeepsTheLastOne()
+        {
+            Setup.AutosteerDevice = "";
+            autosteer._dDistErr = 0.5;
+            Call(form, "AutoSteerRead", "$STEERDATA,dist=1.2");
+            Assert.Equal(0.5, autosteer._dDistErr);
+        }
+
+        // The autosteer's calibration values are passed on as magnetometer data with their own signs.
+        [Fact]
+        public void CalibrationDataKeepsTheSignsOfItsValues()
+        {
+            Setup.AutosteerDevice = "";
+            Call(form, "AutoSteerRead", "$CALIBDATA,-12,0,34");
+            Assert.Equal("$MAGDATA,-0012,+0000,+0034", form._calibdata);
         }
 
         [Fact]

@@ -110,6 +110,24 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal(3.5, autosteer.scale);
         }
 
+        // With the GPS info shown and the GPS port made but closed, the connect timer's tick skips the port's lines and connects again.
+        [Fact]
+        public void ConnectTimerWithTheGpsPortClosedConnectsAgain()
+        {
+            Setup.comport = -10;                // Bluetooth without a stored address: nothing is opened
+            Setup.BTGPSAddress = 0;
+            JHGPS.gpsconnected = false;
+            form = Shown(new frmmain());
+            form.mnuGPSInfo1_Click(null, EventArgs.Empty);
+            form.serialPortGPS = new SerialPort("COM59");
+            ToolStripItem status = Field<ToolStripItem>(form, "toolStripStatusLat");
+            status.Text = "";
+            int tries = Field<int>(form, "iConnectCounter");
+            Call(form, "timer1_Elapsed", null, null);
+            Assert.Equal(Setup.Getrmstring("Connecting", "Connecting"), status.Text);
+            Assert.Equal(tries + 1, Field<int>(form, "iConnectCounter"));
+        }
+
         [Fact]
         public void WeatherStationLinesGiveWindAndTemperature()
         {
