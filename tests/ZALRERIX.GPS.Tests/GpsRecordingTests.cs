@@ -1,5 +1,5 @@
-// Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs, yield and network files;
-// the joins on the fixes and the session: the status strip's position, Start without a field, the touch Start/Stop button, the accuracy window and notes in the live log.
+// Tests of the GPS path (frmmain.Gps.cs): NMEA sentences recorded as a field session (track, area, .logz), a bad checksum, the trial check, the simulator and version 2 logs, a resumed version 4 log read, yield and network files;
+// the joins on the fixes and the session: the status strip's position, Start without a field or with one not in the list, the touch Start/Stop button, the accuracy window and notes in the live log.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -381,6 +381,55 @@ namespace ZALRERIX.GPS.Tests
             p = (gpspoint)Draw2D.DrawGPSpoint[2];
             Assert.Equal(6.0, p.speed, 3);
             Assert.Equal(1, p.equiponoff);
+        }
+
+        // Start with a field name that is not in the field list and an earlier log of it over 30 days old: the log is archived and recording starts.
+        [Fact]
+        public void StartWithAFieldNotInTheListArchivesItsOldLogAndRecords()
+        {
+            Fix(0);
+            Field<ToolStripComboBox>(form, "cmbField1").SelectedIndex = -1;
+            equipment.selfieldindex = -1;
+            string logz = dir + "\\Elsewhere.logz";
+            File.WriteAllText(logz, "earlier work");
+            File.SetLastWriteTime(logz, DateTime.Now.AddDays(-40));
+
+            form.start("Elsewhere", "", false, false);
+
+            Assert.True(form.bLogToFile);
+            Assert.False(File.Exists(logz));
+            Assert.Single(Directory.GetFiles(dir, "Elsewhere -*.logz"));
+        }
+
+        // Reads a log with readposdataversion4 from line offset on, and gives back the offset to resume at.
+        private int ReadLog(string file, int offset)
+        {
+            object[] args = { 0, null, file, false, 0, 4, offset };
+            using (StreamReader sr = new StreamReader(file))
+            {
+                args[1] = sr;
+                Call(form, "readposdataversion4", args);
+            }
+            return (int)args[6];
+        }
+
+        // A version 4 log read again from the offset its first read returned adds only the line written since.
+        [Fact]
+        public void ResumedLogReadAddsOnlyTheNewLine()
+        {
+            string file = dir + "\\resume.log";
+            File.WriteAllText(file, equipment.getheader(4)
+                + "52;5.00004;56.0;05/06/2024 10:00:01;9.8;1;0;0;0;L;START;0;00255;0.0;0.0;0.0;\r\n"
+                + "52;5.00008;56.0;05/06/2024 10:00:02;9.8;1;\r\n"
+                + "52;5.00012;56.0;05/06/2024 10:00:03;9.8;1;\r\n");
+            int offset = ReadLog(file, 0);
+
+            File.AppendAllText(file, "52;5.00016;56.0;05/06/2024 10:00:04;9.8;1;\r\n");
+            ReadLog(file, offset);
+
+            // The points of the data lines ("L"), each once.
+            IEnumerable<double> read = Draw2D.DrawGPSpoint.Cast<gpspoint>().Where(p => p.line == "L").Select(p => p.longitude);
+            Assert.Equal(new[] { 5.00004, 5.00008, 5.00012, 5.00016 }, read);
         }
     }
 }

@@ -1,9 +1,10 @@
-// Tests of the settings (Setup, frmmain.Settings.cs): the settings file, the field list and the text lookup.
+// Tests of the settings (Setup, frmmain.Settings.cs): the settings file, the field list, the text lookup, the error log and the yield legend files.
 using System;
 using System.Collections;
 using System.Data;
 using System.IO;
 using System.Runtime.Serialization;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ZALRERIX.GPS.Tests
@@ -122,6 +123,47 @@ namespace ZALRERIX.GPS.Tests
         {
             Assert.Equal("1.25", Setup.checkforonedot("1,2.5"));
             Assert.Equal("12", Setup.onlynumeric("12)"));
+        }
+
+        // With error.log, errorERR.log and debug.log all unopenable, an error entry is given up and a later one is written once error.log can be opened.
+        [Fact]
+        public void ErrorLogThatCannotBeOpenedIsGivenUp()
+        {
+            Setup.debug = 0;
+            Setup.tempdebug = 0;
+            foreach (string name in new[] { "error.log", "errorERR.log", "debug.log" })
+                Directory.CreateDirectory(Path.Combine(dir, name));
+
+            error.log("first entry");
+
+            Directory.Delete(Path.Combine(dir, "error.log"));
+            error.log("second entry");
+            error.closeerrorlog();
+            Assert.Contains("second entry", File.ReadAllText(Path.Combine(dir, "error.log")));
+        }
+
+        // A broken legend file picked in the yield dialog is written again with its own crop's defaults, and the current crop's file is left as it was.
+        [Fact]
+        public void BrokenLegendFileIsRewrittenForItsOwnCrop()
+        {
+            int cropnumber = Yield.cropnumber;
+            string cropname = Yield.cropname;
+            Yield.cropnumber = 1;
+            Yield.cropname = "Wheat";
+            File.WriteAllText(Path.Combine(dir, "YM-Corn.xml"), "not a legend file");
+            frmYield dlg = Shown(new frmYield(null));
+            byte[] wheat = File.ReadAllBytes(Path.Combine(dir, "YM-Wheat.xml"));
+
+            Field<ComboBox>(dlg, "cmbGrain").SelectedItem = "Corn";
+            dlg.Dispose();
+            Yield.cropnumber = cropnumber;
+            Yield.cropname = cropname;
+
+            Assert.Equal(wheat, File.ReadAllBytes(Path.Combine(dir, "YM-Wheat.xml")));
+            DataSet corn = new DataSet();
+            corn.ReadXml(Path.Combine(dir, "YM-Corn.xml"));
+            Assert.Equal(2, (int)corn.Tables[0].Rows[0]["ClaasCropNo"]);
+            Assert.Equal(700.0, (double)corn.Tables[0].Rows[0]["Weight"]);
         }
     }
 }

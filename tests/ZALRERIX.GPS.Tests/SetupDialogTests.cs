@@ -156,5 +156,27 @@ namespace ZALRERIX.GPS.Tests
             Assert.Equal("North", ((fieldstruc)fields[0]).name);
             Assert.Equal(12.5, ((fieldstruc)fields[0]).area, 3);
         }
+
+        // In HeliGPS mode 1, picking FGREMOTE (EK45-V2) for an implement with a wired main switch and two sections clears the switch and keeps the sections usable.
+        [Fact]
+        public void FgremoteInHeliMode1ClearsTheWiredMainAndKeepsTheSections()
+        {
+            Setup.appname = "HeliGPS";
+            Setup.EK45Mode = 1;
+            equipmentstruc eq = new equipmentstruc("Heli", 40f, 40f, "Spraying", 240f, 240f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f);
+            eq.nobooms = 2;
+            eq.wiredmain = 1;
+            Draw2D.DrawEquipment.Add(eq);
+            frmsetup setup = Shown(new frmsetup(main));
+            Assert.True(Field<CheckBox>(setup, "chkWiredMain").Checked);
+
+            Field<ComboBox>(setup, "cmbInterface").SelectedItem = "EK45-V2";
+
+            Assert.False(Field<CheckBox>(setup, "chkWiredMain").Checked);
+            Assert.Equal(2, Field<NumericUpDown>(setup, "numBooms").Value);
+            Assert.True(Field<Button>(setup, "btnBoomsizes").Enabled);
+            Assert.True(Field<CheckBox>(setup, "chkBoomsInSequence").Enabled);
+            setup.Dispose();
+        }
     }
 }
