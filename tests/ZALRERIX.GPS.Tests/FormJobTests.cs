@@ -19,6 +19,8 @@ namespace ZALRERIX.GPS.Tests
     {
         private readonly byte savedboom18 = equipment.PanelBoom18;
         private readonly MetadataManual savedmetadata = metadata.lastmetadata;
+        private readonly double savedrate1 = equipment.desiredRate1;
+        private readonly int savedrateactive = equipment.desiredRateActive;
         private readonly Timer answerer = new Timer();
         private readonly frmmain form;
         private Action<Form> answer;   // a test's own answer to the next dialog
@@ -54,6 +56,8 @@ namespace ZALRERIX.GPS.Tests
             answerer.Dispose();
             form.Close();
             equipment.PanelBoom18 = savedboom18;
+            equipment.desiredRate1 = savedrate1;
+            equipment.desiredRateActive = savedrateactive;
             equipment.fieldfilename = "";
             metadata.MetadataArray.Clear();
             metadata.lastmetadata = savedmetadata;
@@ -70,6 +74,25 @@ namespace ZALRERIX.GPS.Tests
                 form.storepos(false, 52.0, 5.0 + i * 0.00004, 10f, t0.AddSeconds(i), "L", 5f);
         }
 
+        // The next dialog is answered by closing it; the texts it showed are kept in the list returned.
+        private List<string> TextsOfNextDialog()
+        {
+            List<string> texts = new List<string>();
+            Action<Control> add = null;
+            add = c =>
+            {
+                texts.Add(c.Text);
+                foreach (Control child in c.Controls) add(child);
+            };
+            answer = f =>
+            {
+                add(f);
+                f.Close();
+            };
+            return texts;
+        }
+
+        // A track exported as points is imported back; interval boxes left empty or non-numeric are logged and keep the saved intervals.
         [Fact]
         public void ShapefileExportedAsPointsIsImportedBackWithThePoints()
         {
@@ -77,10 +100,18 @@ namespace ZALRERIX.GPS.Tests
             equipment.fieldfilename = "track";
             Setup.ExportShapeSelection = 4;   // points
             Setup.ExportShapeInt = 1;         // every recorded point
+            Setup.ExportShapeIntTimeVal = 7;
+            Setup.ExportShapeIntDistVal = 3;
             frmExportShape export = Shown(new frmExportShape(form));
+            Field<TextBox>(export, "txtIntTime").Text = "";
+            Field<TextBox>(export, "txtIntmeter").Text = "x";
             Field<Button>(export, "btnExport").PerformClick();
             string file = Path.Combine(dir, "track.shp");
             Assert.True(File.Exists(file));
+            Assert.Equal(7, Setup.ExportShapeIntTimeVal);
+            Assert.Equal(3, Setup.ExportShapeIntDistVal);
+            error.closeerrorlog();
+            Assert.Contains("Export interval", File.ReadAllText(Path.Combine(dir, "error.log")));
 
             frmReadShape read = Shown(new frmReadShape(form, new ArrayList { file }));
             Field<Button>(read, "btnRead").PerformClick();
@@ -167,6 +198,91 @@ namespace ZALRERIX.GPS.Tests
             {
                 Assert.Equal("52.0;5.0;new", new StreamReader(zip["field1.log"].OpenReader()).ReadToEnd());
             }
+        }
+
+        // A file that cannot be copied (held open without sharing) is named in an error dialog.
+        [Fact]
+        public void BackupNamesAFileThatCouldNotBeCopied()
+        {
+            Setup.Backuppath = Path.Combine(dir, "backup");
+            List<string> shown = TextsOfNextDialog();
+            using (new FileStream(Path.Combine(dir, "field2.logz"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+            {
+                frmBackup backup = Shown(new frmBackup());
+                Field<Button>(backup, "btnBackup").PerformClick();
+            }
+            Assert.Contains("Error in backup!", shown);
+            Assert.Contains(shown, t => t.StartsWith("field2.logz: "));
+        }
+
+        // Notes "note12:gate" and "note:" exported to a .shp are split at the colon into image name and info.
+        [Fact]
+        public void NotesExportedToAShapefileAreSplitAtTheColon()
+        {
+            string[] notes = { "note12:gate", "note:" };
+            for (int i = 0; i < notes.Length; i++)
+            {
+                gpspoint p = new gpspoint(52.0, 5.0 + i * 0.001);
+                p.notenumber = (ushort)(i + 1);
+                p.note = notes[i];
+                Draw2D.DrawGPSpoint.Add(p);
+            }
+            answer = f =>
+            {
+                FieldInfo name = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance);
+                ((ComboBox)name.GetValue(Field<SaveFileDialog>(form, "saveFileDialog1"))).Text = Path.Combine(dir, "notes.shp");
+                f.AcceptButton.PerformClick();
+            };
+            Item(form.MainMenuStrip.Items, "mnumarkedPoints").PerformClick();
+            shape.shapepoint[] points = Draw2D.DrawShapePoints.Cast<shape.shapepoint>().ToArray();
+            Assert.Equal(new[] { "note12", "note" }, points.Select(s => s.imagename));
+            Assert.Equal(new[] { "gate", "" }, points.Select(s => s.Info));
+            Assert.True(File.Exists(Path.Combine(dir, "notes.shp")));
+        }
+
+        // OK keeps the dialog open on a rate with two separators, reads a decimal comma, and makes automatic active when chosen.
+        [Fact]
+        public void RateDialogOKReadsADecimalCommaAndMakesAutomaticActive()
+        {
+            equipment.desiredRateActive = 2;
+            frmRate rate = Shown(new frmRate(form, 0, 0));
+            Field<RadioButton>(rate, "radAuto").Checked = true;
+            Field<TextBox>(rate, "txtRate1").Text = "1.2.3";
+            Field<Button>(rate, "btnOK").PerformClick();
+            Assert.True(rate.Visible);
+            Field<TextBox>(rate, "txtRate1").Text = "12,5";
+            Field<Button>(rate, "btnOK").PerformClick();
+            Assert.False(rate.Visible);
+            Assert.Equal(12.5, equipment.desiredRate1);
+            Assert.Equal(0, equipment.desiredRateActive);
+        }
+
+        // Close with a yield box that does not parse shows the error and keeps the dialog open.
+        [Fact]
+        public void YieldLegendCloseWithABoxThatDoesNotParseShowsTheErrorAndStaysOpen()
+        {
+            frmYield yield = Shown(new frmYield(form));
+            Field<ComboBox>(yield, "cmbGrain").SelectedIndex = 1;   // a crop picked: its legend file is the one saved
+            Field<TextBox>(yield, "txtMin1").Text = "abc";
+            List<string> shown = TextsOfNextDialog();
+            Field<JHButton>(yield, "btnClose").PerformClick();
+            Assert.Contains("Error", shown);
+            Assert.True(yield.Visible);
+            yield.Close();
+        }
+
+        // A field that does not parse on the autosteer test window's Set is logged and shown.
+        [Fact]
+        public void AutosteerSetWithAFieldThatDoesNotParseIsLoggedAndShown()
+        {
+            frmAutoTesting tuning = Shown(new frmAutoTesting(form));
+            Field<TextBox>(tuning, "txtAuto2").Text = "abc";
+            List<string> shown = TextsOfNextDialog();
+            Field<Button>(tuning, "btn1").PerformClick();
+            tuning.Close();
+            Assert.Contains("Error", shown);
+            error.closeerrorlog();
+            Assert.Contains("btn1_Click", File.ReadAllText(Path.Combine(dir, "error.log")));
         }
 
         [Fact]
@@ -266,6 +382,24 @@ namespace ZALRERIX.GPS.Tests
             Application.DoEvents();
             Field<Button>(counter, "btnOK").PerformClick();
             Assert.Equal(24.71, equipment.dAcres, 2);
+        }
+
+        // The field area edited for a field that is not in the field list is taken by Yes, and OK closes the counters.
+        [Fact]
+        public void CounterAreaOfAFieldNotInTheListIsKeptByOK()
+        {
+            Setup.area = "acre";
+            Setup.strCulture = "en-GB";
+            equipment.selfieldindex = -1;
+            Draw2D.AcresinArea = 1;
+            form.mnuCounter_Click(form, EventArgs.Empty);
+            Form counter = form.OwnedForms.Single(f => f is frmCounter);
+            Application.DoEvents();
+            Field<TextBox>(counter, "txtCounter3").Text = 5.ToString("0.00");
+            answer = f => f.Controls.OfType<Button>().First(b => b.Text == "Yes").PerformClick();
+            Field<Button>(counter, "btnOK").PerformClick();
+            Assert.Equal(5, Draw2D.AcresinArea, 2);
+            Assert.False(counter.Visible);
         }
 
         [Fact]
