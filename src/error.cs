@@ -552,11 +552,11 @@ namespace ZALRERIX.GPS
         #endregion
 
         #region debug helper
+        private static bool debugopenfailing = false;
         /// <summary>
         /// Opening here replaces any writer already in debugfile. log and hlog use this for
         /// errorERR.log, which takes over the debugfile slot.
         /// </summary>
-        private static bool debugopenfailing = false;
         public static void opendebug(string filename)
         {
             try

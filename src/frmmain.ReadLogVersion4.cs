@@ -13,7 +13,8 @@ namespace ZALRERIX.GPS
         /// network.ngps[whicharray - 1].gpsarray. Background 0 is the only mode that updates note
         /// counters, run times, distance totals and the equipment combo. lversion 6 adds three
         /// implement-position fields to each data line. lineoffset is both input and output: lines
-        /// up to it are skipped, and on return it holds the count of lines read. The return value
+        /// up to it are skipped, and on return it holds the count of lines read here (not the lines
+        /// that the block readers of shape points, yield, controller data and metadata take). The return value
         /// is the acres summed from the segments where the equipment was on.
         /// </summary>
         private double readposdataversion4(int whicharray, StreamReader sr_logfile, string logfile, bool Markersonly, int background, int lversion, ref int lineoffset)
